@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class GizmosTools : MonoBehaviour {
+
+    // Use this for initialization
+    void Start () {
+    
+    }
+    
+}

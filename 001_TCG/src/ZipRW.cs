@@ -1,0 +1,142 @@
+using System;
+using System.IO;
+
+using ICSharpCode.SharpZipLib.Zip;
+using UnityEngine;
+using Random = UnityEngine.Random;
+
+/// <summary>
+/// Reads entries from the card texture archive, kept either as a file under persistentDataPath or
+/// as a copy in memory.
+/// </summary>
+public class ZipRW
+{
+	public enum OutStreamType
+	{
+		File,
+		Mem
+	}
+	private Stream ms;
+	private ZipFile zfile;
+	public OutStreamType m_outStreamType = OutStreamType.File;
+
+	private bool _isInMem;
+	private bool isInMem
+	{
+		get
+		{
+			return _isInMem;
+		}
+		// Setting this closes the current archive and stream, so zfile and ms must already be set
+		// by Init.
+		set
+		{
+			_isInMem = value;
+			zfile.Close();
+			ms.Close();
+			if ( _isInMem )
+			{
+				ms = new MemoryStream(64);
+				TextAsset zipAsset = Singleton<GameDataManager>.Instance.LoadObject<TextAsset>("CardTextures");
+				ms.Write(zipAsset.bytes, 0, zipAsset.bytes.Length);
+				Resources.UnloadAsset(zipAsset);
+			}
+			else
+			{
+				string path = Application.persistentDataPath + "/CardTex.zip";
+				ms = new BufferedStream(new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite));
+			}
+
+			zfile = new ZipFile(ms);
+		}
+	}
+	Stream outstream;
+    public ZipRW( )
+    {
+    }
+
+    /// <summary>
+    /// Copies the bundled archive to disk on every call, overwriting the earlier copy, then opens
+    /// it.
+    /// </summary>
+    public void Init()
+    {
+		string path = Application.persistentDataPath + "/CardTex.zip";
+		TextAsset zipAsset = Singleton<GameDataManager>.Instance.LoadObject<TextAsset>("CardTextures");
+		File.WriteAllBytes(path, zipAsset.bytes);
+
+		ms = new FileStream( path, FileMode.OpenOrCreate, FileAccess.ReadWrite );
+		zfile = new ZipFile( ms );
+		Resources.UnloadAsset(zipAsset);
+    }
+    
+    public bool Contain(string fileName)
+    {
+		ZipEntry en = zfile.GetEntry(fileName);
+		return en != null;
+    }
+
+	/// <summary>
+	/// Expects the entry to exist. One Read call may return fewer bytes than Size on a compressed
+	/// stream.
+	/// </summary>
+	public byte[] ReadZip( string fileName )
+    {     
+        ZipEntry entry = zfile.GetEntry( fileName );
+
+		using( Stream isz = zfile.GetInputStream(entry) )
+		{
+            byte[] b = new byte[entry.Size];  
+            isz.Read(b, 0, (int)entry.Size);    
+            return b;
+		}      
+    }
+
+    public byte[] ReadZipMem( string fileName )
+    {
+        ZipEntry entry = zfile.GetEntry( fileName );
+
+        using( Stream isz = zfile.GetInputStream( entry ) )
+        {            
+            byte[] b = new byte[entry.Size];
+            using( MemoryStream ms = new MemoryStream( b, true ) )
+            {
+               
+                isz.Read( b, 0, (int)entry.Size );
+                return b;
+            }
+        }
+    }
+
+
+	/// <summary>
+	/// Each call writes a new archive holding this single stored, uncompressed entry, and the
+	/// stream is disposed afterwards.
+	/// </summary>
+	public void WriteZip( OutStreamType type, byte[] data, string fileName )
+	{
+		if( type == OutStreamType.Mem )
+		{
+			outstream = new MemoryStream( 64 );
+		}
+		else if( type == OutStreamType.File )
+		{
+			outstream = new FileStream( "D:/tex.zip", FileMode.OpenOrCreate, FileAccess.ReadWrite );
+		}
+        
+		using( outstream )
+		{
+			ZipOutputStream zipStream = new ZipOutputStream( outstream );
+			ZipEntry zen = new ZipEntry( fileName );
+			zen.CompressionMethod = CompressionMethod.Stored;
+			zipStream.PutNextEntry( zen );
+			zipStream.Write( data, 0, data.Length );
+			zipStream.Finish();
+		}      
+	}
+	public void Close()
+	{
+		zfile.Close();
+		ms.Close();
+	}
+}
