@@ -152,7 +152,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : global::ProtoBuf.M
             num = obj.ID;
             // The header packs the field number and wire type into one varint as (field << 3) |
             // type. Field 1 as Varint is (1 << 3) | 0 = 8, one byte 0x08.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             // Int32 is written as a plain varint, not zigzag-encoded. 300 takes two bytes, 0xAC
             // 0x02, but any negative value is sign-extended and takes ten bytes.
             ProtoWriter.WriteInt32(num, dest);
@@ -233,16 +233,16 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : global::ProtoBuf.M
             TypeModel.ThrowUnexpectedSubtype(typeof(global::tcgData.LevelConfig), obj.GetType());
         int num;
             num = obj.Level;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             num = obj.Exp;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             num = obj.VitalityLimit;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             num = obj.Vitality;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             // A null Unlock value is omitted, and on reading, an absent field leaves the property
             // as the constructor set it.
@@ -351,7 +351,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : global::ProtoBuf.M
             TypeModel.ThrowUnexpectedSubtype(typeof(global::tcgData.LevelTexture), obj.GetType());
         int num;
             num = obj.ID;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             if(obj.MainName != null)
             {
@@ -370,7 +370,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : global::ProtoBuf.M
             }
             // Written even when zero, so a reader always sees an explicit value for field 5.
             num = obj.EffectID;
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             ProtoWriter.AppendExtensionData(obj, dest);
     }
@@ -449,26 +449,26 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : global::ProtoBuf.M
             TypeModel.ThrowUnexpectedSubtype(typeof(global::tcgData.LimitShopItemConfig), obj.GetType());
         int num;
             num = obj.ID;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             num = obj.ItemID;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             num = obj.ItemNum;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             num = obj.UseItemID;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             num = obj.UseItemNum;
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             // A negative BuyCount, like any negative int here, takes ten bytes as a varint.
             num = obj.BuyCount;
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             num = obj.ActivityID;
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             ProtoWriter.AppendExtensionData(obj, dest);
     }
@@ -547,36 +547,36 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : global::ProtoBuf.M
             TypeModel.ThrowUnexpectedSubtype(typeof(global::tcgData.LvRewardConfig), obj.GetType());
         int num;
             num = obj.ID;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             num = obj.Lv;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             // Each reward slot is an id at an odd field number and its count at the next even one.
             // Adding a slot means extending both this writer and the reader.
             num = obj.ItemId1;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             num = obj.ItemNum1;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             num = obj.ItemId2;
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             num = obj.ItemNum2;
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             num = obj.ItemId3;
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             num = obj.ItemNum3;
-            ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             num = obj.ItemId4;
-            ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             num = obj.ItemNum4;
-            ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             ProtoWriter.AppendExtensionData(obj, dest);
     }
@@ -672,7 +672,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : global::ProtoBuf.M
             TypeModel.ThrowUnexpectedSubtype(typeof(global::tcgData.MailRewardConfig), obj.GetType());
         int num;
             num = obj.ID;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
             if(obj.HEAD != null)
             {

@@ -56,10 +56,10 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel {
     // Int32 fields are written unconditionally, including zero, so a zero is on the wire and
     // distinguishable from absence only to readers that care. A negative int32 varint costs 10
     // bytes. For example, Cost = -1 takes 1 header byte plus 10 value bytes.
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat1, writer);
     var valDat2 = obj.Cost;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat2, writer);
     // Unknown fields captured on read are re-emitted after the known ones. A table read and
     // written back by this build keeps fields added by newer schemas.
@@ -87,10 +87,10 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel {
     var valDat1 = obj.ID;
     // Field numbers 1 to 7 here must stay in step with the cases in the MultiShopConfig Read
     // below. A mismatch would land values in the wrong properties without any error.
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat1, writer);
     var valDat2 = obj.ItemID;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat2, writer);
     var valDat3 = obj.ItemName;
     // String fields are only written when non-null. A null string becomes an absent field and
@@ -102,16 +102,16 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel {
     ProtoBuf.ProtoWriter.WriteString(valDat3, writer);
     }
     var valDat4 = obj.Number;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat4, writer);
     var valDat5 = obj.PriceID;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat5, writer);
     var valDat6 = obj.PriceNum;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat6, writer);
     var valDat7 = obj.Discount;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat7, writer);
     // Extension data goes last. Protobuf readers accept fields in any order, so unknown fields
     // trailing the known ones read back the same.
@@ -159,7 +159,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel {
     {
     if(obj.GetType()!= typeof(tcgData.PlayerIconConfig)) TypeModel.ThrowUnexpectedSubtype(typeof(tcgData.PlayerIconConfig), obj.GetType());
     var valDat1 = obj.ID;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat1, writer);
     var valDat2 = obj.Icon;
     if(valDat2 != null)
@@ -207,7 +207,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel {
     {
     if(obj.GetType()!= typeof(tcgData.RaceConfig)) TypeModel.ThrowUnexpectedSubtype(typeof(tcgData.RaceConfig), obj.GetType());
     var valDat1 = obj.ID;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat1, writer);
     var valDat2 = obj.RaceName;
     if(valDat2 != null)
@@ -216,7 +216,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel {
     ProtoBuf.ProtoWriter.WriteString(valDat2, writer);
     }
     var valDat3 = obj.RaceDisplay;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat3, writer);
     ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
     }
@@ -247,7 +247,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel {
     {
     if(obj.GetType()!= typeof(tcgData.RandomNameListConfig)) TypeModel.ThrowUnexpectedSubtype(typeof(tcgData.RandomNameListConfig), obj.GetType());
     var valDat1 = obj.ID;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat1, writer);
     var valDat2 = obj.First_Name;
     if(valDat2 != null)
@@ -268,7 +268,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel {
     ProtoBuf.ProtoWriter.WriteString(valDat4, writer);
     }
     var valDat5 = obj.Weight;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat5, writer);
     ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
     }
@@ -312,42 +312,42 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel {
     {
     if(obj.GetType()!= typeof(tcgData.RecipeConfig)) TypeModel.ThrowUnexpectedSubtype(typeof(tcgData.RecipeConfig), obj.GetType());
     var valDat1 = obj.ID;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat1, writer);
     var valDat2 = obj.ItemId1;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat2, writer);
     var valDat3 = obj.ItemNum1;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat3, writer);
     var valDat4 = obj.ItemId2;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat4, writer);
     var valDat5 = obj.ItemNum2;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat5, writer);
     var valDat6 = obj.ItemId3;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat6, writer);
     var valDat7 = obj.ItemNum3;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat7, writer);
     var valDat8 = obj.LastEquipID;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat8, writer);
     var valDat9 = obj.StartEquipID;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat9, writer);
     // Field numbers 10 to 12 need two-digit numbers but still a one-byte header. Tags up to 15 fit
     // in one byte, since (15 << 3) | 0 = 120 < 128.
     var valDat10 = obj.Rank;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat10, writer);
     var valDat11 = obj.PlayerLevel;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat11, writer);
     var valDat12 = obj.NextEquipID;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat12, writer);
     ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
     }
@@ -406,7 +406,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel {
     {
     if(obj.GetType()!= typeof(tcgData.Sample)) TypeModel.ThrowUnexpectedSubtype(typeof(tcgData.Sample), obj.GetType());
     var valDat1 = obj.id;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat1, writer);
     var valDat2 = obj.name;
     if(valDat2 != null)
@@ -415,7 +415,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel {
     ProtoBuf.ProtoWriter.WriteString(valDat2, writer);
     }
     var valDat3 = obj.param1;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat3, writer);
     ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
     }
@@ -450,10 +450,10 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel {
     {
     if(obj.GetType()!= typeof(tcgData.ServerConfig)) TypeModel.ThrowUnexpectedSubtype(typeof(tcgData.ServerConfig), obj.GetType());
     var valDat1 = obj.id;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat1, writer);
     var valDat2 = obj.type;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(valDat2, writer);
     var valDat3 = obj.name;
     if(valDat3 != null)

@@ -61,19 +61,19 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel
             // Field 1 with value 0 costs two bytes: the header 0x08, which is (1 << 3) | 0 for a
             // varint, and the value byte 0x00.
             int value1 = obj.GroupID;
-            ProtoWriter.WriteFieldHeader(0x01, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(0x01, WireType.Variant, writer);
             // A negative value is written as a sign-extended varint and takes ten bytes, so
             // negative group or index values are much larger on the wire than small positive ones.
             ProtoWriter.WriteInt32(value1, writer);
         }
         {
             int value1 = obj.Option_L;
-            ProtoWriter.WriteFieldHeader(0x02, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(0x02, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value1, writer);
         }
         {
             int value1 = obj.OptionNum;
-            ProtoWriter.WriteFieldHeader(0x03, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(0x03, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value1, writer);
         }
         {
@@ -88,22 +88,22 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel
         }
         {
             int value1 = obj.Jump2Group;
-            ProtoWriter.WriteFieldHeader(0x05, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(0x05, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value1, writer);
         }
         {
             int value1 = obj.Jump2Idx;
-            ProtoWriter.WriteFieldHeader(0x06, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(0x06, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value1, writer);
         }
         {
             int value1 = obj.Return2Group;
-            ProtoWriter.WriteFieldHeader(0x07, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(0x07, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value1, writer);
         }
         {
             int value1 = obj.Return2Idx;
-            ProtoWriter.WriteFieldHeader(0x08, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(0x08, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value1, writer);
         }
         // Unknown fields captured by Read are emitted after the known ones. Readers accept fields
@@ -198,7 +198,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel
         if (((object) obj).GetType() != typeof(tcgData.StoryRoleConfig)) TypeModel.ThrowUnexpectedSubtype(typeof(tcgData.StoryRoleConfig), ((object) obj).GetType());
         {
             int value1 = obj.ID;
-            ProtoWriter.WriteFieldHeader(0x01, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(0x01, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value1, writer);
         }
         {
@@ -508,12 +508,12 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel
             // StoryGroup and ID are always written, even when zero. Every line therefore carries
             // at least four bytes, though each of its eleven string fields may be absent.
             int value1 = obj.StoryGroup;
-            ProtoWriter.WriteFieldHeader(0x01, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(0x01, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value1, writer);
         }
         {
             int value1 = obj.ID;
-            ProtoWriter.WriteFieldHeader(0x02, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(0x02, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value1, writer);
         }
         {

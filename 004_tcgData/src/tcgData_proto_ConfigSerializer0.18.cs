@@ -14,54 +14,54 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel {
         num = obj.groupID;
         // Integer fields are always written, even when zero, so the reader always sees every one
         // of them; field numbers 1 to 20 must stay in step with the case labels in Read.
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         // WriteInt32 encodes negative values as ten-byte varints, for example -1 takes ten bytes
         // while 1 takes one.
         ProtoWriter.WriteInt32(num, dest);
         num = obj.IndexID;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.PlayerType;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.GroupStartTag;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.GroupOverTag;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.GroupOverRecord;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.IsLoopCheck;
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.IsMask;
-        ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Trigger1Type;
-        ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Trigger1Param;
-        ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Trigger2Type;
-        ProtoWriter.WriteFieldHeader(11, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Trigger2Param;
-        ProtoWriter.WriteFieldHeader(12, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(12, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.GuideType;
-        ProtoWriter.WriteFieldHeader(13, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.GuideParam;
-        ProtoWriter.WriteFieldHeader(14, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(14, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.GuideAniParam;
-        ProtoWriter.WriteFieldHeader(15, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(15, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.GuideTarget;
-        ProtoWriter.WriteFieldHeader(16, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(16, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         string str;
         str = obj.GuideTargetParam;
@@ -77,10 +77,10 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel {
             ProtoWriter.WriteString(str, dest);
         }
         num = obj.CancelType;
-        ProtoWriter.WriteFieldHeader(19, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(19, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.CancelParam;
-        ProtoWriter.WriteFieldHeader(20, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(20, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         // Extension data collected during Read is appended after the known fields, which keeps
         // unknown fields from a newer schema when an object is read and written again.
@@ -271,10 +271,10 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel {
         if(((object)(obj)).GetType() != typeof(tcgData.UserConditionConfig)) TypeModel.ThrowUnexpectedSubtype(typeof(tcgData.UserConditionConfig), ((object)(obj)).GetType());
         int num;
         num = obj.ID;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Location;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         string str;
         // Display is the only string in this type and is omitted when null, so field 3 may be
@@ -285,13 +285,13 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel {
             ProtoWriter.WriteString(str, dest);
         }
         num = obj.AP;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Challenge;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.MailOrChat;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         // Fields stored on this object as unknown during Read are written back here, after field
         // 6.
@@ -450,60 +450,60 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel {
         if(((object)(obj)).GetType() != typeof(tcgData.VIPConfig)) TypeModel.ThrowUnexpectedSubtype(typeof(tcgData.VIPConfig), ((object)(obj)).GetType());
         int num;
         num = obj.ID;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.VipPoint;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         // The reward fields alternate by field number, RewardN at 2N+1 and Reward_ItemN at 2N+2,
         // so Reward3 is field 7 and Reward_Item3 is field 8.
         num = obj.Reward1;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Reward_Item1;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Reward2;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Reward_Item2;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Reward3;
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Reward_Item3;
-        ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Reward4;
-        ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Reward_Item4;
-        ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Vitality_Buy;
-        ProtoWriter.WriteFieldHeader(11, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Guild_Change;
-        ProtoWriter.WriteFieldHeader(12, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(12, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Favor_Change;
-        ProtoWriter.WriteFieldHeader(13, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Draw_Soul;
-        ProtoWriter.WriteFieldHeader(14, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(14, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Quest_Challenge;
-        ProtoWriter.WriteFieldHeader(15, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(15, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Stage_Refresh;
-        ProtoWriter.WriteFieldHeader(16, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(16, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Sign;
-        ProtoWriter.WriteFieldHeader(17, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(17, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         num = obj.Stair_Chest;
-        ProtoWriter.WriteFieldHeader(18, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(18, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num, dest);
         // The Format strings are written only when non-null, so any of fields 19 to 26 may be
         // missing from the output.

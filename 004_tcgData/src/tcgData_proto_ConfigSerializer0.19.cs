@@ -290,7 +290,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : ProtoBuf.Meta.Type
   /// type. The cast throws if value is not of the type the key names, so key and value must come
   /// from the same type.
   /// </summary>
-  protected internal override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest) {
+  protected override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest) {
     switch(key) {
       // An unknown key, including -1, writes nothing and raises no error, so a missing type shows
       // up as absent output rather than an exception.
@@ -612,7 +612,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : ProtoBuf.Meta.Type
   /// value may be null, in which case the Read overload builds a new row; a non-null value of a
   /// different type makes the cast throw.
   /// </summary>
-  protected internal override object Deserialize(int key, object value, ProtoBuf.ProtoReader source) {
+  protected override object Deserialize(int key, object value, ProtoBuf.ProtoReader source) {
     switch(key) {
       // An unknown key returns null without reading anything, so the reader position is not
       // advanced for that call.

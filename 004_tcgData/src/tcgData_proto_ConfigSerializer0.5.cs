@@ -15,22 +15,22 @@ public sealed partial class tcgData_proto_ConfigSerializer0: ProtoBuf.Meta.TypeM
     // These field numbers and wire types define the stored format and must match the case labels
     // in Read. Renumbering or changing a type makes existing data read into the wrong properties
     // or fail to parse.
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt32(id, writer);
     Int32 type = obj.Type;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
     ProtoWriter.WriteInt32(type, writer);
     Int32 condition = obj.Condition;
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
     ProtoWriter.WriteInt32(condition, writer);
     Int32 conditionVar1 = obj.ConditionVar1;
-    ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
     ProtoWriter.WriteInt32(conditionVar1, writer);
     Int32 conditionVar2 = obj.ConditionVar2;
-    ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
     ProtoWriter.WriteInt32(conditionVar2, writer);
     Int32 conditionNum = obj.ConditionNum;
-    ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
     ProtoWriter.WriteInt32(conditionNum, writer);
     { string canFinishType = obj.canFinishType; if (canFinishType != null) {
     // The string header for field 7 is (7 << 3) | 2 = 0x3A. Every header for fields 1 through 15
@@ -50,33 +50,33 @@ public sealed partial class tcgData_proto_ConfigSerializer0: ProtoBuf.Meta.TypeM
     }
     }
     Int32 treasure = obj.Treasure;
-    ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
     ProtoWriter.WriteInt32(treasure, writer);
     Int32 reward1 = obj.Reward1;
-    ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
     ProtoWriter.WriteInt32(reward1, writer);
     Int32 rewardNum1 = obj.RewardNum1;
-    ProtoWriter.WriteFieldHeader(12, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
     ProtoWriter.WriteInt32(rewardNum1, writer);
     Int32 reward2 = obj.Reward2;
-    ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
     ProtoWriter.WriteInt32(reward2, writer);
     Int32 rewardNum2 = obj.RewardNum2;
-    ProtoWriter.WriteFieldHeader(14, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
     ProtoWriter.WriteInt32(rewardNum2, writer);
     Int32 reward3 = obj.Reward3;
     // From field 16 on, the header needs two bytes. Field 15 varint is (15 << 3) = 0x78, while
     // field 16 is 128, encoded as 0x80 0x01.
-    ProtoWriter.WriteFieldHeader(15, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
     ProtoWriter.WriteInt32(reward3, writer);
     Int32 rewardNum3 = obj.RewardNum3;
-    ProtoWriter.WriteFieldHeader(16, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(16, WireType.Variant, writer);
     ProtoWriter.WriteInt32(rewardNum3, writer);
     Int32 reward4 = obj.Reward4;
-    ProtoWriter.WriteFieldHeader(17, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(17, WireType.Variant, writer);
     ProtoWriter.WriteInt32(reward4, writer);
     Int32 rewardNum4 = obj.RewardNum4;
-    ProtoWriter.WriteFieldHeader(18, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(18, WireType.Variant, writer);
     ProtoWriter.WriteInt32(rewardNum4, writer);
     { string iconAtlas = obj.IconAtlas; if (iconAtlas != null) {
     ProtoWriter.WriteFieldHeader(19, WireType.String, writer);
@@ -293,7 +293,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0: ProtoBuf.Meta.TypeM
     // partially.
     if (((object)(obj.GetType())) != typeof(tcgData.ChapterConfig)) TypeModel.ThrowUnexpectedSubtype(typeof(tcgData.ChapterConfig), obj.GetType());
     int id = obj.ID;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt32(id, writer);
     { string chapterName = obj.ChapterName; if (chapterName != null) {
     ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
@@ -306,36 +306,36 @@ public sealed partial class tcgData_proto_ConfigSerializer0: ProtoBuf.Meta.TypeM
     }
     }
     Int32 chapterIcon = obj.ChapterIcon;
-    ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
     ProtoWriter.WriteInt32(chapterIcon, writer);
     Int32 reward1 = obj.Reward1;
-    ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
     ProtoWriter.WriteInt32(reward1, writer);
     Int32 rewardNum1 = obj.RewardNum1;
-    ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
     ProtoWriter.WriteInt32(rewardNum1, writer);
     Int32 reward2 = obj.Reward2;
-    ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
     ProtoWriter.WriteInt32(reward2, writer);
     Int32 rewardNum2 = obj.RewardNum2;
-    ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
     ProtoWriter.WriteInt32(rewardNum2, writer);
     Int32 reward3 = obj.Reward3;
-    ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
     ProtoWriter.WriteInt32(reward3, writer);
     Int32 rewardNum3 = obj.RewardNum3;
-    ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
     ProtoWriter.WriteInt32(rewardNum3, writer);
     // Rewards here use fields 5 to 10, unlike the quest table's 11 to 18. Each type numbers its
     // own fields independently, so the numbers cannot be shared between the two tables.
     Int32 chapterBossId = obj.ChapterBossId;
-    ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
     ProtoWriter.WriteInt32(chapterBossId, writer);
     Int32 storyIcon = obj.StoryIcon;
-    ProtoWriter.WriteFieldHeader(12, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
     ProtoWriter.WriteInt32(storyIcon, writer);
     Int32 unlockLv = obj.UnlockLv;
-    ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
     ProtoWriter.WriteInt32(unlockLv, writer);
     { string wordAd1 = obj.Word_AD1; if (wordAd1 != null) {
     ProtoWriter.WriteFieldHeader(14, WireType.String, writer);
@@ -562,7 +562,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0: ProtoBuf.Meta.TypeM
     // The id is always written, even when zero, so a zero id is distinguishable from a record that
     // never had field 1.
     int id = obj.id;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt32(id, writer);
     { string text = obj.text; if (text != null) {
     ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
@@ -612,7 +612,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0: ProtoBuf.Meta.TypeM
     if (((object)(obj.GetType())) != typeof(tcgData.ContentKeyConfig)) TypeModel.ThrowUnexpectedSubtype(typeof(tcgData.ContentKeyConfig), obj.GetType());
     // The type field is written unconditionally. The key is written only when non-null.
     Int32 type = obj.type;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt32(type, writer);
     { string key = obj.key; if (key != null) {
     ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
@@ -670,13 +670,13 @@ public sealed partial class tcgData_proto_ConfigSerializer0: ProtoBuf.Meta.TypeM
     }
     // Timing values are written as varints even when zero. Negative values cost ten bytes each.
     Int32 delay = obj.delay;
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
     ProtoWriter.WriteInt32(delay, writer);
     Int32 start = obj.start;
-    ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
     ProtoWriter.WriteInt32(start, writer);
     Int32 end = obj.end;
-    ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
     ProtoWriter.WriteInt32(end, writer);
     // Unknown fields captured on read go out last, after field 5.
     ProtoWriter.AppendExtensionData(obj, writer);

@@ -421,17 +421,17 @@ public sealed partial class tcgData_proto_ConfigSerializer0
         int tmp1 = obj.ID;
         // The integer fields are written unconditionally, even when zero. A reader therefore
         // always sees all three and overwrites whatever the target held.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp1, writer);
         
         // JobID and DeckId use the same varint encoding as ID. A negative int32 is sign-extended
         // and takes ten bytes on the wire.
         int tmp2 = obj.JobID;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp2, writer);
         
         int tmp3 = obj.DeckId;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp3, writer);
         
         string tmp4 = obj.Name;
@@ -516,11 +516,11 @@ public sealed partial class tcgData_proto_ConfigSerializer0
         if (actual != typeof(tcgData.DefaultSE_Config)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(tcgData.DefaultSE_Config), actual);
         
         int tmp1 = obj.ID;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp1, writer);
         
         int tmp2 = obj.SE_ID;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp2, writer);
         
         // Appending extension data last keeps field order ascending for the known fields and
@@ -577,41 +577,41 @@ public sealed partial class tcgData_proto_ConfigSerializer0
         // Each field number here must match the case of the same number in the DepositConfig Read
         // below. Swapping two numbers would load values into the wrong members without any error.
         int tmp1 = obj.ID;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp1, writer);
         
         // Each integer is written even when zero, so a zero in the source always reaches the
         // reader as an explicit value.
         int tmp2 = obj.Money;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp2, writer);
         
         int tmp3 = obj.ShopCardId;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp3, writer);
         
         int tmp4 = obj.RMB;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp4, writer);
         
         int tmp5 = obj.returnId;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp5, writer);
         
         int tmp6 = obj.returnnum;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp6, writer);
         
         int tmp7 = obj.firstRMB;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp7, writer);
         
         int tmp8 = obj.firstNum;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp8, writer);
         
         int tmp9 = obj.monthId;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp9, writer);
         
         string tmp10 = obj.type;
@@ -626,7 +626,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0
         // ishot sits between two string fields in numbering. It is still a varint and is always
         // written.
         int tmp11 = obj.ishot;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp11, writer);
         
         string tmp12 = obj.EMATag;

@@ -21,12 +21,12 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel
         int local = a.ID;
         // A header is (field number << 3) | wire type. Field 1 as a varint gives 8, which fits in
         // one byte.
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         // A varint stores 7 bits per byte. For example, 300 takes two bytes, and any negative
         // Int32 takes ten bytes because it is sign-extended to 64 bits.
         ProtoWriter.WriteInt32(local, b);
         int local1 = a.Type;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
         ProtoWriter.WriteInt32(local1, b);
         string local2 = a.SubTypes;
         // A null string writes nothing at all. On reading, an absent field leaves the property at
@@ -81,7 +81,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel
             ProtoWriter.WriteString(local9, b);
         }
         int local10 = a.BannerPriority;
-        ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, b);
         ProtoWriter.WriteInt32(local10, b);
         // Unknown fields kept during Read are written back after the known ones. This lets data
         // from a newer schema survive a load and save unchanged. The cast assumes the type
@@ -313,34 +313,34 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel
         // Every integer field here, including zeros, costs at least a header byte and a value
         // byte. An all-default record is therefore not empty on the wire.
         int local = a.ID;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         ProtoWriter.WriteInt32(local, b);
         int local1 = a.OpenType;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
         ProtoWriter.WriteInt32(local1, b);
         int local2 = a.OpenDate;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
         ProtoWriter.WriteInt32(local2, b);
         int local3 = a.Duration;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
         ProtoWriter.WriteInt32(local3, b);
         int local4 = a.ActivityType;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
         ProtoWriter.WriteInt32(local4, b);
         int local5 = a.UnlockLv;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
         ProtoWriter.WriteInt32(local5, b);
         int local6 = a.RewardMailShowId;
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
         ProtoWriter.WriteInt32(local6, b);
         int local7 = a.ReturnReward;
-        ProtoWriter.WriteFieldHeader(8, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, b);
         ProtoWriter.WriteInt32(local7, b);
         int local8 = a.Var;
-        ProtoWriter.WriteFieldHeader(9, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(9, WireType.Variant, b);
         ProtoWriter.WriteInt32(local8, b);
         int local9 = a.Var2;
-        ProtoWriter.WriteFieldHeader(10, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(10, WireType.Variant, b);
         ProtoWriter.WriteInt32(local9, b);
         string local10 = a.GoodsID;
         if(local10 != null)
@@ -349,10 +349,10 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel
             ProtoWriter.WriteString(local10, b);
         }
         int local11 = a.StartTime;
-        ProtoWriter.WriteFieldHeader(12, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(12, WireType.Variant, b);
         ProtoWriter.WriteInt32(local11, b);
         int local12 = a.EndTime;
-        ProtoWriter.WriteFieldHeader(13, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(13, WireType.Variant, b);
         ProtoWriter.WriteInt32(local12, b);
         string local13 = a.MultipleType;
         if(local13 != null)
@@ -361,39 +361,39 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel
             ProtoWriter.WriteString(local13, b);
         }
         int local14 = a.Multiple;
-        ProtoWriter.WriteFieldHeader(15, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(15, WireType.Variant, b);
         ProtoWriter.WriteInt32(local14, b);
         // From field 16 on, the header needs two bytes, since (16 << 3) = 128 no longer fits in 7
         // bits. Reward1 through RewardNum5 each pay that extra byte.
         int local15 = a.Reward1;
-        ProtoWriter.WriteFieldHeader(16, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(16, WireType.Variant, b);
         ProtoWriter.WriteInt32(local15, b);
         int local16 = a.RewardNum1;
-        ProtoWriter.WriteFieldHeader(17, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(17, WireType.Variant, b);
         ProtoWriter.WriteInt32(local16, b);
         int local17 = a.Reward2;
-        ProtoWriter.WriteFieldHeader(18, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(18, WireType.Variant, b);
         ProtoWriter.WriteInt32(local17, b);
         int local18 = a.RewardNum2;
-        ProtoWriter.WriteFieldHeader(19, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(19, WireType.Variant, b);
         ProtoWriter.WriteInt32(local18, b);
         int local19 = a.Reward3;
-        ProtoWriter.WriteFieldHeader(20, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(20, WireType.Variant, b);
         ProtoWriter.WriteInt32(local19, b);
         int local20 = a.RewardNum3;
-        ProtoWriter.WriteFieldHeader(21, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(21, WireType.Variant, b);
         ProtoWriter.WriteInt32(local20, b);
         int local21 = a.Reward4;
-        ProtoWriter.WriteFieldHeader(22, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(22, WireType.Variant, b);
         ProtoWriter.WriteInt32(local21, b);
         int local22 = a.RewardNum4;
-        ProtoWriter.WriteFieldHeader(23, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(23, WireType.Variant, b);
         ProtoWriter.WriteInt32(local22, b);
         int local23 = a.Reward5;
-        ProtoWriter.WriteFieldHeader(24, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(24, WireType.Variant, b);
         ProtoWriter.WriteInt32(local23, b);
         int local24 = a.RewardNum5;
-        ProtoWriter.WriteFieldHeader(25, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(25, WireType.Variant, b);
         ProtoWriter.WriteInt32(local24, b);
         // These string fields, like GoodsID and MultipleType, are optional on the wire. A null is
         // omitted and does not overwrite a value when read back.
@@ -871,7 +871,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel
         if(a.GetType() != typeof(global::tcgData.ADConfig))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::tcgData.ADConfig), a.GetType());
         int local = a.ID;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         ProtoWriter.WriteInt32(local, b);
         string local1 = a.ADName;
         if(local1 != null)
@@ -905,7 +905,7 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel
         }
         // UI is always written, even at zero. Its field number 7 gives header (7 << 3) | 0 = 56.
         int local6 = a.UI;
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
         ProtoWriter.WriteInt32(local6, b);
         // Re-emits unknown fields saved during a previous read.
         ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) a, b);

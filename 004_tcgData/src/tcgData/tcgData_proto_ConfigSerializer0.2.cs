@@ -1,4 +1,3 @@
-namespace tcgData {
 
     using global::System;
     using global::System.Collections;
@@ -23,7 +22,7 @@ namespace tcgData {
             // WriteInt32 with a varint sign-extends negative values. An ID of -1 costs ten bytes,
             // while 300 costs two (0xAC 0x02). A field 1 varint tag is the single byte 0x08.
             int id = config.ID;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(id, writer);
             string heroIcon = config.Hero_Icon;
             // A null string is left off the wire completely. On read, the property then keeps
@@ -41,7 +40,7 @@ namespace tcgData {
             // The integer fields are written even when they are zero, so every record carries
             // field 3. A reader therefore always sees an explicit value for this field.
             int heroId = config.HeroId;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(heroId, writer);
             string heroName = config.Hero_Name;
             if ((heroName == null)) {
@@ -175,7 +174,7 @@ namespace tcgData {
             // Field 22 is an integer between string fields and is always written. Its tag (22 << 3
             // = 176) encodes as two bytes, 0xB0 0x01.
             int cardId = config.CardId;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(cardId, writer);
             string say1 = config.Say1;
             if ((say1 == null)) {
@@ -244,13 +243,13 @@ namespace tcgData {
             // fields 1, 3, 22, 32, 33 and 34. Tags from field 16 upward take two bytes. For
             // example, field 32 as a varint gives 32 << 3 = 256, which encodes as 0x80 0x02.
             int unlockStage = config.UnlockStage;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(32, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(32, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(unlockStage, writer);
             int unlockFeature1 = config.UnlockFeature1;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(33, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(33, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(unlockFeature1, writer);
             int unlockFeature2 = config.UnlockFeature2;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(34, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(34, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(unlockFeature2, writer);
             string unlockFeature1Str = config.UnlockFeature1Str;
             if ((unlockFeature1Str == null)) {
@@ -805,7 +804,7 @@ namespace tcgData {
             // zeros. Every field number here is at most 15, so each tag is a single byte. For
             // example, field 12 as a varint is 12 << 3 = 96, which is the byte 0x60.
             int id = config.ID;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(id, writer);
             string itemName = config.ItemName;
             if ((itemName == null)) {
@@ -824,7 +823,7 @@ namespace tcgData {
             // The value is written as it stands, with no range check. A negative value would cost
             // ten bytes as a sign-extended varint.
             int rare = config.Rare;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(rare, writer);
             string altas = config.Altas;
             if ((altas == null)) {
@@ -841,13 +840,13 @@ namespace tcgData {
                 global::ProtoBuf.ProtoWriter.WriteString(icon, writer);
             }
             int itemType = config.ItemType;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(itemType, writer);
             int maxCount = config.MaxCount;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(maxCount, writer);
             int purposeItem = config.PurposeItem;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(purposeItem, writer);
             string source = config.Source;
             if ((source == null)) {
@@ -857,14 +856,13 @@ namespace tcgData {
                 global::ProtoBuf.ProtoWriter.WriteString(source, writer);
             }
             int free = config.Free;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(free, writer);
             int treasureId = config.TreasureId;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(treasureId, writer);
             // Unknown fields stored on the item from an earlier read are written back last. This
             // keeps fields from a newer schema through a read-and-write cycle.
             global::ProtoBuf.ProtoWriter.AppendExtensionData(config, writer);
         }
     }
-}

@@ -3,7 +3,6 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 using tcgData;
 
-namespace tcgData {
   public sealed partial class tcgData_proto_ConfigSerializer0 : global::ProtoBuf.Meta.TypeModel {
     private static void Write(tcgData.EffectSE_Config obj, global::ProtoBuf.ProtoWriter writer) {
       // Only the exact type is accepted. A subclass throws here because this method writes only
@@ -658,4 +657,3 @@ namespace tcgData {
       global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
   }
-}

@@ -1,0 +1,46 @@
+using System.IO;
+using tcgNetwork;
+using Xunit;
+
+namespace TCG.Tests
+{
+    // The tcgNetwork messages and their wire runtime.
+    public class NetworkMessageTests
+    {
+        static S2C_FriendInfo FriendList()
+        {
+            var info = new S2C_FriendInfo { bInit = 1 };
+            info.friends.Add(new Friend { uid = 42, username = "Alice", lv = 12 });
+            info.friends.Add(new Friend { uid = -5, username = "Bob" });
+            info.removeList.Add(300);
+            return info;
+        }
+
+        [Fact]
+        public void RepeatedFieldsRoundTrip()
+        {
+            byte[] data = FriendList().Serialize();
+
+            var back = new S2C_FriendInfo(data);
+
+            Assert.Equal(1, back.bInit);
+            Assert.Equal(2, back.friends.Count);
+            Assert.Equal("Alice", back.friends[0].username);
+            Assert.Equal(12, back.friends[0].lv);
+            Assert.Equal(-5, back.friends[1].uid);
+            Assert.Equal(new[] { 300 }, back.removeList);
+            Assert.Equal(data.Length, FriendList().__Size);
+        }
+
+        [Fact]
+        public void TruncatedMessageFailsInsteadOfReadingGarbage()
+        {
+            byte[] data = FriendList().Serialize();
+            byte[] cut = new byte[data.Length - 3];
+            System.Array.Copy(data, cut, cut.Length);
+
+            var info = new S2C_FriendInfo();
+            Assert.Throws<EndOfStreamException>(() => info.Deserialize(new BinaryReader(new MemoryStream(cut)), data.Length));
+        }
+    }
+}
