@@ -31,14 +31,14 @@ namespace TCG.Tests
         public void ProtoDataReadsEveryRowOfATable()
         {
             var ms = new MemoryStream();
-            Model.SerializeWithLengthPrefix(ms, new MultiLanguageConfig { ID = 1, EN = "Start" }, typeof(MultiLanguageConfig), PrefixStyle.Base128, 0);
-            Model.SerializeWithLengthPrefix(ms, new MultiLanguageConfig { ID = 2, EN = "Quit" }, typeof(MultiLanguageConfig), PrefixStyle.Base128, 0);
+            Model.SerializeWithLengthPrefix(ms, new MultiLanguageConfig { ID = "start", EN = "Start" }, typeof(MultiLanguageConfig), PrefixStyle.Base128, 0);
+            Model.SerializeWithLengthPrefix(ms, new MultiLanguageConfig { ID = "quit", EN = "Quit" }, typeof(MultiLanguageConfig), PrefixStyle.Base128, 0);
 
             var table = new ProtoData<MultiLanguageConfig>(ms.ToArray());
 
             Assert.Equal(2, table.Count);
             Assert.Equal("Start", table[0].EN);
-            Assert.Equal(2, table[1].ID);
+            Assert.Equal("quit", table[1].ID);
         }
     }
 }

@@ -42,5 +42,24 @@ namespace TCG.Tests
             var info = new S2C_FriendInfo();
             Assert.Throws<EndOfStreamException>(() => info.Deserialize(new BinaryReader(new MemoryStream(cut)), data.Length));
         }
+
+        [Fact]
+        public void UnknownFieldsAreSkipped()
+        {
+            var ms = new MemoryStream();
+            var bw = new BinaryWriter(ms);
+            new S2C_LoginChar { uid = 7, username = "Alice" }.Serialize(bw);
+            Serializer.WriteVarints(bw, (20 << 3) | (int)PBTYPE.TYPE_LENGSTR);
+            Serializer.WriteString(bw, "from a newer server");
+            Serializer.WriteVarints(bw, (21 << 3) | (int)PBTYPE.TYPE_VARINT);
+            Serializer.WriteVarints(bw, -1);
+            new S2C_LoginChar { lv = 3 }.Serialize(bw);
+
+            var info = new S2C_LoginChar(ms.ToArray());
+
+            Assert.Equal(7, info.uid);
+            Assert.Equal("Alice", info.username);
+            Assert.Equal(3, info.lv);
+        }
     }
 }

@@ -1,0 +1,64 @@
+using System.IO;
+
+namespace tcgNetwork
+{
+	// A monster card on the board.
+	public class BattleCard : IProto {
+		private int __size;
+		private bool m_has_cardId;
+		private int m_cardId;
+		public int cardId {
+			get { return m_cardId; }
+			set { m_cardId = value; m_has_cardId = true; __size = 0; }
+		}
+
+		public BattleCard() {}
+		public BattleCard(byte[] data) { Deserialize(data); }
+		public int __Size {
+			get {
+				if (__size == 0) {
+					if (m_has_cardId) {
+						__size += Serializer.GetSize_Varints((1 << 3));
+						__size += Serializer.GetSize_Varints(cardId);
+					}
+
+				}
+				return __size;
+			}
+		}
+
+		public byte[] Serialize() {
+			MemoryStream m = new MemoryStream();
+			BinaryWriter bw = new BinaryWriter(m);
+			Serialize(bw);
+			return m.ToArray();
+		}
+		public void Serialize(BinaryWriter bw) {
+			if (m_has_cardId) {
+				Serializer.WriteVarints(bw, (1 << 3));
+				Serializer.WriteVarints(bw, cardId);
+			}
+
+		}
+
+		public void Deserialize(byte[] data) {
+			BinaryReader br = new BinaryReader(new MemoryStream(data));
+			Deserialize(br, data.Length);
+		}
+		public void Deserialize(BinaryReader br, int length) {
+			while (length > 0) {
+				length -= Serializer.ReadVarints(br, out int __key);
+				byte __tag = (byte)(__key >> 3);
+				switch (__tag) {
+				case 1:
+					length -= Serializer.ReadVarints(br, out m_cardId);
+					m_has_cardId = true;
+					break;
+				default:
+					length -= Serializer.SkipField(br, __key);
+					break;
+				}
+			}
+		}
+	}
+}

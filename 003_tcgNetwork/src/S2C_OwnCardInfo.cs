@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.IO;
+
+namespace tcgNetwork
+{
+	public class S2C_OwnCardInfo : IProto {
+		private int __size;
+		private bool m_has_bInit;
+		private int m_bInit;
+		public int bInit {
+			get { return m_bInit; }
+			set { m_bInit = value; m_has_bInit = true; __size = 0; }
+		}
+		public List<CardInfo> cardList {
+			get { return m_cardList.ToList(); }
+			set { m_cardList = value; __size = 0; }
+		}
+		
+		List<CardInfo> m_cardList = new List<CardInfo>();
+
+		public S2C_OwnCardInfo() {}
+		public S2C_OwnCardInfo(byte[] data) { Deserialize(data); }
+		public int __Size {
+			get {
+				if (__size == 0) {
+					if (m_has_bInit) {
+						__size += Serializer.GetSize_Varints((1 << 3));
+						__size += Serializer.GetSize_Varints(bInit);
+					}
+
+					foreach (CardInfo v in m_cardList) {
+						__size += Serializer.GetSize_Varints((2 << 3) + 2);
+						__size += Serializer.GetSize_Varints(v.__Size);
+						__size += v.__Size;
+					}
+
+				}
+				return __size;
+			}
+		}
+
+		public byte[] Serialize() {
+			MemoryStream m = new MemoryStream();
+			BinaryWriter bw = new BinaryWriter(m);
+			Serialize(bw);
+			return m.ToArray();
+		}
+		public void Serialize(BinaryWriter bw) {
+			if (m_has_bInit) {
+				Serializer.WriteVarints(bw, (1 << 3));
+				Serializer.WriteVarints(bw, bInit);
+			}
+
+			foreach (CardInfo v in m_cardList) {
+				Serializer.WriteVarints(bw, (2 << 3) + 2);
+				Serializer.WriteVarints(bw, v.__Size);
+				v.Serialize(bw);
+			}
+
+		}
+
+		public void Deserialize(byte[] data) {
+			BinaryReader br = new BinaryReader(new MemoryStream(data));
+			Deserialize(br, data.Length);
+		}
+		public void Deserialize(BinaryReader br, int length) {
+			while (length > 0) {
+				length -= Serializer.ReadVarints(br, out int __key);
+				byte __tag = (byte)(__key >> 3);
+				switch (__tag) {
+				case 1:
+					length -= Serializer.ReadVarints(br, out m_bInit);
+					m_has_bInit = true;
+					break;
+				case 2:
+					length -= Serializer.ReadVarints(br, out int __cardList_msgsize);
+					CardInfo __cardList = new CardInfo();
+					__cardList.Deserialize(br, __cardList_msgsize);
+					length -= __cardList_msgsize;
+					m_cardList.Add(__cardList);
+					break;
+				default:
+					length -= Serializer.SkipField(br, __key);
+					break;
+				}
+			}
+		}
+	}
+}
