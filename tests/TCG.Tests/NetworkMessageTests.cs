@@ -10,9 +10,9 @@ namespace TCG.Tests
         static S2C_FriendInfo FriendList()
         {
             var info = new S2C_FriendInfo { bInit = 1 };
-            info.friends.Add(new Friend { uid = 42, username = "Alice", lv = 12 });
-            info.friends.Add(new Friend { uid = -5, username = "Bob" });
-            info.removeList.Add(300);
+            info.friends_Add(new Friend { uid = 42, username = "Alice", lv = 12 });
+            info.friends_Add(new Friend { uid = -5, username = "Bob" });
+            info.removeList_Add(300);
             return info;
         }
 
