@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System;
 using Object = UnityEngine.Object;
 using System.Linq;
-using GameDefine;
+using static GameDefine;
 
 public class CardShopInfo
 {

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using GameEvent;
+using static GameEvent;
 using EventType = GameEvent.EventType;
 
 public class LayoutBattleMainUI : UIBase {
@@ -242,7 +242,7 @@ public class LayoutBattleMainUI : UIBase {
     private void OnClickSelfIcon(GameObject obj)
     {
         // Chat bubbles are not offered in PVE campaign battles.
-        if (BattleData.Instance.m_battleType == EMBATTLE_TYPE.EBTY_PVE_COMPAIN)
+        if (BattleData.Instance.m_battleType == BATTLE_TYPE.BATTLE_PVE)
         {
             Debug.Log("这是PVE，怎么可能会有人跟你聊天,二货，哈哈哈哈！！！");
             return;

@@ -66,7 +66,7 @@ public class TemplateBag : TemplateBase
 		}
 		
 		// The day label is bound to nId, so the shown day follows that field when it changes.
-		RespondData<UILabel> ("Card/BottomDay", _curBaginfo, "nId", (ref TCG.ViewHandlerArgs<UILabel> args) => {
+		RespondData<UILabel> ("Card/BottomDay", _curBaginfo, "nId", (TCG.ViewHandlerArgs<UILabel> args) => {
 			string dayMsg = MessageManager.Instance.GetMessageInfo(1051);
 			args.target.text = string.Format(dayMsg, args.updateData.Value);
 		});
@@ -85,12 +85,12 @@ public class TemplateBag : TemplateBase
 		UILabel itemName = MGUtility.GetCompt<UILabel> (gameObject, "Item/Name");
 		itemName.text = _iteminfo.strName;
 		
-		RespondData<UILabel> ("Item/BottomDay", _curBaginfo, "nId", (ref TCG.ViewHandlerArgs<UILabel> args) => {
+		RespondData<UILabel> ("Item/BottomDay", _curBaginfo, "nId", (TCG.ViewHandlerArgs<UILabel> args) => {
 			string dayMsg = MessageManager.Instance.GetMessageInfo(1051);
 			args.target.text = string.Format(dayMsg, args.updateData.Value);
 		});
 		
-		RespondData<UISprite> ("Item/Icon", _curBaginfo, "ItemId1", (ref TCG.ViewHandlerArgs<UISprite> args) => {
+		RespondData<UISprite> ("Item/Icon", _curBaginfo, "ItemId1", (TCG.ViewHandlerArgs<UISprite> args) => {
 			GameObject obj = MGUtility.GetObj(args.target.gameObject, "Piece");
 			obj.SetActive(_iteminfo.itemType == ItemInfo.ITEM_TYPE.CHIP);
 			MGUtility.GetObj (args.target.gameObject, "Rare").SetActive (_iteminfo.itemType == ItemInfo.ITEM_TYPE.CHIP);
@@ -117,13 +117,13 @@ public class TemplateBag : TemplateBase
 			}
 		});
 		
-		RespondData<UILabel>("Item/Num", _curBaginfo, "ItemNum1", (ref TCG.ViewHandlerArgs<UILabel> args) => {
+		RespondData<UILabel>("Item/Num", _curBaginfo, "ItemNum1", (TCG.ViewHandlerArgs<UILabel> args) => {
 			args.target.text = "x" + (int)(args.updateData.Value);
 		});
 		
 		// Bound to CanRetrive so the grey state and the unclaimed sign update together when that
 		// flag changes.
-		RespondData<UISprite>("Item/Bg", _curBaginfo, "CanRetrive", (ref TCG.ViewHandlerArgs<UISprite> args) => {
+		RespondData<UISprite>("Item/Bg", _curBaginfo, "CanRetrive", (TCG.ViewHandlerArgs<UISprite> args) => {
 			bool canRetrive = (bool)args.updateData.Value;
 			args.target.Gray = !canRetrive;
 			UISprite icon = MGUtility.GetCompt<UISprite>(gameObject, "Item/Icon");
@@ -135,7 +135,7 @@ public class TemplateBag : TemplateBase
 
 	private void ShowCommonView ()
 	{
-		RespondData<UISprite>("Signed", _curBaginfo, "HasRetrive", (ref TCG.ViewHandlerArgs<UISprite> args) => {
+		RespondData<UISprite>("Signed", _curBaginfo, "HasRetrive", (TCG.ViewHandlerArgs<UISprite> args) => {
 			bool hasRetrive = (bool)args.updateData.Value;
 			MGUtility.GetObj(gameObject, "Signed").SetActive(hasRetrive);
 		});

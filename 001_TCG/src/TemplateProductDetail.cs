@@ -350,17 +350,17 @@ public class TemplateProductDetail : TemplateBase
         m_RmbNum.gameObject.SetActive(false);
 
         RespondData_Name(module, "Gold",
-            (TCG.ViewHandlerArgs<UnityEngine.UILabel> args) =>
+            (TCG.ViewHandlerArgs<UILabel> args) =>
             {
                 args.target.text = MessageManager.Instance.GetMessageInfo(1515);
             });
         // The null field together with a fixed message gives the description static text.
         RespondData_Description(module, null,
-            (TCG.ViewHandlerArgs<UnityEngine.UILabel> args) =>
+            (TCG.ViewHandlerArgs<UILabel> args) =>
             {
                 args.target.text = MessageManager.Instance.GetMessageInfo(1516);
             });
-        RespondData_Num(module, "Gold", (TCG.ViewHandlerArgs<UnityEngine.UILabel> args) =>
+        RespondData_Num(module, "Gold", (TCG.ViewHandlerArgs<UILabel> args) =>
         {
             args.target.text = "x " + args.updateData.Value.ToString();
         });

@@ -1015,7 +1015,7 @@ public class UIManager : Singleton<UIManager>
                         // Everything except the main menu is destroyed before the chapter data is
                         // set and the PVE layout opens.
                         Singleton<UIManager>.Instance.DestroyUIExcept(arrType);
-                        DataRepository.GlobalRepo.FetchDataModule<TCG.ScenarioDataModule>().Init<int, int>(0, nParam);
+                        DataRepository.GlobalRepo.FetchDataModule<TCG.ScenarioDataModule>().Init(0, nParam);
                         OpenLayout(UIDefine.LAYOUT_TYPE.LayoutBattlePVE);
                     }
                     else

@@ -1,0 +1,25 @@
+namespace TCG
+{
+    /// <summary>
+    /// Handler for a string field; starts as null.
+    /// </summary>
+    public class StrDataHandler : DataHandler
+    {
+        private string m_value;
+
+        public string Value
+        {
+            get { return m_value; }
+            set
+            {
+                m_value = value;
+                Notify();
+            }
+        }
+
+        protected override object GetValue()
+        {
+            return m_value;
+        }
+    }
+}

@@ -1,0 +1,119 @@
+using System.Collections.Generic;
+using Xunit;
+
+namespace TCG.Tests
+{
+    // The data side of the view binding: the global repository, containers and their handlers.
+    // Binding to a view and injection need ViewMediator and the engine stand-in, so they are not
+    // here.
+    public class BindingTests
+    {
+        class RewardBase : DataContainer
+        {
+            public NumDataHandler<bool> claimed;
+        }
+
+        class RewardModule : RewardBase
+        {
+            public NumDataHandler<int> day;
+            private StrDataHandler title;
+            public ListDataHandler<int> items;
+            public readonly int dayAtConstruction;
+
+            public RewardModule()
+            {
+                // As PurchaseModule does: the handlers are used in the constructor itself.
+                day.Value = 3;
+                title.Value = "first";
+                dayAtConstruction = day.Value;
+            }
+        }
+
+        class GuildModule : DataContainer
+        {
+            public NumDataHandler<int> guildId;
+        }
+
+        class MailModule : DataContainer
+        {
+        }
+
+        [Fact]
+        public void RegisteredModuleIsFetchedByItsType()
+        {
+            DataRepository.GlobalRepo.RegisterDataModule<GuildModule>();
+
+            GuildModule guild = DataRepository.GlobalRepo.FetchDataModule<GuildModule>();
+            Assert.NotNull(guild);
+            Assert.Same(guild, DataRepository.GlobalRepo.FetchDataModule<GuildModule>());
+            Assert.Null(DataRepository.GlobalRepo.FetchDataModule<BindingTests>());
+        }
+
+        [Fact]
+        public void RegisteringAnInstanceReplacesTheModuleOfThatType()
+        {
+            DataRepository.GlobalRepo.RegisterDataModule<RewardModule>();
+            RewardModule filled = new RewardModule();
+            filled.day.Value = 9;
+
+            DataRepository.GlobalRepo.RegisterDataModule(filled);
+
+            Assert.Same(filled, DataRepository.GlobalRepo.FetchDataModule<RewardModule>());
+            Assert.Equal(9, DataRepository.GlobalRepo.FetchDataModule<RewardModule>().day.Value);
+        }
+
+        [Fact]
+        public void HandlersExistBeforeTheModuleConstructorAndAreNamedAfterTheirFields()
+        {
+            RewardModule module = new RewardModule();
+
+            Assert.Equal(3, module.dayAtConstruction);
+            Assert.Equal("day", module.day.Name);
+            Assert.Equal("claimed", module.claimed.Name);
+            Assert.Equal("first", ((IDataHandler)module.FindHandler("title")).Value);
+            Assert.Null(module.items.Value);
+            Assert.Null(module.FindHandler("type"));
+        }
+
+        [Fact]
+        public void EverySetOfABoundFieldCallsItsResponders()
+        {
+            RewardModule module = new RewardModule();
+            List<object> seen = new List<object>();
+            module.FindHandler(module.day.Name).AddResponder(h => seen.Add(((IDataHandler)h).Value));
+
+            module.day.Value = 4;
+            module.day.Value = 4;
+            module.claimed.Value = true;
+
+            Assert.Equal(new object[] { 4, 4 }, seen);
+        }
+
+        [Fact]
+        public void ListAddAndRefreshNotifyAgain()
+        {
+            RewardModule module = new RewardModule();
+            List<string> calls = new List<string>();
+            module.items.AddResponder(h => calls.Add(h.Name));
+            module.claimed.AddResponder(h => calls.Add(h.Name));
+
+            module.items.Add(7);
+            Assert.Equal(new List<int> { 7 }, module.items.Value);
+
+            module.Refresh();
+            calls.Sort();
+            Assert.Equal(new[] { "claimed", "items", "items" }, calls);
+        }
+
+        [Fact]
+        public void ClearDropsEveryRegisteredModule()
+        {
+            DataRepository.GlobalRepo.RegisterDataModule<MailModule>();
+            Assert.NotNull(DataRepository.GlobalRepo.FetchDataModule<MailModule>());
+
+            DataRepository.GlobalRepo.Clear();
+
+            Assert.Null(DataRepository.GlobalRepo.FetchDataModule<MailModule>());
+        }
+    }
+}
