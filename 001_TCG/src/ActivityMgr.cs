@@ -14,6 +14,16 @@ using UniRx;
 /// </summary>
 public class ActivityMgr
 {
+	/// <summary>
+	/// Server kind of an activity (ActivityInfo.ActivityType); 3 is the exchange shop, as
+	/// ActivityInfo.TypeOfAcitivity.LimitShopActivity.
+	/// </summary>
+	public enum ActivityType
+	{
+		ExchangeShopActivity = 3,       // 兑换商店
+		TimeLimitCardbagActivity = 4,   // 限时卡包
+	}
+
 	//活动类
 	public class ActivityClassData	
 	{		

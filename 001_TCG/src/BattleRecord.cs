@@ -33,7 +33,7 @@ public class BattleRecord : MonoBehaviour
     private TransformData[] UP_FLASH_GRID_BLING_TRANSFORM = new TransformData[FLASH_GRID_NUM];
     private TransformData[] DOWN_FLASH_GRID_BLING_TRANSFORM = new TransformData[FLASH_GRID_NUM];
     private Hero m_cHero = null;
-    private Player m_cPlayer = null;
+    private Hero m_cPlayer = null;
     public MonsterManager m_MonsterManager = null;
 
     private GameObject m_objDarkLayer = null;
@@ -264,7 +264,7 @@ public class BattleRecord : MonoBehaviour
 
         // Falls back to background type 0 when no battle config matches.
         int nBKType = BattleData.Instance.m_battleInfo == null ? 0 : BattleData.Instance.m_battleInfo.nResType;
-        if (BattleData.Instance.m_battleType == BattleData.BATTLE_TYPE.BATTLE_TYPE_PVE)
+        if (BattleData.Instance.m_battleType == BATTLE_TYPE.BATTLE_PVE)
         {
             BattleData.Instance.m_battleEnterInfo = StaticData.GetDataList<BattleEnterInfo>(StaticData.DataType.DT_BattleEnter_Config).Find(
                  delegate(BattleEnterInfo info)
@@ -290,7 +290,7 @@ public class BattleRecord : MonoBehaviour
         }
 
         string strPath;
-        if (BattleData.Instance.m_battleType == BattleData.BATTLE_TYPE.BATTLE_TYPE_PVE)
+        if (BattleData.Instance.m_battleType == BATTLE_TYPE.BATTLE_PVE)
         {
             strPath = BattleResourceInfo.GetBatResByType(nBKType);//获取对应的场景底图
         }
@@ -332,7 +332,7 @@ public class BattleRecord : MonoBehaviour
         m_cHero = new Hero();
         if (m_cPlayer == null)
         {
-            m_cPlayer = new Player();
+            m_cPlayer = new Hero();
         }
         m_MonsterManager = new MonsterManager();
         m_MonsterManager.Init();
@@ -978,7 +978,7 @@ public class BattleRecord : MonoBehaviour
 
             bool isRenderCollider = true;
             // A PvE boss with nBossHide set never gets an enemy-head marker.
-            if (BattleData.Instance.m_battleType == BattleData.BATTLE_TYPE.BATTLE_TYPE_PVE
+            if (BattleData.Instance.m_battleType == BATTLE_TYPE.BATTLE_PVE
              && BattleData.Instance.m_battleInfo != null && BattleData.Instance.m_battleInfo.nBossHide == 1)
             {
                 isRenderCollider = false;
@@ -1008,7 +1008,7 @@ public class BattleRecord : MonoBehaviour
         if (cardInfo.nTargetType == (int)GameDefine.CARD_TARGET_TYPE.CARD_TARGET_TYPE_ENEMY_USER)
         {
             bool isRenderCollider = true;
-            if (BattleData.Instance.m_battleType == BattleData.BATTLE_TYPE.BATTLE_TYPE_PVE
+            if (BattleData.Instance.m_battleType == BATTLE_TYPE.BATTLE_PVE
              && BattleData.Instance.m_battleInfo != null && BattleData.Instance.m_battleInfo.nBossHide == 1)
             {
                 isRenderCollider = false;
@@ -1487,7 +1487,7 @@ public class BattleRecord : MonoBehaviour
             // The rollback button shows for non-PvE battles and for any stage whose back type is
             // not FALSE_TYPE. Given the && and || order, it also shows for a non-tutorial stage
             // whose back type is FALSE_TYPE.
-            if (BattleData.Instance.m_battleEnterInfo == null || (BattleData.Instance.m_battleEnterInfo.nType != (int)PVE_BATTLE_TYPE.TEACH_BATTLE && BattleData.Instance.m_battleEnterInfo.uiBackType == BattleEnterInfo.BACK_TYPE.FALSE_TYPE || BattleData.Instance.m_battleEnterInfo.uiBackType != BattleEnterInfo.BACK_TYPE.FALSE_TYPE))
+            if (BattleData.Instance.m_battleEnterInfo == null || (BattleData.Instance.m_battleEnterInfo.nType != (int)PVE_BATTLE_TYPE.TEACH_BATTLE && BattleData.Instance.m_battleEnterInfo.uiBackType == BattleEnterInfo.UIBackType.FALSE_TYPE || BattleData.Instance.m_battleEnterInfo.uiBackType != BattleEnterInfo.UIBackType.FALSE_TYPE))
             {
                 EventManager.SendEvent(GameEvent.EventType.UI_BATTLEMAINUI_CHANGE_ROLLBACK_BTN, true);
             }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using DG.Tweening;
-using BestHTTP.JSON;
 using LitJson;
 using System.Collections.Generic;
 using ProtoBuf;

@@ -5,7 +5,6 @@ using System.IO;
 using LitJson;
 using UnityEngine;
 using System.Reflection;
-using ICSharpCode.SharpZipLib.GZip;
 
 public class GameVersion
 {

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using TCG;
 using UnityEngine;
-using UnityEngine.SocialPlatforms.Impl;
 #endregion
 
 [BindInterface(typeof(ILayourFriend))]

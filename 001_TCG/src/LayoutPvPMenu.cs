@@ -222,7 +222,7 @@ public class LayoutPvPMenu : UIBase
         // the hit object.
         eQuestType type = go.GetComponentInParent<TemplateQuest>().questType;
         var u = QuestPreviewUI.Create(info.QuestInfo.ID, type);
-        u.transform.SetParent(Singleton<TCG.UIManager>.Instance.Root);
+        u.transform.SetParent(Singleton<UIManager>.Instance.Root);
         u.transform.localScale = Vector3.one;
         u.SetDisplayBaseInfo(info.QuestInfo.Name, info.QuestInfo.Comment, info.QuestInfo.AtlasName, info.QuestInfo.SpriteName, info.currentProgress, info.QuestInfo.ProgressNeedNum);
         u.ShowReward(info.QuestInfo);
@@ -457,7 +457,7 @@ public class LayoutPvPMenu : UIBase
                     if (error == 0)
                     {
                         //签到成功提示
-                        Singleton<TCG.UIManager>.Instance.CreateConfirm(UIDefine.CONFIRM_TYPE.NORMAL, 1512, null);
+                        Singleton<UIManager>.Instance.CreateConfirm(UIDefine.CONFIRM_TYPE.NORMAL, 1512, null);
                     }
                 });
             });
@@ -598,11 +598,11 @@ public class LayoutPvPMenu : UIBase
             return;
         }
 
-        GameObject window = Singleton<TCG.UIManager>.Instance.Popup("Prefab/UI/TemplateUI/NewCardAutoReplace/TemplateNewCardReplaceTips");
+        GameObject window = Singleton<UIManager>.Instance.Popup("Prefab/UI/TemplateUI/NewCardAutoReplace/TemplateNewCardReplaceTips");
 
         if (window != null)
         {
-            Singleton<TCG.UIManager>.Instance.Attach(gameObject, window);
+            Singleton<UIManager>.Instance.Attach(gameObject, window);
             // The tips window sits two depth levels above this layout.
             window.GetComponent<TemplateNewCardReplaceTips>().SetParentDepth(m_nDepth + 2);
         }
@@ -706,8 +706,8 @@ public class LayoutPvPMenu : UIBase
 
     private void OnClickRankShop(GameObject obj)
     {
-        GameObject g = Singleton<TCG.UIManager>.Instance.Popup("Prefab/UI/TemplateUI/ShopUI/" + "TemplateRankShop");
-        Singleton<TCG.UIManager>.Instance.Attach(gameObject, g);
+        GameObject g = Singleton<UIManager>.Instance.Popup("Prefab/UI/TemplateUI/ShopUI/" + "TemplateRankShop");
+        Singleton<UIManager>.Instance.Attach(gameObject, g);
         g.GetComponent<UIPanel>().depth = m_nDepth + 1;
     }
 
@@ -823,7 +823,7 @@ public class LayoutPvPMenu : UIBase
     #region Temp
     private void OnClickTemp(GameObject obj)
     {
-        Singleton<TCG.UIManager>.Instance.CreateConfirm(UIDefine.CONFIRM_TYPE.ONLYOK, 2551);
+        Singleton<UIManager>.Instance.CreateConfirm(UIDefine.CONFIRM_TYPE.ONLYOK, 2551);
     }
 #endregion
 

@@ -213,7 +213,7 @@ public partial class LayoutShopUI
                 if (item != null)
                 {
                     bool isAddShop = false;
-                    int valueEnablePay = TCG.GlobalInfo.GetValueByGlobalType(GlobalInfo.GLOBAL_TYPE.IS_ENABLE_PAY);
+                    int valueEnablePay = GlobalInfo.GetValueByGlobalType(GlobalInfo.GLOBAL_TYPE.IS_ENABLE_PAY);
                     // The enable-pay global picks which ShowType gets hidden: with pay off,
                     // ShowType 1 is hidden; with pay on, ShowType 2 is hidden.
                     if (valueEnablePay == 0)

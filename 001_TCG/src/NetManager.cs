@@ -171,7 +171,7 @@ public partial class NetManager : Singleton<NetManager>
     /// </summary>
     public void BeginConnect(string host, int port)
     {
-        LogMgr.Log(m_state);
+        LogMgr.Log(m_state.ToString());
         if (m_state == ConnectionState.NotConnect)
         {
             m_state = ConnectionState.ConnectingToGS;

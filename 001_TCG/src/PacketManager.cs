@@ -65,7 +65,7 @@ public class PacketManager
 
         // 不在游戏中的话，这里如果连接不上直接返回好了
         if (Globals.Instance.m_gameStatus == GameDefine.GAME_STATUS.GAME_STA_LOGIN ||
-            Globals.Instance.m_gameStatus == GameDefine.GAME_STATUS.GAME_STA_INIT)
+            Globals.Instance.m_gameStatus == GameDefine.GAME_STATUS.GAME_STA_NONE)
         {
             return true;
         }
@@ -223,7 +223,7 @@ public class PacketManager
             // 禁止Nagle算法
             m_socket.SetSocketOption(SocketOptionLevel.Tcp, SocketOptionName.NoDelay, true);
             // don't linger on close
-            m_socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.DontLinger, true);
+            m_socket.LingerState = new LingerOption(false, 0);
 
             IAsyncResult ar = m_socket.BeginConnect(address, port, new AsyncCallback(OnEndConnect), null);
 
@@ -271,7 +271,7 @@ public class PacketManager
             // 禁止Nagle算法
             m_battleSocket.SetSocketOption(SocketOptionLevel.Tcp, SocketOptionName.NoDelay, true);
             // don't linger on close
-            m_battleSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.DontLinger, true);
+            m_battleSocket.LingerState = new LingerOption(false, 0);
 
             IAsyncResult ar = m_battleSocket.BeginConnect(address, port, new AsyncCallback(OnEndConnectBattleSer), null);
 
@@ -383,7 +383,7 @@ public class PacketManager
                     
                 }
 
-                if (ms.Length - ms.Position > 5)
+                if (ms.Length - ms.Position >= 5)
                 {
                     long pos = ms.Position;
                     int size = br.ReadUInt16();

@@ -18,7 +18,7 @@ public class Startup : Singleton<Startup> {
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		// Startup runs only from the New status; any other status ends the sequence at once.
-		if (Globals.Instance.m_gameStatus != GameStatus.New)
+		if (Globals.Instance.m_gameStatus != GameDefine.GAME_STATUS.GAME_STA_NONE)
 		{
 			LogMgr.Log(string.Format("Interrupt the process of start up since the current game status is '{0}'", Globals.Instance.m_gameStatus.ToString()));
 			yield break;

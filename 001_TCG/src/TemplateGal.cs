@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using CoroutineHelper;
 using GamePlayer;
 using PBUtility;
 using PDSql;

@@ -1,0 +1,3 @@
+public class BASE_ARRAY_CARD_TYPE
+{
+}

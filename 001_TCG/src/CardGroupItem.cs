@@ -1,0 +1,7 @@
+public static class CardGroupItem
+{
+    public enum CardType
+    {
+        MainCard = 0,
+    }
+}

@@ -1,0 +1,9 @@
+public class CardShopData
+{
+    public class DrawCardData
+    {
+        public class DrawReward
+        {
+        }
+    }
+}

@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// 游戏事件中心：按 GameEvent.EventType 注册、注销和派发事件。
+/// Handlers take the event's arguments as one object array. They run in registration order, on
+/// the caller's thread, before SendEvent returns.
+/// </summary>
+public static class EventManager
+{
+    private static readonly Dictionary<GameEvent.EventType, List<Action<object[]>>> m_dicHandler = new Dictionary<GameEvent.EventType, List<Action<object[]>>>();
+
+    /// <summary>
+    /// With bCheckRepeat a handler already registered for the event is not added a second time.
+    /// Delegates compare by target and method, so a new delegate over the same method counts as
+    /// the same handler.
+    /// </summary>
+    public static void RegisterEvent(GameEvent.EventType type, Action<object[]> handler, bool bCheckRepeat = true)
+    {
+        if (handler == null)
+            return;
+
+        List<Action<object[]>> list = null;
+        if (!m_dicHandler.TryGetValue(type, out list))
+        {
+            list = new List<Action<object[]>>();
+            m_dicHandler[type] = list;
+        }
+        if (bCheckRepeat && list.Contains(handler))
+            return;
+
+        list.Add(handler);
+    }
+
+    /// <summary>
+    /// Removes one registration of the handler; unknown handlers are ignored.
+    /// </summary>
+    public static void UnRegisterEvent(GameEvent.EventType type, Action<object[]> handler)
+    {
+        List<Action<object[]>> list = null;
+        if (handler == null || !m_dicHandler.TryGetValue(type, out list))
+            return;
+
+        list.Remove(handler);
+    }
+
+    /// <summary>
+    /// Calls every handler of the event with args (never null: no arguments gives an empty array).
+    /// The list is copied first, so a handler may register or unregister while the event runs;
+    /// a handler removed during the call still gets this event.
+    /// </summary>
+    public static void SendEvent(GameEvent.EventType type, params object[] args)
+    {
+        List<Action<object[]>> list = null;
+        if (!m_dicHandler.TryGetValue(type, out list) || list.Count == 0)
+            return;
+
+        if (args == null)
+            args = new object[0];
+
+        Action<object[]>[] arrHandler = list.ToArray();
+        for (int i = 0; i < arrHandler.Length; i++)
+        {
+            arrHandler[i](args);
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace TCG
+{
+    public interface IStageUnlockable
+    {
+    }
+}

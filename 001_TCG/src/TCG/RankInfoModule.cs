@@ -1,0 +1,6 @@
+namespace TCG
+{
+    public class RankInfoModule
+    {
+    }
+}
