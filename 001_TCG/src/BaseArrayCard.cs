@@ -427,7 +427,7 @@ public class BaseArrayCard : TemplateBase
             }
         }
         //怪物卡 ---一般怪物卡
-        else if (cardInfo.cardMode == GameDefine.CARD_MODE.MONSTER)
+        else if (cardInfo.cardMode == GameDefine.CARD_MODE.NORMAL)
         {
             if (cardInfo.mainType == GameDefine.CARD_MAIN_TYPE.BIG_PIC || cardInfo.mainType == GameDefine.CARD_MAIN_TYPE.BIG_PIC_FLICKER)
             {

@@ -4,6 +4,23 @@ using tcgData;
 
 public class CardInfo
 {
+    /// <summary>
+    /// Card kind (nCardType: 1 is a spell card).
+    /// </summary>
+    public enum CardType
+    {
+        MONSTER_CARD = 0,   // 怪物卡
+        SKILL_CARD = 1,     // 魔法卡
+    }
+
+    /// <summary>
+    /// Rarity thresholds (nRare); from FLLOW_STAR (orange) on a card shows the flowing star.
+    /// </summary>
+    public enum CardRare
+    {
+        FLLOW_STAR = 4,     // 流光
+    }
+
 
     static string HEAD_NORMAL_MAT_PATH = "Card/CardBg/Head/HeadNormal_";
     static string HEAD_HERO_MAT_PATH = "Card/CardBg/Head/HeadHero_";

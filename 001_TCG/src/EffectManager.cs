@@ -20,6 +20,7 @@ public class EffectManager
         AOE_TYPE_FULL_COURT = 4,  //特效类型(全场)
         AOE_TYPE_MONSTER    = 5,  //特效怪物头像
         AOE_TYPE_HERO       = 6,  //特效我方英雄头像
+        TARGET              = 7,  //特效单体目标
     }
 
     /// @region 英雄自身特效位置

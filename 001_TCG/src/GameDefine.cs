@@ -133,6 +133,7 @@ public class GameDefine
         Vitality = 8,
 
         Other_Item = 1000,
+        COUNT = 1001,               // 非特殊图标
     }
 
     public interface IAtlasSpriteName
@@ -489,6 +490,15 @@ public class GameDefine
         HERO = 2,       // 英雄怪物
     }
 
+    /// <summary>
+    /// Sex of a card (nSex of the card table).
+    /// </summary>
+    public enum CARD_SEX_TYPE
+    {
+        CARD_SEX_TYPE_MALE = 1,     // 男性
+        CARD_SEX_TYPE_FEMALE = 2,   // 女性
+    }
+
     public enum CARD_TYPE
     {
         MONSTER = 0,//怪物
@@ -709,6 +719,10 @@ public class GameDefine
         CARD_TARGET_TYPE_ALL_FEMALE_MON = 9,   // 对全部女性怪物
         CARD_TARGET_TYPE_ALL_MALE_MON = 10,     // 对全部男性怪物
         CARD_TARGET_TYPE_ALL_HURT_MON = 11,     // 对全部带伤的怪物
+        CARD_TARGET_TYPE_USER = 12,             // 对单个玩家
+        CARD_TARGET_TYPE_ENEMY_USER = 13,       // 对敌方玩家
+        CARD_TARGET_TYPE_FRIEND_USER = 14,      // 对我方玩家
+        CARD_TARGET_TYPE_RACE_BEGIN = 100,      // 种族目标起点(100 + 种族)
         CARD_TARGET_TYPE_ALL_RACE_MON = 100,    //对全部18大类种族进行不同效果
     };
 

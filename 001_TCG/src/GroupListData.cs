@@ -28,6 +28,4 @@ public class GroupListData
             m_strHeroAliText = hero.strViceAlign;
         }
     }
-
-    }
 }

@@ -3,6 +3,17 @@ using System.Collections;
 
 public class LayoutLoading : TCG.ViewMediator
 {
+    /// <summary>
+    /// Startup steps shown on the loading screen; each is an index into strState (0 is the version
+    /// check).
+    /// </summary>
+    public static class STATE
+    {
+        public const int STATE_DOWNLOAD_CLIENT = 1;   // 下载更新
+        public const int STATE_LOAD_DATA = 2;         // 加载数据
+        public const int STATE_DONE = 3;              // 完成
+    }
+
     private static LayoutLoading instance = null;
     private UIProgressBar progressbar = null;
     private UILabel labelState = null;

@@ -540,7 +540,7 @@ public partial class LayoutShopUI
         t.dataIdx = idx;
         t.Assign(info);
 
-        IShopItemInfo item = info.Assign<TCG.ShopItemInfo>() as IShopItemInfo;
+        IShopItemInfo item = info.Assign<ShopItemInfo>() as IShopItemInfo;
         t.SetEquipInfo(item);
     }
 

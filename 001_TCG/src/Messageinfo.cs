@@ -1,5 +1,5 @@
 /// <summary>
-/// Message table ids of the player detail window.
+/// Message table ids of the player detail window, the card replace window and the shared deck cell.
 /// </summary>
 public enum Messageinfo
 {
@@ -19,4 +19,10 @@ public enum Messageinfo
     FRIEND_GUILD_VIEW_Text = 2214,                      // 公会
     NO_HERO = 2215,                                     // 无
     TEAM_EXP = 2216,                                    // 经验
+    CARDREPLACE_TILE = 2217,                            // 卡牌替换
+    CARDREPLACE_MESSAGE = 2218,                         // 以下卡牌未拥有,可替换为
+    CARDREPLACE_REPLACE = 2219,                         // 替换
+    CARDREPLACE_ALLREPLACE = 2220,                      // 一键替换
+    Name = 2221,                                        // {0}的卡组
+    COLLECTION = 2222,                                  // 收藏{0}
 }

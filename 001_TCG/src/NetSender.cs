@@ -85,10 +85,10 @@ public class NetSender : Singleton<NetSender>
             m_dicConfirmCallback[packType] = callback;
     }
 
-    private void SendToGame(Packet.PacketTypeC2S packType, IProto info = null, Action<int> callback = null)
+    private void SendToGame(Packet.PacketTypeC2S packType, IProto info = null, Action<int> callback = null, bool bIsLock = false)
     {
         WaitConfirm(packType, callback);
-        Singleton<NetManager>.Instance.Send(Packet.BuildForGameServer(packType, info));
+        Singleton<NetManager>.Instance.Send(Packet.BuildForGameServer(packType, info), bIsLock);
     }
 
     private void SendToBattle(Packet.PacketTypeC2S packType, IProto info = null, Action<int> callback = null)
@@ -213,7 +213,10 @@ public class NetSender : Singleton<NetSender>
     #endregion
 
     #region 卡组、抽卡、合成
-    public void C2S_GROUPCARD_INFO(int cardIndex, int heroId, List<DeckCardData> cards, string name, List<int> equips, Action<int> callback)
+    /// <summary>
+    /// bIsLock holds back further saves of a deck until the server confirms this one.
+    /// </summary>
+    public void C2S_GROUPCARD_INFO(int cardIndex, int heroId, List<DeckCardData> cards, string name, List<int> equips, Action<int> callback, bool bIsLock = false)
     {
         tcgNetwork.GroupCardInfo info = new tcgNetwork.GroupCardInfo();
         info.cardIndex = cardIndex;
@@ -229,7 +232,7 @@ public class NetSender : Singleton<NetSender>
         }
         info.cardList = cardList;
         info.equipList = equips != null ? new List<int>(equips) : new List<int>();
-        SendToGame(Packet.PacketTypeC2S.C2S_GROUP_CARD_INFO, info, callback);
+        SendToGame(Packet.PacketTypeC2S.C2S_GROUP_CARD_INFO, info, callback, bIsLock);
     }
 
     public void C2S_GROUP_CARD_DELETE(int cardIndex, Action<int> callback)
@@ -563,10 +566,11 @@ public class NetSender : Singleton<NetSender>
         SendToGame(Packet.PacketTypeC2S.C2S_GUILD_CHAT, StrInfo(content), callback);
     }
 
-    public void C2S_GUILD_CHANGE_QQ_NOTICE(string qq, string notice, Action<int> callback)
+    // QQ号由输入框读成数字，0 表示没有填
+    public void C2S_GUILD_CHANGE_QQ_NOTICE(int qq, string notice, Action<int> callback)
     {
         C2S_GuildQqNotice info = new C2S_GuildQqNotice();
-        info.qq = qq ?? string.Empty;
+        info.qq = qq > 0 ? qq.ToString() : string.Empty;
         info.notice = notice ?? string.Empty;
         SendToGame(Packet.PacketTypeC2S.C2S_GUILD_CHANGE_QQ_NOTICE, info, callback);
     }

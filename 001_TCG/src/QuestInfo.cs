@@ -53,7 +53,7 @@ public class QuestInfo
         var ChallengeChangeNum = CurrentChallengeChangeQuest.FindAll(quest => quest.IsComplete).Count;
         // The highlight follows only completed quests. One finished main or challenge quest adds
         // it, and zero of both removes it.
-        EventManager.SendEvent(mainQuestNum + ChallengeChangeNum > 0 ? GameEvent.EventType.UI_ADD_LIGHTPOINT : GameEvent.EventType.UI_REMOVE_LIGHTPOINT, UIDefine.UILightPointType.QuestReward, 0);
+        EventManager.SendEvent(mainQuestNum + ChallengeChangeNum > 0 ? GameEvent.EventType.UI_SHOW_LIGHTPOINT : GameEvent.EventType.UI_HIDE_LIGHTPOINT, UIDefine.UILightPointType.QuestReward, 0);
     }
     
     /// <summary>

@@ -4,6 +4,33 @@ using UniRx;
 
 public class ShopHeroInfo : IShopHeroInfo, ISupporedBuyType, ITabIndex
 {
+    /// <summary>
+    /// One handler per column of the shop hero table.
+    /// </summary>
+    public class ShopHeroInfoModule : DataContainer
+    {
+        public NumDataHandler<int> ID;
+        public NumDataHandler<int> Rmb;
+        public NumDataHandler<int> Gold;
+        public StrDataHandler Atlas;
+        public StrDataHandler Icon;
+        public NumDataHandler<int> Recommend;
+        public StrDataHandler Name;
+        public NumDataHandler<int> Group;
+
+        public virtual void Parse(tcgData.ShopHeroConfig info)
+        {
+            ID.Value = info.ID;
+            Rmb.Value = info.Rmb;
+            Gold.Value = info.Gold;
+            Atlas.Value = info.Atlas;
+            Icon.Value = info.Icon;
+            Recommend.Value = info.Recommend;
+            Name.Value = info.Name;
+            Group.Value = info.Group;
+        }
+    }
+
 	#region 固定数据
 	public int nID = 0;                             //ID
 	public	int   Rmb;                             //RMB价格

@@ -6,6 +6,33 @@ using UniRx;
 
 public class ShopItemInfo : IShopItemInfo, ISupporedBuyType, ITabIndex
 {
+    /// <summary>
+    /// One handler per column of the shop item table.
+    /// </summary>
+    public class ShopItemInfoModule : DataContainer
+    {
+        public NumDataHandler<int> Index;
+        public NumDataHandler<int> ID;
+        public NumDataHandler<int> ItemNum;
+        public NumDataHandler<int> Rmb;
+        public NumDataHandler<int> Gold;
+        public NumDataHandler<int> Recommend;
+        public NumDataHandler<int> Group;
+        public NumDataHandler<int> IsHide;
+
+        public virtual void Parse(tcgData.ShopItemConfig info)
+        {
+            Index.Value = info.Index;
+            ID.Value = info.ID;
+            ItemNum.Value = info.ItemNum;
+            Rmb.Value = info.Rmb;
+            Gold.Value = info.Gold;
+            Recommend.Value = info.Recommend;
+            Group.Value = info.Group;
+            IsHide.Value = info.IsHide;
+        }
+    }
+
     public int nIndex = 0;                              //商品ID            
     public int nID = 0;                             //物品ID
     public int nNum = 0;                            //物品数目

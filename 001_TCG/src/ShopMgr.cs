@@ -90,13 +90,13 @@ public class ShopMgr
         }
     }
 
-    public List<TCG.ShopItemInfo> ShopItemDatas
+    public List<ShopItemInfo> ShopItemDatas
     {
         get
         {
             List<ShopItemInfo> shopitemlist = new List<ShopItemInfo>(StaticData.ms_shopitemDic.Values);
             // An item is listed only when the player holds zero of it and it is not hidden.
-            shopitemlist = shopitemlist.FindAll(info => { return Globals.Instance.m_Items.getItemNum(info.ID) == 0 && !info.IsHide; });
+            shopitemlist = shopitemlist.FindAll(info => { return Globals.Instance.m_Items.getItemNum(info.ID) == 0 && !info.bIsHide; });
 
             return shopitemlist;
         }
@@ -237,7 +237,7 @@ public class ShopMgr
         {
             if (keyValue.Value != null && keyValue.Value.Group == info.Group)
             {
-                if (keyValue.Value.IsHide)
+                if (keyValue.Value.bIsHide)
                 {
                     continue;
                 }

@@ -1062,10 +1062,10 @@ public static class StaticData
         yield return Globals.Instance.StartCoroutine(Parse<tcgData.ShieldSymbolConfig>(ms_listShieldSymbolConfig));
         
         // ShopHero
-        yield return Globals.Instance.StartCoroutine(Parse<tcgData.ShopHeroConfig, TCG.ShopHeroInfo>(ms_shopHeroList, ms_shopherolistDic));
+        yield return Globals.Instance.StartCoroutine(Parse<tcgData.ShopHeroConfig, ShopHeroInfo>(ms_shopHeroList, ms_shopherolistDic));
         
         // ShopItem
-        yield return Globals.Instance.StartCoroutine(Parse<tcgData.ShopItemConfig, TCG.ShopItemInfo>(ms_shopItemList, ms_shopitemDic, fieldID : "Index"));
+        yield return Globals.Instance.StartCoroutine(Parse<tcgData.ShopItemConfig, ShopItemInfo>(ms_shopItemList, ms_shopitemDic, fieldID : "Index"));
         
         // StairShop
         yield return Globals.Instance.StartCoroutine(Parse<tcgData.StairShopConfig, StairShopInfo>(ms_stairshopList, ms_stairshopDic));

@@ -37,11 +37,11 @@ public class TemplateCardReplace : TemplateBase
 
     protected override void OnSafeStart()
     {
-        MGUtility.GetCompt<UILabel>(gameObject, "MainWidget/FrameWidget/Title").text = MessageManager.Instance.GetMessageInfo((int)MessageInfo.CARDREPLACE_TILE);
-        MGUtility.GetCompt<UILabel>(gameObject, "MainWidget/FrameWidget/Label").text = MessageManager.Instance.GetMessageInfo((int)MessageInfo.CARDREPLACE_MESSAGE);
-        MGUtility.GetCompt<UILabel>(gameObject, "MainWidget/ChoseBtn1/ChoseLab").text = MessageManager.Instance.GetMessageInfo((int)MessageInfo.CARDREPLACE_REPLACE);
-        MGUtility.GetCompt<UILabel>(gameObject, "MainWidget/ChoseBtn2/ChoseLab").text = MessageManager.Instance.GetMessageInfo((int)MessageInfo.CARDREPLACE_REPLACE);
-        MGUtility.GetCompt<UILabel>(gameObject, "MainWidget/AutoReplaceBtn/ChoseLab").text = MessageManager.Instance.GetMessageInfo((int)MessageInfo.CARDREPLACE_ALLREPLACE);
+        MGUtility.GetCompt<UILabel>(gameObject, "MainWidget/FrameWidget/Title").text = MessageManager.Instance.GetMessageInfo((int)Messageinfo.CARDREPLACE_TILE);
+        MGUtility.GetCompt<UILabel>(gameObject, "MainWidget/FrameWidget/Label").text = MessageManager.Instance.GetMessageInfo((int)Messageinfo.CARDREPLACE_MESSAGE);
+        MGUtility.GetCompt<UILabel>(gameObject, "MainWidget/ChoseBtn1/ChoseLab").text = MessageManager.Instance.GetMessageInfo((int)Messageinfo.CARDREPLACE_REPLACE);
+        MGUtility.GetCompt<UILabel>(gameObject, "MainWidget/ChoseBtn2/ChoseLab").text = MessageManager.Instance.GetMessageInfo((int)Messageinfo.CARDREPLACE_REPLACE);
+        MGUtility.GetCompt<UILabel>(gameObject, "MainWidget/AutoReplaceBtn/ChoseLab").text = MessageManager.Instance.GetMessageInfo((int)Messageinfo.CARDREPLACE_ALLREPLACE);
 
         //初始化按钮
         bIsCanClick = false;

@@ -43,7 +43,7 @@ public class TemplateDeckShareCell : TemplateBase
 
         RespondData<UILabel>("TitleText", srdData, srdData.playerName.Name, delegate(ViewHandlerArgs<UILabel> args)
         {
-            string _title = string.Format(MessageManager.Instance.GetMessageInfo((int)MessageInfo.Name), args.updateData.Value);
+            string _title = string.Format(MessageManager.Instance.GetMessageInfo((int)Messageinfo.Name), args.updateData.Value);
             StairInfo stairInfo = null;
             // The rank's battle name is added in brackets only when the stair id is found.
             StaticData.ms_stairlistDic.TryGetValue(srdData.stair.Value, out stairInfo);
@@ -66,7 +66,7 @@ public class TemplateDeckShareCell : TemplateBase
             // The displayed figure is the stored count times a global coefficient. For example, 5
             // with a coefficient of 10 shows 50.
             int _temp = GlobalInfo.GetValueByGlobalType(GlobalInfo.GLOBAL_TYPE.DECK_SHARE_COLLECTION_COEFFICIENT);
-            args.target.text = string.Format(MessageManager.Instance.GetMessageInfo((int)MessageInfo.COLLECTION), srdData.collectionCount.Value * _temp);
+            args.target.text = string.Format(MessageManager.Instance.GetMessageInfo((int)Messageinfo.COLLECTION), srdData.collectionCount.Value * _temp);
         }
         );
         RespondData<UILabel>("CardWigdet/PropertyText", srdData, srdData.jobId.Name, delegate(ViewHandlerArgs<UILabel> args)

@@ -199,6 +199,7 @@ public class UIDefine
         LayoutActivity = 24,
         LayoutRecordBattleUI = 25,
 		LayoutBattleReview=26,
+        LayoutCraftsman = 27,
     }
     #endregion
     

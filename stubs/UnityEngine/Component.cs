@@ -21,6 +21,8 @@ namespace UnityEngine
 
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
 
+        public Collider collider { get { return GetComponent<Collider>(); } }
+
         public string tag { get { return m_GameObject.tag; } set { m_GameObject.tag = value; } }
 
         public bool CompareTag(string tag) { return m_GameObject.tag == tag; }
