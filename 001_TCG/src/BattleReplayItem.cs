@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using TCG;
-using TCG.UI;
 
 /// <summary>
 /// Generated UI template for one replay list entry; child lookups resolve under this item's

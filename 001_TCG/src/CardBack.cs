@@ -4,10 +4,7 @@ using DG.Tweening;
 using LitJson;
 using System.Collections.Generic;
 using ProtoBuf;
-using tcg;
 using tcgData;
-using tcgData_starter;
-using tcgData_starter.Proto;
 
 public struct CardBackAniQueueData
 {

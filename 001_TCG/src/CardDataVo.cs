@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using tcgData;
-using tcgData_starter;
 
 /// <summary>
 /// 卡片数据VO（和UI无关）

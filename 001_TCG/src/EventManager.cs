@@ -13,12 +13,14 @@ public static class EventManager
     /// <summary>
     /// With bCheckRepeat a handler already registered for the event is not added a second time.
     /// Delegates compare by target and method, so a new delegate over the same method counts as
-    /// the same handler.
+    /// the same handler. Disposing the returned registration unregisters the handler, so a view
+    /// can tie it to its lifetime with AddTo.
     /// </summary>
-    public static void RegisterEvent(GameEvent.EventType type, Action<object[]> handler, bool bCheckRepeat = true)
+    public static Registration RegisterEvent(GameEvent.EventType type, Action<object[]> handler, bool bCheckRepeat = true)
     {
+        Registration registration = new Registration(type, handler);
         if (handler == null)
-            return;
+            return registration;
 
         List<Action<object[]>> list = null;
         if (!m_dicHandler.TryGetValue(type, out list))
@@ -27,9 +29,33 @@ public static class EventManager
             m_dicHandler[type] = list;
         }
         if (bCheckRepeat && list.Contains(handler))
-            return;
+            return registration;
 
         list.Add(handler);
+        return registration;
+    }
+
+    public class Registration : IDisposable
+    {
+        private GameEvent.EventType m_type;
+        private Action<object[]> m_handler;
+
+        public Registration(GameEvent.EventType type, Action<object[]> handler)
+        {
+            m_type = type;
+            m_handler = handler;
+        }
+
+        public void Dispose()
+        {
+            UnRegisterEvent(m_type, m_handler);
+        }
+
+        public Registration AddTo(ICollection<IDisposable> disposables)
+        {
+            disposables.Add(this);
+            return this;
+        }
     }
 
     /// <summary>

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Network;
-using privovioProperty;
-using tcg;
 
 public class GameDefine
 {

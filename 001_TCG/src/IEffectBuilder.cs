@@ -1,10 +1,8 @@
 using System.Linq;
 using Spine;
 using System.Collections.Generic;
-using tcgEngine.RefStrings;
 using System;
 using System.Collections;
-using tcgEngine;
 using UnityEngine;
 using DG.Tweening;
 

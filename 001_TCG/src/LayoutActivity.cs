@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using TCG;
-using TCG.UI;
 using DG.Tweening;
 using TCGTimer;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using TCGUI;
 using UnityEngine;
 
 [BindInterface(typeof(ILayoutMainUI))]

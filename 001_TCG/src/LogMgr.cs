@@ -30,8 +30,9 @@ public static class LogMgr
         m_bDebugMode = bDebug;
     }
 
-    public static void Log(string strMsg, LogType type = LogType.Log)
+    public static void Log(object msg, LogType type = LogType.Log)
     {
+        string strMsg = Convert.ToString(msg);
         string strLine = string.IsNullOrEmpty(m_strModule) ? strMsg : string.Format("[{0}] {1}", m_strModule, strMsg);
         switch (type)
         {

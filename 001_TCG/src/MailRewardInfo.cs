@@ -1,4 +1,3 @@
-using NetProto;
 using tcgData;
 
 /// <summary>

@@ -5,8 +5,8 @@
 public class MultiShopItemData
 {
     public int m_nID;
-    public ItemInfo m_ItemData;
-    public ItemInfo m_ScoreData;
+    public RewardItemData m_ItemData;
+    public RewardItemData m_ScoreData;
     public string m_strItemName;
     public int m_nItemNum;
     public int m_nScorePrice;
@@ -22,8 +22,8 @@ public class MultiShopItemData
             LogMgr.Log("MultiShopItemData: no team shop item " + nID, UnityEngine.LogType.Error);
             return;
         }
-        StaticData.ms_itemInfoDic.TryGetValue(info.nItemID, out m_ItemData);
-        StaticData.ms_itemInfoDic.TryGetValue(info.nScoreID, out m_ScoreData);
+        m_ItemData = new RewardItemData(info.nItemID);
+        m_ScoreData = new RewardItemData(info.nScoreID);
         m_strItemName = info.strItemName;
         m_nItemNum = info.nItemNum;
         m_nScorePrice = info.nScorePrice;

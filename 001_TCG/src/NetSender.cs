@@ -257,6 +257,15 @@ public class NetSender : Singleton<NetSender>
         SendToGame(Packet.PacketTypeC2S.C2S_MAKE_CARD_INFO, info, callback);
     }
 
+    public void C2S_FAVOR_INFO(int action, int heroId, int cardIdx, Action<int> callback)
+    {
+        C2S_FavorInfo info = new C2S_FavorInfo();
+        info.action = action;
+        info.heroId = heroId;
+        info.cardIdx = cardIdx;
+        SendToGame(Packet.PacketTypeC2S.C2S_FAVOR_INFO, info, callback);
+    }
+
     public void C2S_SHOP_BUY_CARD(int id, int num)
     {
         C2S_ShopBuyCard info = new C2S_ShopBuyCard();

@@ -21,9 +21,10 @@ public class Prerender : Singleton<Prerender>
 
     /// <summary>
     /// A square card texture of nSize for the card, passed to onDone. An unknown card gives no
-    /// texture: onFailed is called instead.
+    /// texture: onFailed is called instead. Renders are done at once, so nPriority (the place in
+    /// the render queue) changes nothing.
     /// </summary>
-    public static void CreateCardTex(int nCardID, int nSize, Action<Texture> onDone, Action onFailed = null)
+    public static void CreateCardTex(int nCardID, int nSize, Action<Texture> onDone, Action onFailed = null, int nPriority = 0)
     {
         if (!StaticData.ms_cardConfigDic.ContainsKey(nCardID))
         {
@@ -48,6 +49,12 @@ public class Prerender : Singleton<Prerender>
         if (tex == null || !m_setCardTex.Remove(tex))
             return;
         UnityEngine.Object.Destroy(tex);
+    }
+
+    public static void ReleaseTexture(List<Texture> listTex)
+    {
+        foreach (Texture tex in listTex)
+            ReleaseTexture(tex);
     }
 
     /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using TCG.Data;
 using UnityEngine;
 /// <summary>
 /// Popup showing one quest's progress, rewards and, for daily quests, a refresh button.

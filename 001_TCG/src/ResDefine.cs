@@ -1,5 +1,4 @@
 using UnityEngine;
-using privovioProperty;
 public class ResDefine
 {
 	#region 卡牌相关资源路径.

@@ -2,10 +2,8 @@ using System;
 using System.Linq;
 using TCG;
 using UnityEngine;
-using TcgNetwork;
 
 using LitJson;
-using tcg;
 
 public class ServerInfoData : DataContainer
 {
@@ -151,4 +149,14 @@ public class LoginServerData : DataContainer
         }
         return state;
     }
+}
+
+/// <summary>
+/// One entry of the old server list: its name and address (the port as written in the list).
+/// </summary>
+public class ServerData
+{
+    public string m_strServerName;
+    public string m_strIP;
+    public string m_strPort;
 }

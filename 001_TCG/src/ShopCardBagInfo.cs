@@ -40,6 +40,8 @@ public class ShopCardBagInfo : IShopCardInfo, ISupporedBuyType, ITabIndex
     private int top3;                             // 随机到该奖励的声望值2
     private int top4;                             // 随机到该奖励的声望值3
     private int unlock;                        // 解锁等级
+    private string uiStyle;                    // 界面样式
+    private string bg;                         // 卡包背景图片
 
     #endregion
     string ITabIndex.Name { get { return Name; } }
@@ -250,6 +252,8 @@ public class ShopCardBagInfo : IShopCardInfo, ISupporedBuyType, ITabIndex
 		description = sData.Description;
 		unlock = sData.Unlock;
 		sortID = sData.SortID;
+		uiStyle = sData.UIStyle;
+		bg = sData.Bg;
 
 	}
 
@@ -316,6 +320,33 @@ public class ShopCardBagInfo : IShopCardInfo, ISupporedBuyType, ITabIndex
         {
             return SupportGoldBuy && SupportRmbBuy;
         }
+    }
+
+    /// <summary>
+    /// As for the other card packs: the gold price is hidden while the bag is free.
+    /// </summary>
+    public bool EnableCost2Icon
+    {
+        get
+        {
+            return SupportGoldBuy && !Free;
+        }
+    }
+
+    /// <summary>
+    /// 是否铺满一行
+    /// </summary>
+    public bool IsStandWholeLine
+    {
+        get
+        {
+            return uiStyle == "Rect";
+        }
+    }
+
+    public string Bg
+    {
+        get { return bg; }
     }
 
     /// <summary>

@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
 using UniRx;
-using TCG.Tools;
-using TCG.ActivityTaskData;
-using Mogo.RPC;
 public partial class TemplateActionCard
 {
     private UIDragDropItem m_dragHandle;

@@ -1668,7 +1668,7 @@ public partial class TemplateCardBag
             UILabel drawTenLabel = activeTemplateDrawBagUI.transform.FindChild("MainWidget/DrawTenBtn/Label").GetComponent<UILabel>();
             // The label is chosen by draw type here and is overridden again for the soul ten-draw
             // below.
-            drawTenLabel.text = MessageManager.Instance.GetMessageInfo(tenType ? (uint)256 : (uint)255);
+            drawTenLabel.text = MessageManager.Instance.GetMessageInfo(tenType ? 256 : 255);
             if (tenType)
             {
                 // Ten-draws from soul-drawable packs copy the soul button's icon, price, gray

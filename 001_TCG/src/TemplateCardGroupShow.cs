@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using TCG;
 using UnityEngine;
-using EventInfo = TCG.EventInfo;
 
 /// <summary>
 /// Popup that shows one deck: name, hero, four equipment slots, card list with a total count, and

@@ -1,4 +1,3 @@
-using PBUtility;
 using UnityEngine;
 
 /// <summary>

@@ -31,7 +31,7 @@ public class TemplateDeckShareCell : TemplateBase
 
     protected override void OnSafeStart()
     {
-        RespondButtonClick("CheckButton", delegate(GameObject go)
+        RespondButtonClick("CheckButton", delegate(GameObject btn)
         {
             DeckDetailData groupCardInfo = DataRepository.GlobalRepo.FetchDataModule<DeckDetailData>();
             if (groupCardInfo != null)

@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using TCG;
-using TCG.Tools;
-using UnityEngine.SceneManagement;
 using DG.Tweening;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using TCG;
-using TState;
 using UnityEngine;
 
 /// <summary>

@@ -4,7 +4,6 @@ using System.Linq;
 using UnityEngine;
 using static UIDefine;
 using TCG;
-using Data.UI;
 
 /// <summary>
 /// Row template for one friend or one pending friend request; ReInit decides which set of buttons

@@ -1,7 +1,6 @@
 //===================auto generate, do not modify=======================
 using System;
 using UnityEngine;
-using Data.UI;
 
 /// <summary>
 /// Cached child lookups for TemplateFriendTalkUI, using the same name-keyed cache pattern.

@@ -1,8 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using GamePlayer;
-using PBUtility;
-using PDSql;
 using UniRx;
 using DG.Tweening;
 using UnityEngine;

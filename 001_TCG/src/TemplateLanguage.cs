@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using protocol;
 
 /// <summary>
 /// Language picker that records a choice in _target and applies it only on logout. The KR toggle is

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using TCG;
-using TState;
 using DG.Tweening;
 using UnityEngine;
 

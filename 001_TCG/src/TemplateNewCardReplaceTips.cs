@@ -1,5 +1,4 @@
 using System;
-using TState;
 using UnityEngine;
 using TCG;
 

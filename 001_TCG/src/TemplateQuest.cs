@@ -1,5 +1,4 @@
 using System;
-using TCG.Data;
 using UnityEngine;
 /// <summary>
 /// Tile for one quest in a list; its background depends on the quest type.

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using TCG.Tools;
-using TcgUtility;
 using DG.Tweening;
 using Random = UnityEngine.Random;
 

@@ -1,7 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using TCG.Tools;
-using TcgUtility;
 using TCG;
 using System;
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using TCG.Tools;
-using TcgUtility;
 using TCG;
 
 /// <summary>

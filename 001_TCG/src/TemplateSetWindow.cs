@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using UI_ZensaNix_SelriMex;
 using System.Collections; 
 using TCG;
 

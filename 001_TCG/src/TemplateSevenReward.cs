@@ -1,9 +1,5 @@
-using UI_ZensaNix_SelriMex;
-using Ui_Window_SelriMex;
 using UnityEngine;
 using TCG;
-using TCG.VO;
-using Network;
 /// <summary>
 /// Seven-day login reward panel, bound to the shared SevenBagMgr data.
 /// </summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TcgUtility;
 
 /// <summary>
 /// Card sharing popup that renders one card and captures it through a dedicated camera. Both

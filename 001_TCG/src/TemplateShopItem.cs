@@ -1,5 +1,4 @@
 using UnityEngine;
-using UI_ZensaNix_SelriMex;
 
 /// <summary>
 /// Shop tile. Its price is the score cost after any discount, checked against the player's current

@@ -7,16 +7,7 @@ using LZ4;
 using UniRx;
 
 using TCG;
-using TCG.Utils;
-using TCG.Extensions;
 
-using TextRes = Define.TextRes;
-using PhaseState = Define.PhaseState;
-using FieldState = Define.FieldState;
-using DuelManager = GameData.Core.DuelManager;
-using SelectableCardLocation = GameData.Core.SelectableCardLocation;
-using EPhase = GameData.Core.EPhase;
-using EUnitType = TCG.EUnitType;
 
 
 /// <summary>

@@ -7,8 +7,6 @@ using UnityEngine;
 using UniRx;
 
 using TCG;
-using TCG.Utils;
-using TCG.Extensions;
 
 
 /// <summary>

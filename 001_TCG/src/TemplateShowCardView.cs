@@ -1,5 +1,4 @@
 using UnityEngine;
-using UI_ZensaNix_SelriMex;
 
 /// <summary>
 /// Forces the TEMPLATE depth type after the base awake has run.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UI_ZensaNix_SelriMex;
 
 public class TemplateSmallBattleEnter : TemplateBase
 {

@@ -6,8 +6,6 @@ using LZ4;
 using UniRx;
 
 using TCG;
-using TCG.Utils;
-using TCG.Extensions;
 
 public static class TemplateSmallTalkUI_ComExt
 {

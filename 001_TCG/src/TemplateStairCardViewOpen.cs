@@ -1,5 +1,4 @@
 using UnityEngine;
-using UI_ZensaNix_SelriMex;
 
 /// <summary>
 /// Caches the Animator when the window wakes.

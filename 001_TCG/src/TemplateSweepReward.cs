@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using UI_ZensaNix_SelriMex;
 
 /// <summary>
 /// One sweep result row. Reward tiles are reused by index across calls and destroyed with the row.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UI_ZensaNix_SelriMex;
 
 /// <summary>
 /// Talk bubble. The index picks the background flip so the bubble can point toward either speaker.

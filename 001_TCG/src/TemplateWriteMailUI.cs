@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using TCG;
-using TState;
-using MsgPbMode;
 
 /// <summary>
 /// Form for writing mail to a friend. The title and content are filtered as they are typed, and the

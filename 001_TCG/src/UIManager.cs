@@ -1,7 +1,5 @@
 using UnityEngine;
 using TCG;
-using TCG.Prefab;
-using jsonUtil;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -1230,7 +1228,7 @@ public class UIManager : Singleton<UIManager>
     /// The repeat check compares only the type, not the arguments. bFirst puts the entry at the
     /// front so it is checked first on the next update.
     /// </summary>
-    public void AddPopupWindowData2(UIDefine.POPUPWINDOW_TYPE type, bool bCheckRepeat, bool bFirst, params object[] args)
+    public void AddPopupWindowData2(UIDefine.POPUPWINDOW_TYPE type, bool bCheckRepeat = true, bool bFirst = false, params object[] args)
     {
         PopupWindowData data;
         data.m_type = type;

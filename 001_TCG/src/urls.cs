@@ -14,18 +14,18 @@ public static class urls
 	/// </summary>
 	public static string pack1(string suffix){
 
-		return "http://203.0.113.10:8055" + suffix;
+		return (System.Environment.GetEnvironmentVariable("TCG_PACK1") ?? "http://203.0.113.10:8055") + suffix;
 	}
 
 	public static string pack2(string suffix){
-		return "http://203.0.113.10:8045" + suffix;
+		return (System.Environment.GetEnvironmentVariable("TCG_PACK2") ?? "http://203.0.113.10:8045") + suffix;
 	}
 
 	public static string getUrls()
 	{
 		string sl = "https://content-cdn.example";
 
-		sl = "https://files-cdn.example/pfd/urls";
+		sl = System.Environment.GetEnvironmentVariable("TCG_URLS") ?? "https://files-cdn.example/pfd/urls";
 		return sl;
 	}
 

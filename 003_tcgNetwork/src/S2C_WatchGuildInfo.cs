@@ -19,7 +19,7 @@ namespace tcgNetwork
 		private bool m_has_exp;
 		private int m_exp;
 		private bool m_has_qq;
-		private string m_qq;
+		private int m_qq;
 		private bool m_has_notice;
 		private string m_notice;
 		private bool m_has_needStair;
@@ -50,7 +50,7 @@ namespace tcgNetwork
 			get { return m_exp; }
 			set { m_exp = value; m_has_exp = true; __size = 0; }
 		}
-		public string qq {
+		public int qq {
 			get { return m_qq; }
 			set { m_qq = value; m_has_qq = true; __size = 0; }
 		}
@@ -109,8 +109,8 @@ namespace tcgNetwork
 					}
 
 					if (m_has_qq) {
-						__size += Serializer.GetSize_Varints((7 << 3) + 2);
-						__size += Serializer.GetSize_String(qq);
+						__size += Serializer.GetSize_Varints((7 << 3));
+						__size += Serializer.GetSize_Varints(qq);
 					}
 
 					if (m_has_notice) {
@@ -177,8 +177,8 @@ namespace tcgNetwork
 			}
 
 			if (m_has_qq) {
-				Serializer.WriteVarints(bw, (7 << 3) + 2);
-				Serializer.WriteString(bw, qq);
+				Serializer.WriteVarints(bw, (7 << 3));
+				Serializer.WriteVarints(bw, qq);
 			}
 
 			if (m_has_notice) {
@@ -238,7 +238,7 @@ namespace tcgNetwork
 					m_has_exp = true;
 					break;
 				case 7:
-					length -= Serializer.ReadString(br, out m_qq);
+					length -= Serializer.ReadVarints(br, out m_qq);
 					m_has_qq = true;
 					break;
 				case 8:

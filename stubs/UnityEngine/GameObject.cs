@@ -86,6 +86,13 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
+        // The script class of that name; none is added when there is no such class.
+        public Component AddComponent(string className)
+        {
+            Type type = Resources.FindScript(className);
+            return type != null ? AddComponent(type) : null;
+        }
+
         public Component GetComponent(Type type)
         {
             foreach (Component c in m_Components)

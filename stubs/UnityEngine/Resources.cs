@@ -89,7 +89,7 @@ namespace UnityEngine
         }
 
         // The MonoBehaviour class of that simple name in the loaded assemblies, if any.
-        static Type FindScript(string name)
+        internal static Type FindScript(string name)
         {
             Type found;
             if (s_Scripts.TryGetValue(name, out found)) return found;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using TCG;
-using TCG.GameEvent;
 using tcgData;
 using tcgNetwork;
 

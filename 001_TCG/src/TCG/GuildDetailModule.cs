@@ -24,7 +24,7 @@ namespace TCG
         public StrDataHandler guildName;
         public NumDataHandler<int> icon;
         public NumDataHandler<int> guildIconId;
-        public StrDataHandler qq;
+        public NumDataHandler<int> qq;
         public StrDataHandler notice;
         public NumDataHandler<int> needStair;
         public ListDataHandler<GuildMember> members;

@@ -6,6 +6,7 @@ namespace TCG
     /// </summary>
     public interface ITabIndex
     {
+        int ID { get; }
         string Name { get; }
         int TabIndex { get; }
         ITabIndex Assign<T>();

@@ -29,7 +29,7 @@ namespace TCG
             guildName.Value = null;
             icon.Value = 0;
             guildIconId.Value = 0;
-            qq.Value = null;
+            qq.Value = 0;
             notice.Value = null;
             needStair.Value = 0;
             members.Value = null;

@@ -574,7 +574,7 @@ namespace TCG
                     // server.
                     Globals.Instance.m_userData.SetCommonPair(UserData.COMMON_PAIR_KEY.CAMPAIGN_ARRIVED, 
                         JsonWriter.Serialize(campaignRedointInfoDic),
-                        sendToServer: true);
+                        updateNow: true);
                 }
                 else
                 {
@@ -609,7 +609,7 @@ namespace TCG
         {
             Globals.Instance.m_userData.SetCommonPair(UserData.COMMON_PAIR_KEY.CAMPAIGN_ARRIVED,
                         JsonWriter.Serialize(campaignRedointInfoDic),
-                        sendToServer: true);
+                        updateNow: true);
         }
     }
 

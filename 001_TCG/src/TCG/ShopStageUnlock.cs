@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TCG.UI.Events;
-using tcg;
 using UniRx;
 
 namespace TCG

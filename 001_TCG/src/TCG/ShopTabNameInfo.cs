@@ -1,4 +1,3 @@
-using peldavio.platform;
 using System.Collections.Generic;
 
 namespace TCG
