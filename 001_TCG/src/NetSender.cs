@@ -516,6 +516,11 @@ public class NetSender : Singleton<NetSender>
         SendToGame(Packet.PacketTypeC2S.C2S_GUILD_WATCH, IdInfo(guildId), callback);
     }
 
+    public void C2S_GUILD_SHOP_BUY(int id, Action<int> callback)
+    {
+        SendToGame(Packet.PacketTypeC2S.C2S_GUILD_SHOP_BUY, IdInfo(id), callback);
+    }
+
     public void C2S_GUILD_SEARCH(string content, Action<int> callback = null)
     {
         SendToGame(Packet.PacketTypeC2S.C2S_GUILD_SEARCH, StrInfo(content), callback);

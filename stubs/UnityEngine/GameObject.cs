@@ -77,6 +77,11 @@ namespace UnityEngine
         public Component AddComponent(Type componentType)
         {
             if (componentType == typeof(Transform)) return null;
+            // A placeholder already carries the script named like its prefab, which the code adds
+            // itself to a real prefab: that one is the script added.
+            if (m_IsPlaceholder)
+                foreach (Component e in m_Components)
+                    if (e.GetType() == componentType && !e.m_Destroyed) return e;
             Component c = (Component)Activator.CreateInstance(componentType, true);
             c.m_GameObject = this;
             m_Components.Add(c);

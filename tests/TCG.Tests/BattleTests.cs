@@ -83,7 +83,14 @@ namespace TCG.Tests
             CliBattleEventData battleEvent = BattleData.Instance.m_queBattleEventShow.Dequeue();
             Assert.Equal("9_1", battleEvent.m_listBatSmallEventInfo[0].m_strAttacker);
 
+            // The battle scene's camera and its layer for the hit numbers, as the scene holds them.
+            GameObject layer = new GameObject("FightNumUILayer");
+            new GameObject("Camera").AddComponent<Camera>().transform.parent = layer.transform;
+            new GameObject("HurtNumPanel").transform.parent = layer.transform;
+            new GameObject("Main Camera").AddComponent<Camera>().tag = "MainCamera";
             BattleRecord.Instance.OnHit(battleEvent);
+            Object.Destroy(layer);
+            Object.Destroy(Camera.main.gameObject);
 
             Assert.Equal(25, BattleData.Instance.m_heroData.m_nCurHp);
             Assert.Equal(30, BattleData.Instance.m_enemyData.m_nCurHp);

@@ -8,6 +8,9 @@ namespace TCG.Tests
     // here.
     public class BindingTests
     {
+        // A repository of the test's own, so that Clear leaves the program's global one alone.
+        readonly DataRepository m_repo = new DataRepository();
+
         class RewardBase : DataContainer
         {
             public NumDataHandler<bool> claimed;
@@ -41,25 +44,25 @@ namespace TCG.Tests
         [Fact]
         public void RegisteredModuleIsFetchedByItsType()
         {
-            DataRepository.GlobalRepo.RegisterDataModule<GuildModule>();
+            m_repo.RegisterDataModule<GuildModule>();
 
-            GuildModule guild = DataRepository.GlobalRepo.FetchDataModule<GuildModule>();
+            GuildModule guild = m_repo.FetchDataModule<GuildModule>();
             Assert.NotNull(guild);
-            Assert.Same(guild, DataRepository.GlobalRepo.FetchDataModule<GuildModule>());
-            Assert.Null(DataRepository.GlobalRepo.FetchDataModule<BindingTests>());
+            Assert.Same(guild, m_repo.FetchDataModule<GuildModule>());
+            Assert.Null(m_repo.FetchDataModule<BindingTests>());
         }
 
         [Fact]
         public void RegisteringAnInstanceReplacesTheModuleOfThatType()
         {
-            DataRepository.GlobalRepo.RegisterDataModule<RewardModule>();
+            m_repo.RegisterDataModule<RewardModule>();
             RewardModule filled = new RewardModule();
             filled.day.Value = 9;
 
-            DataRepository.GlobalRepo.RegisterDataModule(filled);
+            m_repo.RegisterDataModule(filled);
 
-            Assert.Same(filled, DataRepository.GlobalRepo.FetchDataModule<RewardModule>());
-            Assert.Equal(9, DataRepository.GlobalRepo.FetchDataModule<RewardModule>().day.Value);
+            Assert.Same(filled, m_repo.FetchDataModule<RewardModule>());
+            Assert.Equal(9, m_repo.FetchDataModule<RewardModule>().day.Value);
         }
 
         [Fact]
@@ -108,12 +111,12 @@ namespace TCG.Tests
         [Fact]
         public void ClearDropsEveryRegisteredModule()
         {
-            DataRepository.GlobalRepo.RegisterDataModule<MailModule>();
-            Assert.NotNull(DataRepository.GlobalRepo.FetchDataModule<MailModule>());
+            m_repo.RegisterDataModule<MailModule>();
+            Assert.NotNull(m_repo.FetchDataModule<MailModule>());
 
-            DataRepository.GlobalRepo.Clear();
+            m_repo.Clear();
 
-            Assert.Null(DataRepository.GlobalRepo.FetchDataModule<MailModule>());
+            Assert.Null(m_repo.FetchDataModule<MailModule>());
         }
     }
 }

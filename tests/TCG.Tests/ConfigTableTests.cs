@@ -3,6 +3,10 @@ using ProtoBuf;
 using tcgData;
 using Xunit;
 
+// The client's state (the engine stand-in's scene, Globals, the global repository) is one per
+// process, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace TCG.Tests
 {
     // The config tables: rows go through the precompiled serializer, tables through ProtoData.

@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.Threading;
+using UnityEngine;
+
+// The host's part that Unity plays for the client: builds the startup scene as its scene file
+// would (the Globals object whose Start runs Startup, the UI root with its camera, the loading
+// screen), runs the engine stand-in's frame loop at the code's frame rate, and between frames
+// carries out the commands typed on standard input:
+//   show               print the active UI
+//   click PATH         click the object at PATH (e.g. "UI Root/LayoutLoginMenu/StartBtn")
+//   type PATH TEXT     type TEXT into the input at PATH
+//   wait SECONDS       let the client run for that long
+//   quit               end
+// Later scenes are built by the client's own SceneManager.
+public static class Program
+{
+    static readonly ConcurrentQueue<string> ms_commands = new ConcurrentQueue<string>();
+
+    public static void Main()
+    {
+        GameObject root = new GameObject("UI Root");
+        GameObject camera = new GameObject("Camera0");
+        camera.transform.parent = root.transform;
+        camera.AddComponent<Camera>();
+        camera.AddComponent<UICamera>();
+        GameObject loading = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefab/UI/MainUI/LayoutLoading"));
+        loading.name = "LayoutLoading";
+        loading.transform.parent = root.transform;
+        new GameObject("Globals").AddComponent<Globals>();
+
+        Thread reader = new Thread(() =>
+        {
+            string line;
+            while ((line = Console.ReadLine()) != null)
+                ms_commands.Enqueue(line.Trim());
+            ms_commands.Enqueue("quit");
+        });
+        reader.IsBackground = true;
+        reader.Start();
+
+        Stopwatch clock = Stopwatch.StartNew();
+        double waitUntil = 0;
+        while (!Engine.quitRequested)
+        {
+            float frame = 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 30);
+            Engine.Frame(frame);
+            Thread.Sleep((int)(frame * 1000));
+            string command;
+            if (clock.Elapsed.TotalSeconds < waitUntil || !ms_commands.TryDequeue(out command))
+                continue;
+            if (command == "quit")
+                break;
+            if (command.StartsWith("wait "))
+                waitUntil = clock.Elapsed.TotalSeconds + double.Parse(command.Substring(5), System.Globalization.CultureInfo.InvariantCulture);
+            else
+                Console.WriteLine(Run(command));
+        }
+    }
+
+    static string Run(string command)
+    {
+        if (command == "show")
+            return UIScreen.Print();
+        if (command.StartsWith("click "))
+            return UIScreen.Click(command.Substring(6)) ? "clicked" : "nothing to click at " + command.Substring(6);
+        if (command.StartsWith("type "))
+        {
+            // The path may hold spaces, so the text is what follows the last path that exists.
+            string rest = command.Substring(5);
+            for (int i = rest.Length; i > 0; i = rest.LastIndexOf(' ', i - 1))
+            {
+                if (UIScreen.Find(rest.Substring(0, i)) != null)
+                    return UIScreen.Type(rest.Substring(0, i), i < rest.Length ? rest.Substring(i + 1) : "") ? "typed" : "no input at " + rest.Substring(0, i);
+            }
+            return "nothing at " + rest;
+        }
+        return "commands: show, click PATH, type PATH TEXT, wait SECONDS, quit";
+    }
+}

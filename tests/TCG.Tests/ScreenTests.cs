@@ -1,0 +1,107 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+namespace TCG.Tests
+{
+    // The screens as UIManager opens them, driven through their widgets.
+    [Collection("Client state")]
+    public class ScreenTests
+    {
+        const string CONFIRM = "UI Root/TemplateConfirmUI(Clone)";
+        const string DECKS = "UI Root/TemplateGroupChooseWindow(Clone)";
+
+        // Globals and the UI root as the start builds them, with UIManager's queues emptied.
+        static UIManager FreshUI()
+        {
+            if (Globals.Instance == null)
+            {
+                new GameObject("Globals").AddComponent<Globals>();
+                Globals.Instance.m_gameStatus = GameDefine.GAME_STATUS.GAME_STA_GAME;
+            }
+            if (GameObject.Find("/UI Root") == null)
+            {
+                new GameObject("UI Root");
+            }
+            GameObject old = GameObject.Find("/" + CONFIRM);
+            if (old != null)
+            {
+                Object.DestroyImmediate(old);
+            }
+            UIManager ui = Singleton<UIManager>.Instance;
+            ui.Clear(true);
+            return ui;
+        }
+
+        [Fact]
+        public void ConfirmRunsTheHandlerOfTheButtonPressedAndShowsTheNextEntry()
+        {
+            UIManager ui = FreshUI();
+            string answered = "";
+            ui.CreateConfirm(UIDefine.CONFIRM_TYPE.SELECT, "first", () => answered += "ok1,", () => answered += "cancel1,");
+            ui.CreateConfirm(UIDefine.CONFIRM_TYPE.SELECT, "second", () => answered += "ok2,", () => answered += "cancel2,");
+
+            // The last entry queued shows first.
+            ui.Update();
+            Assert.Contains(CONFIRM + "/MainWidget/FramWidget/Content: label \"second\"", UIScreen.Print());
+            Assert.True(UIScreen.Click(CONFIRM + "/MainWidget/CancelBtn"));
+            Assert.Equal("cancel2,", answered);
+            Assert.Null(UIScreen.Find(CONFIRM));
+
+            // Entries share the dynamic-text id 0, so answering one drops them all.
+            ui.Update();
+            Assert.Null(UIScreen.Find(CONFIRM));
+
+            ui.CreateConfirm(UIDefine.CONFIRM_TYPE.NORMAL, "third", () => answered += "ok3,", () => answered += "cancel3,");
+            ui.Update();
+            Assert.True(UIScreen.Click(CONFIRM + "/MainWidget/OKBtn"));
+            Assert.Equal("cancel2,ok3,", answered);
+        }
+
+        [Fact]
+        public void ErrorConfirmHasOnlyTheOKButton()
+        {
+            UIManager ui = FreshUI();
+            bool ok = false;
+            ui.CreateConfirm(UIDefine.CONFIRM_TYPE.ERROR, "lost", () => ok = true, null);
+            ui.Update();
+
+            Assert.Null(UIScreen.Find(CONFIRM + "/MainWidget/CancelBtn"));
+            Assert.True(UIScreen.Click(CONFIRM + "/MainWidget/OKBtn"));
+            Assert.True(ok);
+        }
+
+        [Fact]
+        public void DeckChoiceHandsTheChosenDeckToTheCaller()
+        {
+            FreshUI();
+            List<GroupListData> decks = Globals.Instance.m_userCardGroupData.grouplistinfo;
+            decks.Clear();
+            decks.Add(new GroupListData(3, "fire", 101, null, null));
+            decks.Add(new GroupListData(8, "water", 102, null, null));
+            ModuleGIMainMenu.Instance.m_nChoseCardGroupID = 0;
+            List<int> answers = new List<int>();
+
+            // Showing a deck in the guild needs no deck: OK without one answers -1.
+            TemplateGroupChooseWindow.Create(TemplateGroupChooseWindow.SHOW_TYPE.GUILD_DISPLAY, id => answers.Add(id));
+            Assert.Contains(DECKS + "/MainWidget/GroupList/Grid/Group1/Label: label \"water\"", UIScreen.Print());
+            Assert.True(UIScreen.Click(DECKS + "/MainWidget/OKBtn"));
+            Engine.Frame(1f / 30f);
+            Assert.Null(UIScreen.Find(DECKS));
+
+            // A battle waits for a deck; the deck picked goes to the caller and becomes the one
+            // the matching and battle screens show.
+            TemplateGroupChooseWindow.Create(TemplateGroupChooseWindow.SHOW_TYPE.GUILD_PVP, id => answers.Add(id));
+            Assert.True(UIScreen.Click(DECKS + "/MainWidget/OKBtn"));
+            Assert.NotNull(UIScreen.Find(DECKS));
+            Assert.True(UIScreen.Click(DECKS + "/MainWidget/GroupList/Grid/Group1"));
+            Assert.True(UIScreen.Click(DECKS + "/MainWidget/OKBtn"));
+            Engine.Frame(1f / 30f);
+
+            Assert.Equal(new List<int> { -1, 8 }, answers);
+            Assert.Equal(102, ModuleGIMainMenu.Instance.m_nChoseCardGroupID);
+            Assert.Equal("water", ModuleGIMainMenu.Instance.m_strChoseCardGroupName);
+            Assert.Null(UIScreen.Find(DECKS));
+        }
+    }
+}
