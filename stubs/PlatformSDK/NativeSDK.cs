@@ -20,7 +20,8 @@ namespace PlatformSDK
         {
             switch (method)
             {
-                case "Init37SDK": Send(SDK37, "37_INIT_SUC"); return null;
+                // Once up, the SDK signs its player in by itself, as on the device.
+                case "Init37SDK": Send(SDK37, "37_INIT_SUC"); SignIn(); return null;
                 case "Login37SDK": SignIn(); return null;
                 case "GetParam": return LoginParam;
                 case "LoginOut37SDK": LoginParam = string.Empty; Send(SDK37, "37_LOGOUT_SUC"); return null;

@@ -8,32 +8,41 @@ namespace UnityEngine
     public struct AnimatorStateInfo
     {
         internal float m_NormalizedTime;
+        internal string m_State;
 
         public float normalizedTime { get { return m_NormalizedTime; } }
 
-        // Without a controller the current state has no name.
-        public bool IsName(string name) { return false; }
+        // Without a controller, a trigger moves to the state named after it ("Leave" to
+        // "LoginLeave"); before any trigger the state has no name.
+        public bool IsName(string name) { return !string.IsNullOrEmpty(m_State) && name.EndsWith(m_State); }
     }
 
     public class Animator : Behaviour
     {
         readonly Dictionary<string, object> m_Params = new Dictionary<string, object>();
         float m_StateStart = Time.time;
+        string m_State;
 
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
-            return new AnimatorStateInfo { m_NormalizedTime = Time.time - m_StateStart };
+            return new AnimatorStateInfo { m_NormalizedTime = Time.time - m_StateStart, m_State = m_State };
         }
 
         public void Rebind()
         {
             m_Params.Clear();
+            m_State = null;
             m_StateStart = Time.time;
         }
 
-        public void SetTrigger(string name) { m_Params[name] = true; }
+        public void SetTrigger(string name)
+        {
+            m_Params[name] = true;
+            m_State = name;
+            m_StateStart = Time.time;
+        }
 
         public void SetBool(string name, bool value) { m_Params[name] = value; }
 
