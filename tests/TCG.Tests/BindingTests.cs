@@ -1,11 +1,11 @@
 using System.Collections.Generic;
+using UnityEngine;
 using Xunit;
 
 namespace TCG.Tests
 {
-    // The data side of the view binding: the global repository, containers and their handlers.
-    // Binding to a view and injection need ViewMediator and the engine stand-in, so they are not
-    // here.
+    // The view binding: the repository, containers and their handlers, and a view bound to an
+    // injected module.
     public class BindingTests
     {
         // A repository of the test's own, so that Clear leaves the program's global one alone.
@@ -39,6 +39,16 @@ namespace TCG.Tests
 
         class MailModule : DataContainer
         {
+        }
+
+        class GuildBadge : ViewMediator
+        {
+            public GuildModule guild;
+
+            protected override void OnSafeStart()
+            {
+                RespondData<UILabel>("Label", guild, guild.guildId.Name, args => args.target.text = args.updateData.Value.ToString());
+            }
         }
 
         [Fact]
@@ -117,6 +127,27 @@ namespace TCG.Tests
             m_repo.Clear();
 
             Assert.Null(m_repo.FetchDataModule<MailModule>());
+        }
+
+        [Fact]
+        public void InjectedViewShowsItsModuleAtOnceAndOnEveryChange()
+        {
+            GameObject go = new GameObject("GuildBadge");
+            new GameObject("Label").AddComponent<UILabel>().transform.parent = go.transform;
+            GuildBadge view = go.AddComponent<GuildBadge>();
+            GuildModule guild = new GuildModule();
+            guild.guildId.Value = 3;
+
+            DataInjector.Instance.Inject(go, guild);
+            Engine.Frame(1f / 30);
+
+            UILabel label = go.transform.Find("Label").GetComponent<UILabel>();
+            Assert.Same(guild, view.guild);
+            Assert.Equal("3", label.text);
+            guild.guildId.Value = 8;
+            Assert.Equal("8", label.text);
+            Object.Destroy(go);
+            Engine.Frame(1f / 30);
         }
     }
 }
