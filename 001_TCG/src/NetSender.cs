@@ -251,7 +251,7 @@ public class NetSender : Singleton<NetSender>
 
     public void CS_MAKE_CARD_INFO(int cardId, int num, Action<int> callback)
     {
-        C2S_MakeCardInfo info = new C2S_MakeCardInfo();
+        tcgNetwork.CardInfo info = new tcgNetwork.CardInfo();
         info.cardId = cardId;
         info.num = num;
         SendToGame(Packet.PacketTypeC2S.C2S_MAKE_CARD_INFO, info, callback);
@@ -264,6 +264,49 @@ public class NetSender : Singleton<NetSender>
         info.heroId = heroId;
         info.cardIdx = cardIdx;
         SendToGame(Packet.PacketTypeC2S.C2S_FAVOR_INFO, info, callback);
+    }
+
+    public void C2S_START_PVP(int cardIndex)
+    {
+        SendToGame(Packet.PacketTypeC2S.C2S_START_PVP, IdInfo(cardIndex));
+    }
+
+    public void C2S_BUY_ELITE_COUNT(int stageId)
+    {
+        SendToGame(Packet.PacketTypeC2S.C2S_BUY_ELITE_COUNT, IdInfo(stageId));
+    }
+
+    public void C2S_GET_CHAPTER_REWARD(int chapterId)
+    {
+        SendToGame(Packet.PacketTypeC2S.C2S_GET_CHAPTER_REWARD, IdInfo(chapterId));
+    }
+
+    public void C2S_TEAM_SHOP_REFRESH()
+    {
+        SendToGame(Packet.PacketTypeC2S.C2S_TEAM_SHOP_REFRESH);
+    }
+
+    public void C2S_STAIR_SHOP_BUY(int shopId)
+    {
+        SendToGame(Packet.PacketTypeC2S.C2S_STAIR_SHOP_BUY, IdInfo(shopId));
+    }
+
+    public void C2S_SEASON_REWARD()
+    {
+        SendToGame(Packet.PacketTypeC2S.C2S_SEASON_REWARD);
+    }
+
+    public void C2S_SEVEN_DEPOSIT()
+    {
+        SendToGame(Packet.PacketTypeC2S.C2S_SEVEN_DEPOSIT);
+    }
+
+    public void C2S_SHOP_BUY(int id, int num)
+    {
+        C2S_ShopBuyCard info = new C2S_ShopBuyCard();
+        info.id = id;
+        info.num = num;
+        SendToGame(Packet.PacketTypeC2S.C2S_SHOP_BUY, info);
     }
 
     public void C2S_SHOP_BUY_CARD(int id, int num)

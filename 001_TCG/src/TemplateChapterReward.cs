@@ -63,9 +63,7 @@ public class TemplateChapterReward : TemplateBase
         {
             return;
         }
-        tcgNetwork.S2C_CommonIdInfo info = new tcgNetwork.S2C_CommonIdInfo();
-        info.id = m_chapterInfo.nChapterID;
-        Singleton<NetManager>.Instance.Send(Packet.BuildForGameServer(Packet.PacketTypeC2S.C2S_GET_CHAPTER_REWARD, info));
+        Singleton<NetSender>.Instance.C2S_GET_CHAPTER_REWARD(m_chapterInfo.nChapterID);
         Close();
     }
 

@@ -52,12 +52,10 @@ public class TemplateCheckUI : TemplateBase
         {
             case CheckUIType.BuyEliteStage:
                 // The confirm refreshes the stage panels' counts (UI_REFRESH_BUY_ELITECOUNT).
-                tcgNetwork.S2C_CommonIdInfo stageInfo = new tcgNetwork.S2C_CommonIdInfo();
-                stageInfo.id = m_nTypeId;
-                Singleton<NetManager>.Instance.Send(Packet.BuildForGameServer(Packet.PacketTypeC2S.C2S_BUY_ELITE_COUNT, stageInfo));
+                Singleton<NetSender>.Instance.C2S_BUY_ELITE_COUNT(m_nTypeId);
                 break;
             case CheckUIType.RefreshTeamShop:
-                Singleton<NetManager>.Instance.Send(Packet.BuildForGameServer(Packet.PacketTypeC2S.C2S_TEAM_SHOP_REFRESH));
+                Singleton<NetSender>.Instance.C2S_TEAM_SHOP_REFRESH();
                 break;
         }
         Close();

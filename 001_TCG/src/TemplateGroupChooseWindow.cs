@@ -142,9 +142,7 @@ public class TemplateGroupChooseWindow : TemplateBase
             case SHOW_TYPE.PVP_READY:
                 BattleData.Instance.m_battleType = BATTLE_TYPE.BATTLE_PVP;
                 // 开始匹配; the confirm switches to the matching screen
-                tcgNetwork.S2C_CommonIdInfo pvpInfo = new tcgNetwork.S2C_CommonIdInfo();
-                pvpInfo.id = nCardIndex;
-                Singleton<NetManager>.Instance.Send(Packet.BuildForGameServer(Packet.PacketTypeC2S.C2S_START_PVP, pvpInfo));
+                Singleton<NetSender>.Instance.C2S_START_PVP(nCardIndex);
                 break;
         }
 

@@ -135,10 +135,7 @@ public class TemplateHeroBuyUI : TemplateBase
         }
         else
         {
-            tcgNetwork.C2S_ShopBuyCard info = new tcgNetwork.C2S_ShopBuyCard();
-            info.id = m_info.ID;
-            info.num = 1;
-            Singleton<NetManager>.Instance.Send(Packet.BuildForGameServer(Packet.PacketTypeC2S.C2S_SHOP_BUY, info));
+            Singleton<NetSender>.Instance.C2S_SHOP_BUY(m_info.ID, 1);
         }
     }
 

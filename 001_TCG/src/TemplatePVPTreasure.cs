@@ -31,7 +31,7 @@ public class TemplatePVPTreasure : TemplateBase
 
     private void OnClickGet(GameObject go)
     {
-        Singleton<NetManager>.Instance.Send(Packet.BuildForGameServer(Packet.PacketTypeC2S.C2S_SEASON_REWARD));
+        Singleton<NetSender>.Instance.C2S_SEASON_REWARD();
         if (m_onGot != null)
         {
             m_onGot();

@@ -69,8 +69,6 @@ public class TemplateRankShop : TemplateBase
 
     private void Buy(int nShopId)
     {
-        tcgNetwork.S2C_CommonIdInfo info = new tcgNetwork.S2C_CommonIdInfo();
-        info.id = nShopId;
-        Singleton<NetManager>.Instance.Send(Packet.BuildForGameServer(Packet.PacketTypeC2S.C2S_STAIR_SHOP_BUY, info));
+        Singleton<NetSender>.Instance.C2S_STAIR_SHOP_BUY(nShopId);
     }
 }

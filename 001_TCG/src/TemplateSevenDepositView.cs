@@ -61,7 +61,7 @@ public class TemplateSevenDepositView : TemplateBase
         {
             if (rewardMgr.IsSevenRechargeProgressFullfilled())
             {
-                Singleton<NetManager>.Instance.Send(Packet.BuildForGameServer(Packet.PacketTypeC2S.C2S_SEVEN_DEPOSIT));
+                Singleton<NetSender>.Instance.C2S_SEVEN_DEPOSIT();
             }
             else
             {

@@ -60,10 +60,7 @@ public class TemplateShopCheckBuyUI : TemplateBase
 
     private void OnClickOK(GameObject go)
     {
-        tcgNetwork.C2S_ShopBuyCard info = new tcgNetwork.C2S_ShopBuyCard();
-        info.id = m_itemInfo.nIndex;
-        info.num = m_nCount;
-        Singleton<NetManager>.Instance.Send(Packet.BuildForGameServer(Packet.PacketTypeC2S.C2S_SHOP_BUY, info));
+        Singleton<NetSender>.Instance.C2S_SHOP_BUY(m_itemInfo.nIndex, m_nCount);
         if (m_handle != null)
         {
             m_handle();
