@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: Animator, AnimatorStateInfo and Animation. No clips or controllers
-// are loaded: an Animator keeps its parameters and reports its current state as playing for one
-// nominal second per pass (normalizedTime counts up from the last Rebind); an Animation has no clips.
+// are loaded: an Animator keeps its parameters, a trigger moves it to the state named after the
+// trigger, and normalizedTime counts one per second from that trigger or the last Rebind; an
+// Animation has no clips.
 using System.Collections.Generic;
 
 namespace UnityEngine
