@@ -28,7 +28,7 @@ public static class Program
         GameObject loading = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefab/UI/MainUI/LayoutLoading"));
         loading.name = "LayoutLoading";
         loading.transform.parent = root.transform;
-        new GameObject("Globals").AddComponent<Globals>();
+        new GameObject("GlobalObject").AddComponent<Globals>();
 
         Thread reader = new Thread(() =>
         {

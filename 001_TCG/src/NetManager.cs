@@ -671,6 +671,8 @@ public partial class NetManager : Singleton<NetManager>
         }
 
         Globals.Instance.m_bIsPlayMainUIAniEnd = false;
+        // 登录完成即在线，服务器已知道，只改本地
+        Globals.Instance.m_userData.SetUserStatus(GameDefine.UserStatus.ONLINE, false);
         Globals.Instance.OnLoginComplete(info.bFirst == 1);
         EventManager.SendEvent(GameEvent.EventType.NETWORK_LOGIN_END, info.errCode, info.serverTime);
     }

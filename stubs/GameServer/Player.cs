@@ -1,7 +1,10 @@
-// The stand-in game server: one in-memory player, what the char-info push tells the client.
+// The stand-in game server: one in-memory player: what the char-info push tells the client, and
+// what the player owns and has stored. Each job's file adds its own part (partial).
+using System.Collections.Generic;
+
 namespace GameServer
 {
-    public class Player
+    public partial class Player
     {
         public int uid;
         public string userId;
@@ -10,5 +13,12 @@ namespace GameServer
         public int registTime;
         public string key;
         public int logins;
+        // Owned cards and items: id -> count.
+        public readonly Dictionary<int, int> cards = new Dictionary<int, int>();
+        public readonly Dictionary<int, int> items = new Dictionary<int, int>();
+        // The common key/values (C2S_SET_COMMON_PAIR).
+        public readonly Dictionary<string, string> pairs = new Dictionary<string, string>();
+        // The friend status the client last sent (GameDefine.UserStatus).
+        public int status;
     }
 }

@@ -2,7 +2,9 @@
 // this server issued at /login. Nothing persists; a restart forgets every player and key.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Security.Cryptography;
+using System.Text.Json;
 
 namespace GameServer
 {
@@ -42,6 +44,7 @@ namespace GameServer
                 if (!m_byUserId.TryGetValue(userId, out p))
                 {
                     p = new Player { uid = m_nextUid++, userId = userId, name = userId, registTime = Now() };
+                    NewPlayer(p);
                     m_byUserId[userId] = p;
                     m_byUid[p.uid] = p;
                 }
@@ -49,6 +52,25 @@ namespace GameServer
                 return p;
             }
         }
+
+        // A new player starts with the goods of the new-player part of the data file.
+        static void NewPlayer(Player p)
+        {
+            JsonElement np = ServerData.Data.GetProperty("newPlayer");
+            p.gold = ServerData.Int(np, "gold");
+            p.rmb = ServerData.Int(np, "rmb");
+            foreach (JsonProperty c in np.GetProperty("cards").EnumerateObject())
+                p.cards[int.Parse(c.Name)] = c.Value.GetInt32();
+            foreach (JsonProperty i in np.GetProperty("items").EnumerateObject())
+                p.items[int.Parse(i.Name)] = i.Value.GetInt32();
+        }
+
+        // Every player, for the lists that show other players (ranks, friends by name).
+        public List<Player> All() { lock (m_lock) return new List<Player>(m_byUid.Values); }
+
+        public Player ByUid(int uid) { lock (m_lock) { Player p; return m_byUid.TryGetValue(uid, out p) ? p : null; } }
+
+        public Player ByName(string name) { lock (m_lock) return m_byUid.Values.FirstOrDefault(p => p.name == name); }
 
         // The player whose issued key this is, or null.
         public Player Check(int uid, string key)

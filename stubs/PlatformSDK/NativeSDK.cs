@@ -11,7 +11,7 @@ namespace PlatformSDK
         // Callback types the client's receiver knows: 1 Alipay, 2 WeChat, 4 the 37 SDK.
         const string ALIPAY = "1", WECHAT = "2", SDK37 = "4";
 
-        const string RECEIVER_OBJECT = "Globals", RECEIVER_METHOD = "AndroidCallBack";
+        const string RECEIVER_OBJECT = "GlobalObject", RECEIVER_METHOD = "AndroidCallBack";
         // The local player signed in; its id comes from TCG_LOCAL_USER (default "local").
         static readonly string UserId = Environment.GetEnvironmentVariable("TCG_LOCAL_USER") ?? "local";
         static string LoginParam = string.Empty;

@@ -16,7 +16,7 @@ namespace UnityEngine
         static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
         static readonly Dictionary<string, Type> s_Scripts = new Dictionary<string, Type>();
 
-        internal static string Root
+        public static string Root
         {
             get
             {

@@ -19,7 +19,7 @@ namespace TCG.Tests
         {
             if (Globals.Instance == null)
             {
-                new GameObject("Globals").AddComponent<Globals>();
+                new GameObject("GlobalObject").AddComponent<Globals>();
                 Globals.Instance.m_gameStatus = GameDefine.GAME_STATUS.GAME_STA_GAME;
             }
             // The routes are registered once, by the first Initialize.

@@ -16,7 +16,7 @@ namespace TCG.Tests
         {
             if (Globals.Instance == null)
             {
-                new GameObject("Globals").AddComponent<Globals>();
+                new GameObject("GlobalObject").AddComponent<Globals>();
                 Globals.Instance.m_gameStatus = GameDefine.GAME_STATUS.GAME_STA_GAME;
             }
             if (GameObject.Find("/UI Root") == null)

@@ -22,7 +22,7 @@ namespace TCG.Tests
         {
             if (Globals.Instance == null)
             {
-                new GameObject("Globals").AddComponent<Globals>();
+                new GameObject("GlobalObject").AddComponent<Globals>();
                 // Any status but NONE keeps Globals.Start from running the whole Startup.
                 Globals.Instance.m_gameStatus = GameDefine.GAME_STATUS.GAME_STA_GAME;
             }
