@@ -29,8 +29,6 @@ namespace UnityEngine
 
         public static int targetFrameRate { get; set; } = -1;
 
-        // Every URL handed to OpenURL, in order (nothing is opened).
-        public static readonly List<string> openedURLs = new List<string>();
 
         public static string persistentDataPath
         {
@@ -98,7 +96,8 @@ namespace UnityEngine
             return op;
         }
 
-        public static void OpenURL(string url) { openedURLs.Add(url); }
+        // Nothing is opened: the address is logged.
+        public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
 
         public static void Quit()
         {
