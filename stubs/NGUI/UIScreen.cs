@@ -114,10 +114,18 @@ public static class UIScreen
     }
 
     // Replaces the text of the input at path as typed (through onValidate), raising onChange, then
-    // submits it (onSubmit, and OnSubmit to the object's listeners).
+    // submits it (onSubmit, and OnSubmit to the object's listeners). On a slider, sets its value
+    // (a number from 0 to 1), raising its onChange.
     public static bool Type(string path, string text)
     {
         GameObject go = Find(path);
+        UISlider slider = go != null ? NGUITools.Own<UISlider>(go) : null;
+        float number;
+        if (slider != null && float.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number))
+        {
+            slider.value = number;
+            return true;
+        }
         UIInput input = go != null ? NGUITools.Own<UIInput>(go) : null;
         if (input == null) return false;
         input.isSelected = true;

@@ -222,7 +222,7 @@ namespace UnityEngine
             GameObject clone = CopyNode(this, map);
             clone.name = name + "(Clone)";
             foreach (KeyValuePair<Object, Object> pair in map)
-                if (pair.Key is MonoBehaviour) CopyFields(pair.Key, pair.Value, map);
+                if (pair.Key is Component && !(pair.Key is Transform)) CopyFields(pair.Key, pair.Value, map);
             Transform src = m_Transform, dst = clone.m_Transform;
             dst.m_LocalPosition = src.m_LocalPosition;
             dst.m_LocalRotation = src.m_LocalRotation;
@@ -261,28 +261,44 @@ namespace UnityEngine
             return go;
         }
 
-        static void CopyFields(Object src, Object dst, Dictionary<Object, Object> map)
+        // Serialized fields: public or [SerializeField], copied as Unity does (lists, arrays and
+        // [Serializable] class objects anew, engine objects of the tree as their copies).
+        static void CopyFields(object src, object dst, Dictionary<Object, Object> map)
         {
-            for (Type t = src.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+            for (Type t = src.GetType(); t != typeof(object) && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (f.IsDefined(typeof(NonSerializedAttribute), false) || f.IsInitOnly || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true))) continue;
                     object v = f.GetValue(src);
-                    Type ft = f.FieldType;
-                    if (v is System.Collections.IList && (ft.IsArray || ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)))
-                    {
-                        System.Collections.IList from = (System.Collections.IList)v;
-                        System.Collections.IList to = ft.IsArray ? Array.CreateInstance(ft.GetElementType(), from.Count)
-                            : (System.Collections.IList)Activator.CreateInstance(ft);
-                        for (int i = 0; i < from.Count; i++)
-                            if (ft.IsArray) to[i] = Remap(from[i], map); else to.Add(Remap(from[i], map));
-                        f.SetValue(dst, to);
-                    }
-                    else if (v == null || ft.IsValueType || v is string || v is Object)
-                        f.SetValue(dst, Remap(v, map));
+                    if (CopyValue(ref v, f.FieldType, map)) f.SetValue(dst, v);
                 }
             }
+        }
+
+        static bool CopyValue(ref object v, Type ft, Dictionary<Object, Object> map)
+        {
+            if (v is System.Collections.IList && (ft.IsArray || ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)))
+            {
+                System.Collections.IList from = (System.Collections.IList)v;
+                Type et = ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0];
+                System.Collections.IList to = ft.IsArray ? Array.CreateInstance(et, from.Count)
+                    : (System.Collections.IList)Activator.CreateInstance(ft);
+                for (int i = 0; i < from.Count; i++)
+                {
+                    object e = from[i];
+                    CopyValue(ref e, et, map);
+                    if (ft.IsArray) to[i] = e; else to.Add(e);
+                }
+                v = to;
+                return true;
+            }
+            if (v == null || ft.IsValueType || v is string || v is Object) { v = Remap(v, map); return true; }
+            if (!v.GetType().IsSerializable || v.GetType().Assembly == typeof(object).Assembly) return false;
+            object copy = Activator.CreateInstance(v.GetType(), true);
+            CopyFields(v, copy, map);
+            v = copy;
+            return true;
         }
 
         static object Remap(object v, Dictionary<Object, Object> map)

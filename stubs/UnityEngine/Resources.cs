@@ -1,8 +1,10 @@
 // Stand-in for the Unity engine: Resources, reading the repo's 001_TCG/Resources folder. Its place:
 // the environment variable TCG_RESOURCES, else the first ancestor of the program's folder or of the
 // current folder that holds 001_TCG/Resources. A path names a file with any extension. A text-like
-// file loads as a TextAsset; art types load as blank objects; a GameObject (prefab) path with no file
-// loads as a placeholder that carries the MonoBehaviour named like the path's last segment.
+// file loads as a TextAsset; art types load as blank objects; a view (.view, see View) loads as the
+// prefab it writes, an animator controller (.controller, see RuntimeAnimatorController) as its data;
+// a GameObject (prefab) path with no file loads as a placeholder that carries the MonoBehaviour named
+// like the path's last segment.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -63,9 +65,12 @@ namespace UnityEngine
         {
             string file = FindFile(path);
             string name = path.Substring(path.LastIndexOf('/') + 1);
+            string ext = file != null ? Path.GetExtension(file).ToLowerInvariant() : null;
+            if (ext == ".view" && type.IsAssignableFrom(typeof(GameObject))) return View.Build(name, File.ReadAllText(file));
+            if (ext == ".controller" && type.IsAssignableFrom(typeof(RuntimeAnimatorController)))
+                return RuntimeAnimatorController.Parse(name, File.ReadAllText(file));
             if (file != null && type != typeof(GameObject))
             {
-                string ext = Path.GetExtension(file).ToLowerInvariant();
                 bool art = ext == ".png" || ext == ".jpg" || ext == ".tga" || ext == ".mat" || ext == ".wav" || ext == ".mp3" || ext == ".ogg" || ext == ".prefab" || ext == ".ttf";
                 if (!art && type.IsAssignableFrom(typeof(TextAsset)))
                     return new TextAsset { name = name, m_Bytes = File.ReadAllBytes(file) };
@@ -88,7 +93,7 @@ namespace UnityEngine
             return go;
         }
 
-        // The MonoBehaviour class of that simple name in the loaded assemblies, if any.
+        // The component class (a script, an engine or NGUI component) of that simple name, if any.
         internal static Type FindScript(string name)
         {
             Type found;
@@ -99,7 +104,7 @@ namespace UnityEngine
                 try { types = a.GetTypes(); }
                 catch (ReflectionTypeLoadException e) { types = e.Types; }
                 foreach (Type t in types)
-                    if (t != null && t.Name == name && typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition)
+                    if (t != null && t.Name == name && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition)
                     { found = t; break; }
                 if (found != null) break;
             }
