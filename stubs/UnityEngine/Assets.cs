@@ -137,8 +137,6 @@ namespace UnityEngine
 
     public class AudioClip : Object { }
 
-    public class RuntimeAnimatorController : Object { }
-
     public class AssetBundle : Object
     {
         public static AssetBundle CreateFromMemoryImmediate(byte[] binary) { return new AssetBundle(); }
