@@ -103,5 +103,22 @@ namespace TCG.Tests
             Assert.Equal("water", ModuleGIMainMenu.Instance.m_strChoseCardGroupName);
             Assert.Null(UIScreen.Find(DECKS));
         }
+
+        [Fact]
+        public void SettingsWindowSwitchesItsPagesAndTheVolumeSliderSavesItsValue()
+        {
+            FreshUI();
+            ModuleGIMainMenu.Instance.OnPushSet();
+            Engine.Frame(1f / 30f);
+            const string SET = "UI Root/TemplateSetWindow(Clone)/MainWiget/";
+            Assert.Null(UIScreen.Find(SET + "Settings"));
+
+            Assert.True(UIScreen.Click(SET + "Menu/Grid/SettingButton"));
+            Assert.True(UIScreen.Click(SET + "GameSetting/Grid/AudioSettingButton"));
+            Assert.Null(UIScreen.Find(SET + "Menu"));
+            Assert.True(UIScreen.Type(SET + "Settings/MusicSlider", "0.25"));
+            Assert.Equal(0.25f, Singleton<PlayerPrefsManager>.Instance.GetBGMVolume());
+            Object.DestroyImmediate(GameObject.Find("/UI Root/TemplateSetWindow(Clone)"));
+        }
     }
 }
