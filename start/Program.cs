@@ -13,22 +13,16 @@ using UnityEngine;
 //   type PATH TEXT     type TEXT into the input at PATH
 //   wait SECONDS       let the client run for that long
 //   quit               end
-// Later scenes are built by the client's own SceneManager.
+// Later scenes are built by the client's own SceneManager; the restart's load of "SceneStartup"
+// builds the startup scene again, as its scene file would.
 public static class Program
 {
     static readonly ConcurrentQueue<string> ms_commands = new ConcurrentQueue<string>();
 
     public static void Main()
     {
-        GameObject root = new GameObject("UI Root");
-        GameObject camera = new GameObject("Camera0");
-        camera.transform.parent = root.transform;
-        camera.AddComponent<Camera>();
-        camera.AddComponent<UICamera>();
-        GameObject loading = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefab/UI/MainUI/LayoutLoading"));
-        loading.name = "LayoutLoading";
-        loading.transform.parent = root.transform;
-        new GameObject("GlobalObject").AddComponent<Globals>();
+        Engine.sceneLoaded += SceneLoaded;
+        SceneLoaded("SceneStartup");
 
         Thread reader = new Thread(() =>
         {
@@ -57,6 +51,23 @@ public static class Program
             else
                 Console.WriteLine(Run(command));
         }
+    }
+
+    // The startup scene's objects: the UI root with its camera and the loading screen, and the
+    // global object whose Globals (Awake: the data modules; Start: Startup) runs the start.
+    public static void SceneLoaded(string scene)
+    {
+        if (scene != "SceneStartup")
+            return;
+        GameObject root = new GameObject("UI Root");
+        GameObject camera = new GameObject("Camera0");
+        camera.transform.parent = root.transform;
+        camera.AddComponent<Camera>();
+        camera.AddComponent<UICamera>();
+        GameObject loading = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefab/UI/MainUI/LayoutLoading"));
+        loading.name = "LayoutLoading";
+        loading.transform.parent = root.transform;
+        new GameObject("GlobalObject").AddComponent<Globals>();
     }
 
     static string Run(string command)

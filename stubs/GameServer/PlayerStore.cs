@@ -43,7 +43,7 @@ namespace GameServer
                 Player p;
                 if (!m_byUserId.TryGetValue(userId, out p))
                 {
-                    p = new Player { uid = m_nextUid++, userId = userId, name = userId, registTime = Now() };
+                    p = new Player { uid = m_nextUid++, userId = userId, name = string.Empty, registTime = Now() };
                     NewPlayer(p);
                     m_byUserId[userId] = p;
                     m_byUid[p.uid] = p;

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Specialized;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.Json;
@@ -75,8 +76,9 @@ namespace GameServer
                         body = Json(Notice());
                         break;
                     case "/servers":
-                        body = Json(new[] { new { serverWeight = 1, serverPort = m_port, serverId = 1, serverName = "Local",
-                            serverHost = Program.HOST, serverPlayerNum = m_players.Count } });
+                        body = Json(ServerData.Data.GetProperty("servers").EnumerateArray().Select(s => new { serverWeight = ServerData.Int(s, "serverWeight"),
+                            serverPort = m_port, serverId = ServerData.Int(s, "serverId"), serverName = ServerData.Str(s, "serverName"),
+                            serverHost = Program.HOST, serverPlayerNum = m_players.Count }));
                         break;
                     // Startup.VerifyToken: result 0 only for a key this server issued to that account.
                     case "/webapi_verify":
@@ -121,11 +123,12 @@ namespace GameServer
             throw new FileNotFoundException(name);
         }
 
-        // GameVersionSystem.NoticeJson; result 1 with a non-empty notice makes the login screen show it.
+        // GameVersionSystem.NoticeJson: "title|body" from TCG_NOTICE, else the data file; result 1 with
+        // a notice makes the login screen show it once (bIsShow is the client's own mark).
         object Notice()
         {
-            string notice = Environment.GetEnvironmentVariable("TCG_NOTICE") ?? "Welcome to the local server.";
-            return new { result = notice.Length > 0 ? 1 : 0, notice = notice, bIsShow = notice.Length > 0 };
+            string notice = Environment.GetEnvironmentVariable("TCG_NOTICE") ?? ServerData.Str(ServerData.Data, "notice");
+            return new { result = notice.Length > 0 ? 1 : 0, notice = notice, bIsShow = false };
         }
 
         // LayoutLoginMenu.Do37Login: the 37 sign-in fields; the reply is a protobuf UserLoginResult.

@@ -12,7 +12,8 @@ namespace TCG.Tests
             Assert.Equal((int)PlayerNet.CONNET_STATE.ERROR_NONE, TestGame.LogIn());
 
             Assert.True(Globals.Instance.m_userData.m_bIsLoginEnd);
-            Assert.Equal("local", Globals.Instance.m_userData.strUserName);
+            // The name is the server's (empty for a new player until the name window sets it).
+            Assert.Equal(TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID).name, Globals.Instance.m_userData.realName);
         }
 
         [Fact]

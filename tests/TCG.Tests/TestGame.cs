@@ -19,6 +19,8 @@ namespace TCG.Tests
 
         static TestGame()
         {
+            // Each gate connection blocks a pool thread; the client's connect callback must not wait behind them.
+            System.Threading.ThreadPool.SetMinThreads(64, 64);
             PlayerStore players = new PlayerStore("1.0.0");
             new WebApi(players, ms_httpPort, ms_gatePort).Start();
             ms_gate = new GateServer(players, ms_gatePort);
