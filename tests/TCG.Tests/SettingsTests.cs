@@ -54,7 +54,7 @@ namespace TCG.Tests
         }
 
         [Fact]
-        public void NameIsSetOnceFreeAndRefusedWhenTaken()
+        public void NameIsSetWhenFreeAndRefusedWhenTaken()
         {
             TestGame.LogIn();
             GameServer.Player other = TestGame.ms_gate.Players.SignIn("other");
