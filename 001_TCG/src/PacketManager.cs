@@ -160,13 +160,17 @@ public class PacketManager
     void OnEndConnect(IAsyncResult ar)
     {
         LogMgr.Log("OnEndConnect__: " + ar.IsCompleted);
-        m_socket.EndConnect(ar);
+        // A connect given up after its 3 seconds (its socket closed) ends here: the retry loop goes on.
+        try { ((Socket)ar.AsyncState).EndConnect(ar); }
+        catch (Exception e) { LogMgr.Log(e.Message, LogType.Warning); }
     }
 
     void OnEndConnectBattleSer(IAsyncResult ar)
     {
         LogMgr.Log("OnEndConnectBattleSer__: " + ar.IsCompleted);
-        m_battleSocket.EndConnect(ar);
+        // A connect given up after its 3 seconds (its socket closed) ends here: the retry loop goes on.
+        try { ((Socket)ar.AsyncState).EndConnect(ar); }
+        catch (Exception e) { LogMgr.Log(e.Message, LogType.Warning); }
     }
 
     public bool CheckOk()
@@ -225,7 +229,7 @@ public class PacketManager
             // don't linger on close
             m_socket.LingerState = new LingerOption(false, 0);
 
-            IAsyncResult ar = m_socket.BeginConnect(address, port, new AsyncCallback(OnEndConnect), null);
+            IAsyncResult ar = m_socket.BeginConnect(address, port, new AsyncCallback(OnEndConnect), m_socket);
 
             float conTime = 0;
 
@@ -273,7 +277,7 @@ public class PacketManager
             // don't linger on close
             m_battleSocket.LingerState = new LingerOption(false, 0);
 
-            IAsyncResult ar = m_battleSocket.BeginConnect(address, port, new AsyncCallback(OnEndConnectBattleSer), null);
+            IAsyncResult ar = m_battleSocket.BeginConnect(address, port, new AsyncCallback(OnEndConnectBattleSer), m_battleSocket);
 
             float conTime = 0;
 

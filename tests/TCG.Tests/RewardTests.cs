@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+namespace TCG.Tests
+{
+    // The main menu's reward, event and link buttons and the server's pushes, against the stand-in server.
+    [Collection("Client state")]
+    public class RewardTests
+    {
+        const string MENU = "UI Root/LayoutPvPMenu/MainWidget/SmallBtnWidget/";
+
+        // Logs in and lets the client reach the main menu as the program does.
+        static void MainMenu()
+        {
+            Assert.Equal(0, TestGame.LogIn());
+            if (GameObject.Find("/UI Root") == null)
+                new GameObject("Camera0").AddComponent<Camera>().transform.parent = new GameObject("UI Root").transform;
+            if (UIScreen.Find(MENU + "FaceBookLink") == null)
+                Singleton<SceneManager>.Instance.ChangeScene(SceneManager.SCENE_TYPE.SCENE_TYPE_MAIN);
+            TestGame.Run(() => UIScreen.Find(MENU + "FaceBookLink") != null);
+            Globals.Instance.m_gameStatus = GameDefine.GAME_STATUS.GAME_STA_GAME;
+            Globals.Instance.m_bIsPlayMainUIAniEnd = true;
+        }
+
+        [Fact]
+        public void FacebookLinkTellsTheServerAndOpensThePage()
+        {
+            MainMenu();
+            bool confirmed = false;
+            Action<object[]> onConfirm = args => confirmed |= (Packet.PacketTypeC2S)args[0] == Packet.PacketTypeC2S.C2S_JUMP_FACEBOOK;
+            EventManager.RegisterEvent(GameEvent.EventType.NETWORK_CONFIRM, onConfirm);
+            TextWriter err = Console.Error;
+            StringWriter log = new StringWriter();
+            Console.SetError(log);
+            try
+            {
+                Assert.True(UIScreen.Click(MENU + "FaceBookLink"));
+                TestGame.Run(() => confirmed);
+            }
+            finally
+            {
+                Console.SetError(err);
+                EventManager.UnRegisterEvent(GameEvent.EventType.NETWORK_CONFIRM, onConfirm);
+            }
+            Assert.True(confirmed);
+            Assert.Contains("OpenURL https://www.facebook.com/", log.ToString());
+        }
+
+        [Fact]
+        public void ServerAnnouncementScrollsInTheNotice()
+        {
+            Environment.SetEnvironmentVariable("TCG_ANNOUNCE", "Maintenance at noon");
+            try
+            {
+                MainMenu();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TCG_ANNOUNCE", null);
+            }
+            const string LAB = "UI Root/TemplateNoticeUI(Clone)/MainWidget/NoticeLab";
+            TestGame.Run(() => UIScreen.Find(LAB) != null);
+            Assert.Contains(LAB + ": label \"Maintenance at noon\"", UIScreen.Print());
+        }
+    }
+}
