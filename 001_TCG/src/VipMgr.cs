@@ -10,6 +10,11 @@ public class VipMgr
 {
     private int m_nVipPoint = 0;
 
+    public int Point
+    {
+        get { return m_nVipPoint; }
+    }
+
     public int Level
     {
         get { return CurrentVIP == null ? 0 : CurrentVIP.ID; }

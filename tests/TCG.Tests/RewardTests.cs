@@ -11,10 +11,23 @@ namespace TCG.Tests
     {
         const string MENU = "UI Root/LayoutPvPMenu/MainWidget/SmallBtnWidget/";
 
+        static bool ms_loaded;
+
+        static System.Collections.IEnumerator Load()
+        {
+            yield return Globals.Instance.StartCoroutine(StaticData.Initialize());
+            ms_loaded = true;
+        }
+
         // Logs in and lets the client reach the main menu as the program does.
         static void MainMenu()
         {
             Assert.Equal(0, TestGame.LogIn());
+            if (!ms_loaded)
+            {
+                Globals.Instance.StartCoroutine(Load());
+                TestGame.Run(() => ms_loaded);
+            }
             if (GameObject.Find("/UI Root") == null)
                 new GameObject("Camera0").AddComponent<Camera>().transform.parent = new GameObject("UI Root").transform;
             if (UIScreen.Find(MENU + "FaceBookLink") == null)
@@ -63,6 +76,18 @@ namespace TCG.Tests
             const string LAB = "UI Root/TemplateNoticeUI(Clone)/MainWidget/NoticeLab";
             TestGame.Run(() => UIScreen.Find(LAB) != null);
             Assert.Contains(LAB + ": label \"Maintenance at noon\"", UIScreen.Print());
+        }
+
+        [Fact]
+        public void MonthRewardWithoutAMonthCardIsRefusedWithItsError()
+        {
+            MainMenu();
+            Assert.False(Globals.Instance.m_AdvanceRewardMgr.FirstTopUpModule.canGetMonthReward.Value);
+
+            Assert.Equal(GameServer.GateServer.ERR_NO_MONTH_CARD, TestGame.Confirmed(cb => Singleton<NetSender>.Instance.C2S_MONTH(cb)));
+            TestGame.Run(() => UIScreen.Find("UI Root/TemplateConfirmUI(Clone)") != null);
+            Assert.Contains("You have no month card running", UIScreen.Print());
+            UIScreen.Click("UI Root/TemplateConfirmUI(Clone)/MainWidget/OKBtn");
         }
     }
 }
