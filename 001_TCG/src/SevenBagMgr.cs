@@ -6,8 +6,8 @@ using TCG;
 /// <summary>
 /// 七日登录礼包：七天每天一个礼包（SevenLoginConfig 1-7）。
 /// The bag of login day N (days since registration, counting the first as 1) becomes claimable on
-/// that day. The server's reward progress (the level reward message, rewardIndex) says how many
-/// bags are already taken, in day order.
+/// that day. The level reward message's sevenIndex (its rewardIndex counts the level rewards) says
+/// how many bags are already taken, in day order.
 /// </summary>
 public class SevenBagMgr : DataContainer
 {
@@ -43,7 +43,7 @@ public class SevenBagMgr : DataContainer
 
     public void ProcessLevelReward(tcgNetwork.S2C_LvRewardInfo info)
     {
-        int nTaken = Math.Min(info.rewardIndex, BAG_DAYS);
+        int nTaken = Math.Min(info.sevenIndex, BAG_DAYS);
         int nDay = Math.Min(LoginDay, BAG_DAYS);
         bool bHaveNew = false;
         foreach (KeyValuePair<int, SevenBagInfo> kv in _seveninfos)

@@ -6,9 +6,15 @@ namespace tcgNetwork
 		private int __size;
 		private bool m_has_rewardIndex;
 		private int m_rewardIndex;
+		private bool m_has_sevenIndex;
+		private int m_sevenIndex;
 		public int rewardIndex {
 			get { return m_rewardIndex; }
 			set { m_rewardIndex = value; m_has_rewardIndex = true; __size = 0; }
+		}
+		public int sevenIndex {
+			get { return m_sevenIndex; }
+			set { m_sevenIndex = value; m_has_sevenIndex = true; __size = 0; }
 		}
 
 		public S2C_LvRewardInfo() {}
@@ -19,6 +25,11 @@ namespace tcgNetwork
 					if (m_has_rewardIndex) {
 						__size += Serializer.GetSize_Varints((1 << 3));
 						__size += Serializer.GetSize_Varints(rewardIndex);
+					}
+
+					if (m_has_sevenIndex) {
+						__size += Serializer.GetSize_Varints((2 << 3));
+						__size += Serializer.GetSize_Varints(sevenIndex);
 					}
 
 				}
@@ -38,6 +49,11 @@ namespace tcgNetwork
 				Serializer.WriteVarints(bw, rewardIndex);
 			}
 
+			if (m_has_sevenIndex) {
+				Serializer.WriteVarints(bw, (2 << 3));
+				Serializer.WriteVarints(bw, sevenIndex);
+			}
+
 		}
 
 		public void Deserialize(byte[] data) {
@@ -52,6 +68,10 @@ namespace tcgNetwork
 				case 1:
 					length -= Serializer.ReadVarints(br, out m_rewardIndex);
 					m_has_rewardIndex = true;
+					break;
+				case 2:
+					length -= Serializer.ReadVarints(br, out m_sevenIndex);
+					m_has_sevenIndex = true;
 					break;
 				default:
 					length -= Serializer.SkipField(br, __key);

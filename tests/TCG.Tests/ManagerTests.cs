@@ -316,7 +316,7 @@ namespace TCG.Tests
             EventManager.RegisterEvent(GameEvent.EventType.UI_SEVEN_BAG_CHANGED, onChanged);
 
             tcgNetwork.S2C_LvRewardInfo info = new tcgNetwork.S2C_LvRewardInfo();
-            info.rewardIndex = 1;
+            info.sevenIndex = 1;
             bags.ProcessLevelReward(info);
 
             Assert.Equal(3, bags._curbag.nId.Value);
@@ -326,11 +326,11 @@ namespace TCG.Tests
             Assert.True(StaticData.ms_SevenInfo[3].CanRetrive.Value);
             Assert.False(StaticData.ms_SevenInfo[4].CanRetrive.Value);
 
-            info.rewardIndex = 3;
+            info.sevenIndex = 3;
             bags.ProcessLevelReward(info);
             Assert.False(bags.isHaveNew.Value);
 
-            info.rewardIndex = 7;
+            info.sevenIndex = 7;
             bags.ProcessLevelReward(info);
             Assert.True(bags.isSevenBagOver.Value);
             Assert.Equal(3, changed);
