@@ -22,12 +22,16 @@ namespace TCG.Tests
         // Logs in and lets the client reach the main menu as the program does.
         static void MainMenu()
         {
-            Assert.Equal(0, TestGame.LogIn());
             if (!ms_loaded)
             {
+                if (Globals.Instance == null)
+                    new GameObject("GlobalObject").AddComponent<Globals>().m_gameStatus = GameDefine.GAME_STATUS.GAME_STA_LOGIN;
                 Globals.Instance.StartCoroutine(Load());
                 TestGame.Run(() => ms_loaded);
+                // The program loads the tables before the login: drop a month map built without them.
+                typeof(AdvanceRewardMgr).GetField("_MonthSignInfos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Globals.Instance.m_AdvanceRewardMgr, null);
             }
+            Assert.Equal(0, TestGame.LogIn());
             if (GameObject.Find("/UI Root") == null)
                 new GameObject("Camera0").AddComponent<Camera>().transform.parent = new GameObject("UI Root").transform;
             if (UIScreen.Find(MENU + "FaceBookLink") == null)
@@ -88,6 +92,27 @@ namespace TCG.Tests
             TestGame.Run(() => UIScreen.Find("UI Root/TemplateConfirmUI(Clone)") != null);
             Assert.Contains("You have no month card running", UIScreen.Print());
             UIScreen.Click("UI Root/TemplateConfirmUI(Clone)/MainWidget/OKBtn");
+        }
+
+        [Fact]
+        public void SigningTodayGivesTheDaysItemOnce()
+        {
+            MainMenu();
+            AdvanceRewardMgr rewards = Globals.Instance.m_AdvanceRewardMgr;
+            Assert.False(rewards.IsSignedToday);
+            TCG.MonthSignInfo day = rewards.AdvanceRewardMdule.FirstUnsigned;
+            Assert.Equal(2, day.Id.Value);
+            int gold = Globals.Instance.m_userData.m_nGold;
+
+            Assert.Equal(0, TestGame.Confirmed(cb => rewards.Sign(cb)));
+            Assert.True(rewards.IsSignedToday);
+            Assert.True(day.IsSigned.Value);
+            Assert.Equal(gold + day.Num.Value, Globals.Instance.m_userData.m_nGold);
+            // Signed today: a second sign sends nothing.
+            bool answered = false;
+            rewards.Sign(code => answered = true);
+            TestGame.Run(() => answered);
+            Assert.False(answered);
         }
     }
 }
