@@ -114,5 +114,17 @@ namespace TCG.Tests
             TestGame.Run(() => answered);
             Assert.False(answered);
         }
+
+        [Fact]
+        public void LimitedExchangeTakesItsPriceAndLowersItsCount()
+        {
+            MainMenu();
+            ActivityMgr.ActivityData exchange = Globals.Instance.m_ActivityMgr.mActivityClasses.GetActiveActivityByID(102);
+            int left = exchange.LimitShopBuyCountLeft, gold = Globals.Instance.m_userData.m_nGold;
+
+            Assert.Equal(0, TestGame.Confirmed(cb => Singleton<NetSender>.Instance.C2S_LIMIT_SHOP_BUY(1, cb)));
+            Assert.Equal(left - 1, exchange.LimitShopBuyCountLeft);
+            Assert.Equal(gold - 100, Globals.Instance.m_userData.m_nGold);
+        }
     }
 }
