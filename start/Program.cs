@@ -11,6 +11,7 @@ using UnityEngine;
 //   show               print the active UI
 //   click PATH         click the object at PATH (e.g. "UI Root/LayoutLoginMenu/StartBtn")
 //   type PATH TEXT     type TEXT into the input at PATH
+//   drag FROM TO       drag the object at path FROM onto the object at path TO
 //   wait SECONDS       let the client run for that long
 //   quit               end
 // Later scenes are built by the client's own SceneManager; the restart's load of "SceneStartup"
@@ -87,6 +88,17 @@ public static class Program
             }
             return "nothing at " + rest;
         }
-        return "commands: show, click PATH, type PATH TEXT, wait SECONDS, quit";
+        if (command.StartsWith("drag "))
+        {
+            // Both paths may hold spaces: FROM is the longest start that is an object.
+            string rest = command.Substring(5);
+            for (int i = rest.Length; i > 0; i = rest.LastIndexOf(' ', i - 1))
+            {
+                if (i < rest.Length && UIScreen.Find(rest.Substring(0, i)) != null)
+                    return UIScreen.Drag(rest.Substring(0, i), rest.Substring(i + 1)) ? "dragged" : "nothing at " + rest.Substring(i + 1);
+            }
+            return "nothing at " + rest;
+        }
+        return "commands: show, click PATH, type PATH TEXT, drag FROM TO, wait SECONDS, quit";
     }
 }

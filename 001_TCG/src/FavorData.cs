@@ -72,6 +72,17 @@ public class FavorData
             get { return AllLevels().Find(row => row.Lv == curFavorHero.Lv + 1); }
         }
 
+        /// <summary>
+        /// The server's progress: unlocked, at that level with that affection.
+        /// </summary>
+        public void SetProgress(int lv, int exp)
+        {
+            curFavorHero = AllLevels().Find(row => row.Lv == lv) ?? curFavorHero;
+            m_reactLv.Value = curFavorHero.Lv;
+            Exp = exp;
+            IsHeroUnlock = true;
+        }
+
         public bool hasNext
         {
             get { return NextFavorHero != null; }
@@ -268,6 +279,7 @@ public class FavorData
     public bool IsLock { get; private set; }    // 等待服务器回应
 
     readonly List<FavorHeroData> m_allHomeHeros = new List<FavorHeroData>();
+    readonly List<FavorActionData> m_actionCards = new List<FavorActionData>();
     readonly ReactiveProperty<FavorHeroData> m_reactHomeHero = new ReactiveProperty<FavorHeroData>();
     List<FavorHeroData> m_orderByUseCount;
 
@@ -291,6 +303,14 @@ public class FavorData
             }
             return m_allHomeHeros;
         }
+    }
+
+    /// <summary>
+    /// The action cards in hand, by slot.
+    /// </summary>
+    public List<FavorActionData> ActionCards
+    {
+        get { return m_actionCards; }
     }
 
     public List<FavorHeroData> CurrentFavorHero
@@ -408,11 +428,31 @@ public class FavorData
     }
 
     /// <summary>
-    /// The server's favor state. S2C_HeroFavorInfo has no fields yet (see the report of this
-    /// step), so an answer only tells the screens to redraw.
+    /// The server's favor state: the unlocked heroines' levels and affection, the hand of action
+    /// cards and today's refreshes; then the screens redraw.
     /// </summary>
     public void Process_S2C_HeroFavorInfo(tcgNetwork.S2C_HeroFavorInfo info)
     {
+        foreach (tcgNetwork.Var lv in info.heroLv)
+        {
+            FavorHeroData hero = AllHomeHeros.Find(h => h.curFavorHero.ID == lv.id);
+            tcgNetwork.Var exp = info.heroExp.Find(e => e.id == lv.id);
+            if (hero != null)
+            {
+                hero.SetProgress(lv.value, exp == null ? 0 : exp.value);
+            }
+        }
+        List<FavorInfo.FavorAction> actions = StaticData.GetDataList<FavorInfo.FavorAction>(StaticData.DataType.DT_FavorAction_Config);
+        m_actionCards.Clear();
+        foreach (tcgNetwork.Var card in info.actionCards)
+        {
+            FavorInfo.FavorAction action = actions == null ? null : actions.Find(a => a.ID == card.value);
+            if (action != null)
+            {
+                m_actionCards.Add(new FavorActionData(action, card.id));
+            }
+        }
+        RefreshCount = info.refreshCount;
         m_orderByUseCount = null;
         CheckFavorRedPoint();
         if (OnHeroDataChanged != null)

@@ -186,6 +186,8 @@ public class TemplateGal : TemplateBase
 
         focusedHero.Value = allHomeHero.Find(data => data.curFavorHero.ID == DefaultFocusedHeroId);
 
+        FillActionCards();
+
         // restore makes the carousel coroutine snap the nearest portrait to the centre on its next
         // run.
         restore = true;
@@ -197,9 +199,41 @@ public class TemplateGal : TemplateBase
 
     }
 
+    /// <summary>
+    /// The heroine portrait under the dragged card: the hovered object or its nearest parent that
+    /// trans2HeroData holds; null over anything else.
+    /// </summary>
     Transform CheckDropDown()
     {
+        for (Transform t = UICamera.hoveredObject == null ? null : UICamera.hoveredObject.transform; t != null; t = t.parent)
+        {
+            if (trans2HeroData.ContainsKey(t))
+                return t;
+        }
         return null;
+    }
+
+    /// <summary>
+    /// One card per action card in hand, dragged onto a heroine to play it.
+    /// </summary>
+    void FillActionCards()
+    {
+        GameObject grid = MGUtility.GetObj(gameObject, "MainWidget/OutPanel/ActionCardGrid");
+        foreach (FavorData.FavorActionData data in Globals.Instance.m_favorInfo.ActionCards)
+        {
+            FavorData.FavorActionData cardData = data;
+            TemplateActionCard card = UITemplate<TemplateActionCard>.CreateFromParent("Prefab/UI/TemplateUI/GALUI");
+            card.name = "ActionCard" + data.CardIdx;
+            card.transform.parent = grid.transform;
+            card.transform.localScale = Vector3.one;
+            card.m_actionName.text = data.favorAction.Name;
+            card.m_CostNum.text = data.CostStr;
+            card.onDragStart = go => ActiveActionCard = card;
+            card.onDrag = delta => OnDragActionCard(delta, cardData);
+            card.onDragEnd = go => OnDragActionCardEnd(go, cardData);
+            card.onDrop = (go, obj) => { };
+            m_allActionCard.Add(card);
+        }
     }
 
     /// <summary>
@@ -339,6 +373,8 @@ public class TemplateGal : TemplateBase
         allGirlNode.AddLast(allGirlListNode);
 
         focusedGo2Hero[heroFull.gameObject] = model;
+        trans2HeroData[heroFull.transform] = model;
+        heroData2Trans[model] = heroFull.transform;
 
         NGUITools.AddWidgetCollider(heroFull.gameObject);
         var eventLst = heroFull.gameObject.AddComponent<UIEventListener>();

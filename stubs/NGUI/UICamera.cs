@@ -80,4 +80,20 @@ public class UICamera : MonoBehaviour
         Notify(go, "OnPress", false);
         return Notify(go, "OnClick", null);
     }
+
+    // The object under the touch while a drag goes on.
+    public static GameObject hoveredObject;
+
+    // A drag of from onto to: press, drag start, a move over to, the drop on to, drag end, release.
+    internal static void Drag(GameObject from, GameObject to)
+    {
+        Notify(from, "OnPress", true);
+        Notify(from, "OnDragStart", null);
+        hoveredObject = to;
+        Notify(from, "OnDrag", Vector2.zero);
+        Notify(to, "OnDrop", from);
+        Notify(from, "OnDragEnd", null);
+        Notify(from, "OnPress", false);
+        hoveredObject = null;
+    }
 }

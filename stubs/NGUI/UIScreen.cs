@@ -135,4 +135,13 @@ public static class UIScreen
         input.isSelected = false;
         return true;
     }
+
+    // Drags the object at from onto the object at to (see UICamera.Drag); false when either is not there.
+    public static bool Drag(string from, string to)
+    {
+        GameObject a = Find(from), b = Find(to);
+        if (a == null || b == null) return false;
+        UICamera.Drag(a, b);
+        return true;
+    }
 }

@@ -126,5 +126,21 @@ namespace TCG.Tests
             Assert.Equal(left - 1, exchange.LimitShopBuyCountLeft);
             Assert.Equal(gold - 100, Globals.Instance.m_userData.m_nGold);
         }
+
+        [Fact]
+        public void ActionCardPlayedOnAHeroineRaisesHerAffectionAndIsUsedUp()
+        {
+            MainMenu();
+            FavorData favor = Globals.Instance.m_favorInfo;
+            FavorData.FavorHeroData aria = favor.CurrentFavorHero.Find(h => h.curFavorHero.ID == 1);
+            Assert.Null(favor.CurrentFavorHero.Find(h => h.curFavorHero.ID == 2));
+            FavorData.FavorActionData card = favor.ActionCards[0];
+            int exp = aria.Exp, gold = Globals.Instance.m_userData.m_nGold;
+
+            Assert.Equal(0, TestGame.Confirmed(cb => favor.UseActionCardWithIdx(card.CardIdx, 1, cb)));
+            Assert.Equal(exp + card.favorAction.Favor, aria.Exp);
+            Assert.Equal(gold - card.favorAction.Cost, Globals.Instance.m_userData.m_nGold);
+            Assert.DoesNotContain(favor.ActionCards, c => c.CardIdx == card.CardIdx);
+        }
     }
 }
