@@ -5,7 +5,7 @@ namespace TCG
 {
     /// <summary>
     /// Common base of the handlers a DataContainer holds. Name is the handler's field name; every
-    /// set of Value calls the responders bound to it, even when the value is unchanged.
+    /// set of Value calls the responders bound to it (a string's only when it changes).
     /// </summary>
     public abstract class DataHandler : IDataHandler
     {

@@ -1,7 +1,7 @@
 namespace TCG
 {
     /// <summary>
-    /// Handler for a string field; starts as null.
+    /// Handler for a string field; starts as null. Setting the value it holds calls no responder.
     /// </summary>
     public class StrDataHandler : DataHandler
     {
@@ -12,6 +12,8 @@ namespace TCG
             get { return m_value; }
             set
             {
+                if (m_value == value)
+                    return;
                 m_value = value;
                 Notify();
             }
