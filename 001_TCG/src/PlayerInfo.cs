@@ -66,6 +66,15 @@ public class PlayerInfo: DataContainer, IPlayerInfo, IComparable<PlayerInfo>
         public void Parse(int nStair, int nStairScore )
         {
         }
+
+        /// <summary>
+        /// Tells the views waiting on this detail that it was filled.
+        /// </summary>
+        public void NotifyChanged()
+        {
+            if (OnChanged != null)
+                OnChanged(this);
+        }
     }
 
 

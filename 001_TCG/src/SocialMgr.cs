@@ -177,6 +177,7 @@ public class SocialMgr
         detail.heroIdList = info.heroIdList;
         detail.strGuildName = info.guildName;
         detail.isDetailInited = true;
+        detail.NotifyChanged();
     }
 
     /// <summary>
