@@ -1,0 +1,56 @@
+using System;
+using GameServer;
+using Xunit;
+
+namespace TCG.Tests
+{
+    // J22, J23: friends and guilds against the stand-in server; the other player is one the server
+    // knows, offline.
+    [Collection("Client state")]
+    public class SocialTests
+    {
+        [Fact]
+        public void GuildCreatedPaidViewedAndChattedIn()
+        {
+            TestGame.LogIn();
+            Player me = TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID);
+            int price = GameServer.ServerData.Int(GameServer.ServerData.Row("GlobalConfig", (int)GlobalInfo.GLOBAL_TYPE.GUILD_CREATE_CONSUME).Value, "Value");
+            me.rmb += price;
+            int rmb = me.rmb;
+            string name = "G" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            PlayerGuildModule guild = DataRepository.GlobalRepo.FetchDataModule<PlayerGuildModule>();
+
+            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_GUILD_CREATE(name, 1, "", cb)));
+            Assert.Equal(name, guild.guildName.Value);
+            Assert.Equal(rmb - price, Globals.Instance.m_userData.m_nRmb);
+            TestGame.Confirmed(cb => NetSender.Instance.C2S_GUILD_WATCH(guild.guildId.Value, cb));
+            Assert.Equal(me.name, Assert.Single(guild.members.Value).username.Value);
+            TestGame.Confirmed(cb => NetSender.Instance.C2S_GUILD_CHAT("hello", cb));
+            Assert.Contains(guild.chatList.Value, c => (c as GuildInteractiveData)?.chat.Value == "hello");
+        }
+
+        [Fact]
+        public void FriendAskedAcceptedViewedAndDeleted()
+        {
+            TestGame.LogIn();
+            SocialMgr social = Globals.Instance.m_socialMgr;
+            Player me = TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID);
+            Player other = TestGame.ms_gate.Players.SignIn("F" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            other.stair = 2;
+
+            Assert.Equal(GateServer.ERR_UNKNOWN, TestGame.Confirmed(cb => NetSender.Instance.C2S_FRIEND_INFO_AddFriend(other.name + "x", cb)));
+            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_FRIEND_INFO_AddFriend(other.name, cb)));
+            Assert.Contains(me.uid, other.applies);
+            me.applies.Add(other.uid);
+            social.Net_AcceptFriend(other.uid, true);
+            TestGame.Run(() => social.GetFriend(other.uid) != null);
+            Assert.Contains(me.uid, other.friends);
+            social.Net_GetFriendDetail(other.uid);
+            TestGame.Run(() => social.GetFriend(other.uid).Detail.isDetailInited);
+            Assert.Equal(2, social.GetFriend(other.uid).Detail.stair);
+            NetSender.Instance.C2S_FRIEND_INFO_DeleteFriend(other.uid);
+            TestGame.Run(() => social.GetFriend(other.uid) == null);
+            Assert.DoesNotContain(me.uid, other.friends);
+        }
+    }
+}
