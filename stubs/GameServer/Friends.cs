@@ -23,7 +23,7 @@ namespace GameServer
                     return 0;
                 // The name is in chat; the named player gets the request.
                 case NetSender.FRIEND_ACTION.ADD:
-                    other = m_players.ByName(req.chat);
+                    other = string.IsNullOrEmpty(req.chat) ? null : m_players.ByName(req.chat);
                     if (other == null || other == p)
                         return ERR_UNKNOWN;
                     if (p.friends.Contains(other.uid))

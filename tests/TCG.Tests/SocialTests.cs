@@ -36,6 +36,7 @@ namespace TCG.Tests
             SocialMgr social = Globals.Instance.m_socialMgr;
             Player me = TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID);
             Player other = TestGame.ms_gate.Players.SignIn("F" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            other.name = other.userId;
             other.stair = 2;
 
             Assert.Equal(GateServer.ERR_UNKNOWN, TestGame.Confirmed(cb => NetSender.Instance.C2S_FRIEND_INFO_AddFriend(other.name + "x", cb)));
