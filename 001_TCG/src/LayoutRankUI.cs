@@ -53,6 +53,7 @@ public class LayoutRankUI : UIBase {
         }, targetTime, TimerListerType.NULL).AddTo(Disposable);
 
         InitToggle();
+        Globals.Instance.m_RankMgr.NetRequireRankInfo(Globals.Instance.m_RankMgr.RankInfos.MuteTypeID);
         // 每一个ScrollView是独立的
         var cachedScroll = new List<Transform>();
         RespondData("MainWidget/Content", Globals.Instance.m_RankMgr.RankInfos, "RankInfosHandler", (TCG.ViewHandlerArgs<Transform> args) =>

@@ -69,7 +69,9 @@ public class MailMgr {
         MailInfo mailInfo = AllMail.Find( info => mail == info );
         if (mailInfo != null) {
             mailInfo.Update( mail );
-            OnHasRewardtoGetChange();
+            if (OnHasRewardtoGetChange != null) {
+                OnHasRewardtoGetChange();
+            }
         } else {
             mailInfo = new MailInfo();
             mailInfo.Parse( mail );
@@ -111,7 +113,9 @@ public class MailMgr {
         MailInfo mailInfo = AllMail.Find( info => info.mailIndex == mailIdx );
         if (mailInfo != null ) {
             RemoveMail( mailInfo );
-            OnHasRewardtoGetChange();
+            if (OnHasRewardtoGetChange != null) {
+                OnHasRewardtoGetChange();
+            }
         }
     }
 

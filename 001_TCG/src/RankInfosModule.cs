@@ -21,12 +21,22 @@ public class RankInfosModule : DataContainer
     }
 
     /// <summary>
-    /// The server's answer for the type last asked for replaces that type's rows. S2C_RankInfo
-    /// carries no rows yet, so an answer leaves the type empty (see the report of this step).
+    /// The server's answer replaces the rows of its type.
     /// </summary>
     public void SetRankInfo(tcgNetwork.S2C_RankInfo info)
     {
-        SetRankInfo(TypeID.Value, string.Empty, new List<RankInfoModule>());
+        List<RankInfoModule> rows = info.ranks.ConvertAll(r =>
+        {
+            RankInfoModule row = new RankInfoModule();
+            row.Rank.Value = r.rank;
+            row.PlayerId.Value = r.playerId;
+            row.Name.Value = r.name;
+            row.Num.Value = r.num;
+            row.StairScore.Value = r.stairScore;
+            row.RankStar.Value = r.star;
+            return row;
+        });
+        SetRankInfo(info.typeId, string.Empty, rows);
     }
 
     /// <summary>

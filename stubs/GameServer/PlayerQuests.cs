@@ -1,0 +1,17 @@
+// The stand-in game server: a player's quests (the part of Player that Quests.cs serves) and his
+// place on the ladder (Ranks.cs reads it; PvP changes it).
+using System.Collections.Generic;
+using tcgNetwork;
+
+namespace GameServer
+{
+    public partial class Player
+    {
+        // The quests held (ChallengeQuestConfig ids, progress, when given), the rerolls left, the
+        // last main quest claimed.
+        public readonly List<DailyQuestInfo> quests = new List<DailyQuestInfo>();
+        public int flushNum, mainQuestDone;
+        // Stair 0 is the lowest (GlobalConfig STAIR_MINI_LEVEL); stairScore is the legend score.
+        public int stair, star, stairScore;
+    }
+}
