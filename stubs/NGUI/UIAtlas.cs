@@ -6,7 +6,7 @@ using UnityEngine;
 public class UIAtlas : MonoBehaviour
 {
     internal Material spriteMaterial;
-    internal List<UISpriteData> spriteList = new List<UISpriteData>();
+    [SerializeField] internal List<UISpriteData> spriteList = new List<UISpriteData>();
 
     public UISpriteData GetSprite(string name) { return spriteList.Find(s => s.name == name); }
 }

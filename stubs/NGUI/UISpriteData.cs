@@ -1,4 +1,5 @@
 // Stand-in for the NGUI toolkit: UISpriteData, one sprite's rectangle and borders in its atlas.
+[System.Serializable]
 public class UISpriteData
 {
     public string name = "Sprite";
