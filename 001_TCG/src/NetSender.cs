@@ -774,4 +774,13 @@ public class NetSender : Singleton<NetSender>
         SendToBattle(Packet.PacketTypeC2S.C2S_BATTLE_FAIL);
     }
     #endregion
+
+    // A stage unlock of the shop (StageBuyConfig id), paid with gold (2) or diamonds (1).
+    public void C2S_STAGE_BUY(int ticketId, int costType)
+    {
+        C2S_ShopBuyCard info = new C2S_ShopBuyCard();
+        info.id = ticketId;
+        info.num = costType;
+        SendToGame(Packet.PacketTypeC2S.C2S_STAGE_BUY, info);
+    }
 }

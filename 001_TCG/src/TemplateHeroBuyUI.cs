@@ -7,7 +7,7 @@ using TCG;
 /// <summary>
 /// One offer of the shop (a card bag, an item or equipment, a hero) or of the guild shop: its name,
 /// its prices in gold and/or diamonds (red while the player cannot pay) and the activity tag of a
-/// limited offer. A click buys it when the player can pay, or opens the purchase screen for the
+/// limited offer. A click buys it (a card bag through its preview) when the player can pay, or opens the purchase screen for the
 /// currency he lacks. The grid cells the offer takes besides its own (ElementBlock) go with it.
 /// </summary>
 public class TemplateHeroBuyUI : TemplateBase
@@ -116,6 +116,15 @@ public class TemplateHeroBuyUI : TemplateBase
         {
             return;
         }
+        // A card pack opens its preview of the cards, where it is bought.
+        IShopCardInfo bag = m_info as IShopCardInfo;
+        if (bag != null)
+        {
+            TemplateViewTenCard preview = TemplateViewTenCard.Create(bag);
+            Singleton<UIManager>.Instance.Attach(GameObject.Find("/UI Root"), preview.gameObject);
+            preview.SetParentDepth(m_nDepth + 1);
+            return;
+        }
         bool bGold = buy.Cost1Enable && buy.Cost1Afford.Value;
         bool bDiamond = !bGold && buy.Cost3Enable && buy.Cost3Afford.Value;
         if (!bGold && !bDiamond)
@@ -128,10 +137,6 @@ public class TemplateHeroBuyUI : TemplateBase
         if (stage != null)
         {
             (bGold ? stage.ConsumeGold : stage.ConsumeDiamon).Execute(true);
-        }
-        else if (m_info is IShopCardInfo)
-        {
-            Singleton<NetSender>.Instance.C2S_SHOP_BUY_CARD(m_info.ID, 1);
         }
         else
         {

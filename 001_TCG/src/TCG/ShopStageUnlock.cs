@@ -18,8 +18,10 @@ namespace TCG
     {
         get
         {
-            // The command can run only while the player has at least MONEY gold.
-            return _ConsumeGold ?? (_ConsumeGold = new ReactiveCommand<bool>(Cost1Afford));
+            // The command can run only while the player has at least MONEY gold; it buys the stage.
+            if (_ConsumeGold == null)
+                (_ConsumeGold = new ReactiveCommand<bool>(Cost1Afford)).Subscribe(_ => NetSender.Instance.C2S_STAGE_BUY(ID, 2));
+            return _ConsumeGold;
         }
     }
 
@@ -29,7 +31,9 @@ namespace TCG
         get
         {
             // The command can run only while the player has at least RMB of premium currency.
-            return _ConsumeDiamon ?? (_ConsumeDiamon = new ReactiveCommand<bool>(Cost3Afford));
+            if (_ConsumeDiamon == null)
+                (_ConsumeDiamon = new ReactiveCommand<bool>(Cost3Afford)).Subscribe(_ => NetSender.Instance.C2S_STAGE_BUY(ID, 1));
+            return _ConsumeDiamon;
         }
     }
 
