@@ -1,0 +1,104 @@
+using System;
+using System.Collections;
+using System.Linq;
+using Xunit;
+
+namespace TCG.Tests
+{
+    // The shop's requests as its screens send them, against the stand-in server: the prices come
+    // from the shipped tables the client and the server both read.
+    [Collection("Client state")]
+    public class ShopTests
+    {
+        static UserData User { get { return Globals.Instance.m_userData; } }
+
+        static IEnumerator Load(Action onDone)
+        {
+            yield return Globals.Instance.StartCoroutine(StaticData.Initialize());
+            onDone();
+        }
+
+        static void LogInWithTables()
+        {
+            Assert.Equal(0, TestGame.LogIn());
+            bool done = false;
+            Globals.Instance.StartCoroutine(Load(() => done = true));
+            TestGame.Run(() => done);
+            Assert.True(done);
+        }
+
+        // Runs the client until the S2C_CONFIRM of that request, which send sends; returns its code.
+        static int Confirm(Packet.PacketTypeC2S type, Action send)
+        {
+            int? code = null;
+            Action<object[]> onConfirm = args => code = (Packet.PacketTypeC2S)args[0] == type ? (int)args[1] : code;
+            EventManager.RegisterEvent(GameEvent.EventType.NETWORK_CONFIRM, onConfirm);
+            send();
+            TestGame.Run(() => code.HasValue);
+            EventManager.UnRegisterEvent(GameEvent.EventType.NETWORK_CONFIRM, onConfirm);
+            Assert.True(code.HasValue, "no S2C_CONFIRM");
+            return code.Value;
+        }
+
+        [Fact]
+        public void DrawingOneCardTakesThePackPriceAndGivesTheCard()
+        {
+            LogInWithTables();
+            CardShopInfo pack = StaticData.GetDataList<CardShopInfo>(StaticData.DataType.DT_CardShop_Config)[0];
+            int gold = User.m_nGold;
+            CardShopData.DrawCardData drawn = null;
+            Action<object[]> onDraw = args => drawn = (CardShopData.DrawCardData)args[0];
+            EventManager.RegisterEvent(GameEvent.EventType.UI_DRAWCARD_GET_REWARD, onDraw);
+            Assert.Equal(0, Confirm(Packet.PacketTypeC2S.C2S_DRAW_REWARD_INFO, pack.CallOnce));
+            EventManager.UnRegisterEvent(GameEvent.EventType.UI_DRAWCARD_GET_REWARD, onDraw);
+
+            Assert.Single(drawn.rewards);
+            Assert.Equal(gold - pack.CostNum1, User.m_nGold);
+            Assert.True(Globals.Instance.m_userCardGroupData.owncardinfo[drawn.rewards[0].rewardId] > 0);
+        }
+
+        [Fact]
+        public void BuyingAStageUnlockWithGoldOwnsIt()
+        {
+            LogInWithTables();
+            ShopStageUnlock stage = StaticData.ms_shopStageUnlock[0];
+            int gold = User.m_nGold;
+            Assert.Equal(0, Confirm(Packet.PacketTypeC2S.C2S_STAGE_BUY, () => ((IStageUnlockable)stage).ConsumeGold.Execute(true)));
+
+            Assert.Contains(stage.ID, Globals.Instance.m_ShopMgr.OwnedStagePackage);
+            Assert.Equal(gold - stage.MONEY, User.m_nGold);
+            Assert.DoesNotContain(stage, Globals.Instance.m_ShopMgr.ShopStageUnlock);
+        }
+
+        [Fact]
+        public void PaymentGetsAnOrderAndStaysUnpaid()
+        {
+            LogInWithTables();
+            int rmb = User.m_nRmb;
+            GameServer.Player player = TestGame.ms_gate.Players.ByUid(User.m_nUserID);
+            int orders = player.orders.Count;
+            // The platform SDK's "unpaid" answer comes back within the confirm's handling.
+            Assert.Equal(0, Confirm(Packet.PacketTypeC2S.C2S_WX_CREATE_DEPOSIT,
+                () => Singleton<PurchaseMgr>.Instance.purchaseModule.diamonPurchaseModules.Value[0].Purchase(PurchaseMgr.ChannelType.DEPOSIT_CHANNEL_37)));
+
+            Assert.Equal(orders + 1, player.orders.Count);
+            Assert.Equal(rmb, User.m_nRmb);
+        }
+
+        [Fact]
+        public void GoldIsBoughtWithDiamondsOnlyWhenThereAreEnough()
+        {
+            LogInWithTables();
+            GoldPurchaseModule offer = Singleton<PurchaseMgr>.Instance.purchaseModule.goldPurchaseModules.Value[0];
+            int gold = User.m_nGold, rmb = User.m_nRmb;
+            Assert.Equal(0, Confirm(Packet.PacketTypeC2S.C2S_BUY_GOLD, offer.Purchase));
+
+            Assert.Equal(gold + offer.Gold.Value, User.m_nGold);
+            Assert.Equal(rmb - offer.RMB.Value, User.m_nRmb);
+
+            TestGame.ms_gate.Players.ByUid(User.m_nUserID).rmb = offer.RMB.Value - 1;
+            Assert.Equal(GameServer.GateServer.ERR_NOT_ENOUGH, TestGame.Confirmed(cb => NetSender.Instance.C2S_BUY_GOLD(offer.ID.Value, cb)));
+            Assert.Equal(gold + offer.Gold.Value, User.m_nGold);
+        }
+    }
+}
