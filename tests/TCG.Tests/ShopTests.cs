@@ -77,6 +77,9 @@ namespace TCG.Tests
             int rmb = User.m_nRmb;
             GameServer.Player player = TestGame.ms_gate.Players.ByUid(User.m_nUserID);
             int orders = player.orders.Count;
+            // The pay call names the server picked from the list, which this login skipped.
+            LoginServerData servers = DataRepository.GlobalRepo.FetchDataModule<LoginServerData>();
+            servers.serverList.Value = servers.serverList.Value ?? new System.Collections.Generic.List<ServerInfoData>();
             // The platform SDK's "unpaid" answer comes back within the confirm's handling.
             Assert.Equal(0, Confirm(Packet.PacketTypeC2S.C2S_WX_CREATE_DEPOSIT,
                 () => Singleton<PurchaseMgr>.Instance.purchaseModule.diamonPurchaseModules.Value[0].Purchase(PurchaseMgr.ChannelType.DEPOSIT_CHANNEL_37)));
