@@ -63,6 +63,8 @@ public class TeachManager : Singleton<TeachManager>
     private readonly Dictionary<BATTLE_STATE_TYPE, object[]> m_dicBattleState = new Dictionary<BATTLE_STATE_TYPE, object[]>();
 
     private MainTeachInfo m_curMainTeach = null;
+    private MainTeachInfo m_guideStep = null;
+    private GameObject m_objGuide = null;
     private int m_nBattleID = -1;
     private int m_nStageNum = -1;
     private List<BattleTeachInfo> m_listBattleTeach = null;
@@ -93,6 +95,8 @@ public class TeachManager : Singleton<TeachManager>
         }
         m_bInit = true;
         NextMainGroup();
+        if (string.IsNullOrEmpty(Globals.Instance.m_userData.GetCommonPair(UserData.COMMON_PAIR_KEY.PLAYER_NEW_HAND_STATE)))
+            Singleton<UIManager>.Instance.Attach(GameObject.Find("/UI Root"), Singleton<UIManager>.Instance.Popup(TemplateNewOldHandChoose.RES_PATH));
     }
 
     /// <summary>
@@ -168,6 +172,7 @@ public class TeachManager : Singleton<TeachManager>
     /// </summary>
     public void Update()
     {
+        ShowGuide();
         if (!m_bInit || !m_bIsStart || m_curMainTeach == null)
             return;
 
@@ -195,6 +200,37 @@ public class TeachManager : Singleton<TeachManager>
         m_setMainComplete.Add(doneStep.m_nGroupID);
         SaveProgress(doneStep.m_bIsCompleteRecordTag);
         NextMainGroup();
+    }
+
+    /// <summary>
+    /// A step with IsMask darkens the screen (UIGuideMask) but for its target, the UI object at the
+    /// path GuideTargetParam, once that is shown; a click there reports ON_TARGET_UI_CLICK and goes
+    /// on to the target. The mask goes when the step does.
+    /// </summary>
+    private void ShowGuide()
+    {
+        MainTeachInfo step = m_bIsStart ? m_curMainTeach : null;
+        if (m_objGuide != null && m_guideStep == step)
+            return;
+        if (m_objGuide != null)
+            GameObject.Destroy(m_objGuide);
+        m_guideStep = step;
+        GameObject objTarget = step != null && step.m_bIsMask ? GameObject.Find(step.m_strTargetParam) : null;
+        if (objTarget == null || !objTarget.activeInHierarchy)
+            return;
+        m_objGuide = NGUITools.AddChild(GameObject.Find("UI Root"));
+        m_objGuide.name = "TeachGuide";
+        m_objGuide.AddComponent<UIPanel>().depth = (int)UIDefine.UI_DEPTH.TEACH;
+        UIGuideMask mask = NGUITools.AddWidget<UIGuideMask>(m_objGuide, 0);
+        mask.width = Screen.width;
+        mask.height = Screen.height;
+        mask.FocusUIRect(objTarget.GetComponent<UIWidget>());
+        mask.Guide(() =>
+        {
+            EventManager.SendEvent(GameEvent.EventType.TEACH_UPDATE_MAIN_STATE_DATA, MAIN_STATE_TYPE.ON_TARGET_UI_CLICK);
+            UICamera.Notify(objTarget, "OnClick", null);
+        });
+        NGUITools.AddWidget<UILabel>(m_objGuide, 2).text = step.m_strContent;
     }
 
     private MainTeachInfo NextStep(MainTeachInfo step)
