@@ -13,7 +13,8 @@ using UnityEngine;
 //   type PATH TEXT     type TEXT into the input at PATH
 //   wait SECONDS       let the client run for that long
 //   quit               end
-// Later scenes are built by the client's own SceneManager.
+// Later scenes are built by the client's own SceneManager. TCG_GM=1 adds the GM panel (GMGUI), as
+// a debug scene holds it.
 public static class Program
 {
     static readonly ConcurrentQueue<string> ms_commands = new ConcurrentQueue<string>();
@@ -28,7 +29,10 @@ public static class Program
         GameObject loading = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefab/UI/MainUI/LayoutLoading"));
         loading.name = "LayoutLoading";
         loading.transform.parent = root.transform;
-        new GameObject("GlobalObject").AddComponent<Globals>();
+        GameObject globals = new GameObject("GlobalObject");
+        globals.AddComponent<Globals>();
+        if (Environment.GetEnvironmentVariable("TCG_GM") == "1")
+            globals.AddComponent<GMGUI>();
 
         Thread reader = new Thread(() =>
         {
@@ -71,7 +75,7 @@ public static class Program
             string rest = command.Substring(5);
             for (int i = rest.Length; i > 0; i = rest.LastIndexOf(' ', i - 1))
             {
-                if (UIScreen.Find(rest.Substring(0, i)) != null)
+                if (UIScreen.Find(rest.Substring(0, i)) != null || GUI.Has(rest.Substring(0, i)))
                     return UIScreen.Type(rest.Substring(0, i), i < rest.Length ? rest.Substring(i + 1) : "") ? "typed" : "no input at " + rest.Substring(0, i);
             }
             return "nothing at " + rest;

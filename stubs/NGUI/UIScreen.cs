@@ -5,7 +5,8 @@
 // order wins. Print shows one line per active object that carries a widget or takes a touch:
 // "PATH: label "Text" | sprite Name | texture Name | widget | toggle on | input "abc" | slider 0.50 |
 // progress 0.50 | popup "x" | button on | click | press | drag"; "(transparent)" and "(gray)" mark
-// widgets so drawn. Other touches (drag, drop) go through UICamera.Notify(go, "OnDrag", delta).
+// widgets so drawn; then the IMGUI controls (GUI/..., clicked and typed into alike). Other touches
+// (drag, drop) go through UICamera.Notify(go, "OnDrag", delta).
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
@@ -16,7 +17,7 @@ public static class UIScreen
     {
         StringBuilder sb = new StringBuilder();
         foreach (GameObject root in Roots()) Print(root, root.name, sb);
-        return sb.ToString();
+        return sb.Append(GUI.Print()).ToString();
     }
 
     static void Print(GameObject go, string path, StringBuilder sb)
@@ -102,6 +103,7 @@ public static class UIScreen
     // has an OnClick handler.
     public static bool Click(string path)
     {
+        if (path.StartsWith("GUI/")) return GUI.Act(path, null);
         GameObject go = Find(path);
         if (go == null) return false;
         return Touchable(go) && UICamera.Tap(go) > 0;
@@ -117,6 +119,7 @@ public static class UIScreen
     // submits it (onSubmit, and OnSubmit to the object's listeners).
     public static bool Type(string path, string text)
     {
+        if (path.StartsWith("GUI/")) return GUI.Act(path, text);
         GameObject go = Find(path);
         UIInput input = go != null ? NGUITools.Own<UIInput>(go) : null;
         if (input == null) return false;

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: the player loop that Unity runs natively. The start program calls
 // Engine.Frame(deltaTime) once per frame; it runs Start, Update, coroutines, Invoke, LateUpdate,
-// end-of-frame coroutines, pending Destroy calls and a pending scene load, in Unity's order.
+// OnGUI, end-of-frame coroutines, pending Destroy calls and a pending scene load, in Unity's order.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -51,6 +51,8 @@ namespace UnityEngine
             RunCoroutines(false);
             RunInvokes();
             RunPhase("LateUpdate");
+            GUI.BeginPass();
+            RunPhase("OnGUI");
             RunCoroutines(true);
             RunDestroys();
             RunSceneLoad();

@@ -15,13 +15,19 @@ namespace TCG.Tests
             onDone();
         }
 
+        // The shipped tables, read as the start reads them.
+        internal static void LoadTables()
+        {
+            bool loaded = false;
+            Globals.Instance.StartCoroutine(Load(() => loaded = true));
+            TestGame.Run(() => loaded);
+        }
+
         [Fact]
         public void NewPlayerIsAskedAndFinishesTheGuidedGroup()
         {
             TestGame.LogIn();
-            bool loaded = false;
-            Globals.Instance.StartCoroutine(Load(() => loaded = true));
-            TestGame.Run(() => loaded);
+            LoadTables();
             GameServer.Player p = TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID);
             p.pairs.Clear();
             Globals.Instance.m_userData.m_dicCommonPairData.Clear();
