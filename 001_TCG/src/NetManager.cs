@@ -1776,6 +1776,7 @@ public partial class NetManager : Singleton<NetManager>
     void S2C_TEAM_PVP_INFO(tcgNetwork.S2C_TeamPvpInfo info)
     {
         ModuleGIMainMenu.Instance.m_teamBattleData.m_nBestKillNum = info.todayNum;
+        ModuleGIMainMenu.Instance.m_teamBattleData.m_nCurScore = info.score;
     }
     #endregion
 

@@ -774,4 +774,10 @@ public class NetSender : Singleton<NetSender>
         SendToBattle(Packet.PacketTypeC2S.C2S_BATTLE_FAIL);
     }
     #endregion
+
+    // 组队商店购买
+    public void C2S_TEAM_SHOP_BUY(int id)
+    {
+        SendToGame(Packet.PacketTypeC2S.C2S_TEAM_SHOP_BUY, IdInfo(id));
+    }
 }

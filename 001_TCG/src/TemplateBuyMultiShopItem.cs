@@ -55,7 +55,7 @@ public class TemplateBuyMultiShopItem : TemplateBase
 	
 	private void OnClickBuyShopItem(GameObject obj)
 	{
-		
+		Singleton<NetSender>.Instance.C2S_TEAM_SHOP_BUY(m_shopItemData.m_nID);
 	}
 	
 	private void OnBuySuccess(params object[] arg)

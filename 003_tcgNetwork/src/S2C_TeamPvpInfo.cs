@@ -11,6 +11,13 @@ namespace tcgNetwork
 			set { m_todayNum = value; m_has_todayNum = true; __size = 0; }
 		}
 
+		private bool m_has_score;
+		private int m_score;
+		public int score {
+			get { return m_score; }
+			set { m_score = value; m_has_score = true; __size = 0; }
+		}
+
 		public S2C_TeamPvpInfo() {}
 		public S2C_TeamPvpInfo(byte[] data) { Deserialize(data); }
 		public int __Size {
@@ -19,6 +26,10 @@ namespace tcgNetwork
 					if (m_has_todayNum) {
 						__size += Serializer.GetSize_Varints((1 << 3));
 						__size += Serializer.GetSize_Varints(todayNum);
+					}
+					if (m_has_score) {
+						__size += Serializer.GetSize_Varints((2 << 3));
+						__size += Serializer.GetSize_Varints(score);
 					}
 
 				}
@@ -37,6 +48,10 @@ namespace tcgNetwork
 				Serializer.WriteVarints(bw, (1 << 3));
 				Serializer.WriteVarints(bw, todayNum);
 			}
+			if (m_has_score) {
+				Serializer.WriteVarints(bw, (2 << 3));
+				Serializer.WriteVarints(bw, score);
+			}
 
 		}
 
@@ -52,6 +67,10 @@ namespace tcgNetwork
 				case 1:
 					length -= Serializer.ReadVarints(br, out m_todayNum);
 					m_has_todayNum = true;
+					break;
+				case 2:
+					length -= Serializer.ReadVarints(br, out m_score);
+					m_has_score = true;
 					break;
 				default:
 					length -= Serializer.SkipField(br, __key);
