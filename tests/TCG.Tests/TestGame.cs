@@ -19,6 +19,9 @@ namespace TCG.Tests
 
         static TestGame()
         {
+            // Each session of the server blocks a pool thread reading, and the client's connect
+            // completes on the pool: without spare threads later connects time out.
+            System.Threading.ThreadPool.SetMinThreads(64, 64);
             PlayerStore players = new PlayerStore("1.0.0");
             new WebApi(players, ms_httpPort, ms_gatePort).Start();
             ms_gate = new GateServer(players, ms_gatePort);

@@ -35,7 +35,7 @@ namespace TCG.Tests
             teach.Clear();
             teach.SetMainTeachData();
             const string newBtn = "TemplateNewOldHandChoose(Clone)/MainWidget/NewHandBtn";
-            TestGame.Run(() => UIScreen.Click(newBtn));
+            TestGame.Run(() => UIScreen.Click(newBtn) || UIScreen.Click("UI Root/" + newBtn));
             TestGame.Run(() => p.pairs.ContainsKey("PLAYER_NEW_HAND_STATE"));
             Assert.Equal("1", p.pairs["PLAYER_NEW_HAND_STATE"]);
             Assert.True(teach.IsHaveTeach(TeachManager.TEACH_TYPE.MAIN_TEACH, 11, true));
@@ -57,7 +57,7 @@ namespace TCG.Tests
             Assert.False(teach.IsHaveTeach(TeachManager.TEACH_TYPE.MAIN_TEACH, 11, false));
             Assert.True(teach.IsHaveTeach(TeachManager.TEACH_TYPE.MAIN_TEACH, 32, true));
             Engine.Frame(1f / 30);
-            Assert.Null(UIScreen.Find(newBtn));
+            Assert.Null(UIScreen.Find(newBtn) ?? UIScreen.Find("UI Root/" + newBtn));
         }
     }
 }
