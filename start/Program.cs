@@ -15,6 +15,7 @@ using UnityEngine;
 //   quit               end
 // Later scenes are built by the client's own SceneManager; the restart's load of "SceneStartup"
 // builds the startup scene again, as its scene file would.
+// TCG_GM=1 adds the GM panel (GMGUI) to the global object, as a debug scene holds it.
 public static class Program
 {
     static readonly ConcurrentQueue<string> ms_commands = new ConcurrentQueue<string>();
@@ -67,7 +68,10 @@ public static class Program
         GameObject loading = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefab/UI/MainUI/LayoutLoading"));
         loading.name = "LayoutLoading";
         loading.transform.parent = root.transform;
-        new GameObject("GlobalObject").AddComponent<Globals>();
+        GameObject globals = new GameObject("GlobalObject");
+        globals.AddComponent<Globals>();
+        if (Environment.GetEnvironmentVariable("TCG_GM") == "1")
+            globals.AddComponent<GMGUI>();
     }
 
     static string Run(string command)
@@ -82,7 +86,7 @@ public static class Program
             string rest = command.Substring(5);
             for (int i = rest.Length; i > 0; i = rest.LastIndexOf(' ', i - 1))
             {
-                if (UIScreen.Find(rest.Substring(0, i)) != null)
+                if (UIScreen.Find(rest.Substring(0, i)) != null || GUI.Has(rest.Substring(0, i)))
                     return UIScreen.Type(rest.Substring(0, i), i < rest.Length ? rest.Substring(i + 1) : "") ? "typed" : "no input at " + rest.Substring(0, i);
             }
             return "nothing at " + rest;
