@@ -11,7 +11,7 @@ namespace GameServer
         // last main quest claimed.
         public readonly List<DailyQuestInfo> quests = new List<DailyQuestInfo>();
         public int flushNum, mainQuestDone;
-        // Stair 0 is the lowest (GlobalConfig STAIR_MINI_LEVEL); stairScore is the legend score.
-        public int stair, star, stairScore;
+        // The ladder place (a StairConfig ID; the lowest is GlobalConfig STAIR_MINI_LEVEL's) and score.
+        public int stair = 1, star, stairScore;
     }
 }

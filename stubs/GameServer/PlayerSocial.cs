@@ -1,5 +1,5 @@
-// The stand-in game server: a player's friends, the friend requests waiting on the player, the
-// ladder place the friend and guild lists show, and the guild the player is in.
+// The stand-in game server: a player's friends, the friend requests waiting on the player, and
+// the guild the player is in.
 using System.Collections.Generic;
 
 namespace GameServer
@@ -9,8 +9,6 @@ namespace GameServer
         // Uids of friends, and of the players who asked to be friends.
         public readonly List<int> friends = new List<int>();
         public readonly List<int> applies = new List<int>();
-        // The StairConfig ID and score.
-        public int stair = 1, stairScore;
         // 0: no guild.
         public int guildId;
     }
