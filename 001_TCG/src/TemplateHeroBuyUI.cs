@@ -7,8 +7,9 @@ using TCG;
 /// <summary>
 /// One offer of the shop (a card bag, an item or equipment, a hero) or of the guild shop: its name,
 /// its prices in gold and/or diamonds (red while the player cannot pay) and the activity tag of a
-/// limited offer. A click buys it (a card bag through its preview) when the player can pay, or opens the purchase screen for the
-/// currency he lacks. The grid cells the offer takes besides its own (ElementBlock) go with it.
+/// limited offer. A click buys it when the player can pay, or opens the purchase screen for the
+/// currency he lacks; a card bag opens its preview, where it is bought. The grid cells the offer
+/// takes besides its own (ElementBlock) go with it.
 /// </summary>
 public class TemplateHeroBuyUI : TemplateBase
 {
