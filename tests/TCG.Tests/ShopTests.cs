@@ -99,9 +99,11 @@ namespace TCG.Tests
             Assert.Equal(gold + offer.Gold.Value, User.m_nGold);
             Assert.Equal(rmb - offer.RMB.Value, User.m_nRmb);
 
-            TestGame.ms_gate.Players.ByUid(User.m_nUserID).rmb = offer.RMB.Value - 1;
+            GameServer.Player player = TestGame.ms_gate.Players.ByUid(User.m_nUserID);
+            player.rmb = offer.RMB.Value - 1;
             Assert.Equal(GameServer.GateServer.ERR_NOT_ENOUGH, TestGame.Confirmed(cb => NetSender.Instance.C2S_BUY_GOLD(offer.ID.Value, cb)));
-            Assert.Equal(gold + offer.Gold.Value, User.m_nGold);
+            Assert.Equal(gold + offer.Gold.Value, player.gold);
+            player.rmb = rmb - offer.RMB.Value;
         }
     }
 }
