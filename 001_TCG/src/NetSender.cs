@@ -783,4 +783,10 @@ public class NetSender : Singleton<NetSender>
         info.num = costType;
         SendToGame(Packet.PacketTypeC2S.C2S_STAGE_BUY, info);
     }
+
+    // 组队商店购买
+    public void C2S_TEAM_SHOP_BUY(int id)
+    {
+        SendToGame(Packet.PacketTypeC2S.C2S_TEAM_SHOP_BUY, IdInfo(id));
+    }
 }
