@@ -58,6 +58,7 @@ namespace GameServer
             s.Send(S2C.S2C_DRAW_REWARD_INFO, drawn);
             PushGoods(s, drawn.rewards.Select(r => r.rewardId).Append(paid));
             s.Send(S2C.S2C_DRAW_TIME_INFO, DrawTimes(p));
+            QuestProgress(p, QUEST_DRAW, drawn.rewards.Count);
             return 0;
         }
 
