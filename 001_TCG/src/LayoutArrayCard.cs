@@ -671,7 +671,8 @@ public class LayoutArrayCard : UIBase
         foreach (int id in data.equips.Value)
         {
             // An id missing from the equipment table gives null, which skips the item.
-            EquipInfo einfo = StaticData.ms_equipDic[id];
+            EquipInfo einfo;
+            StaticData.ms_equipDic.TryGetValue(id, out einfo);
             if (einfo != null && Globals.Instance.m_Items.AllEquip.Contains(einfo.nID))
             {
                 tempData.equips.Value[einfo.nEquipType] = einfo.nID;
@@ -1438,7 +1439,7 @@ public class LayoutArrayCard : UIBase
             // and the slot is skipped, leaving its previous display.
             for (int i = 0; i < 4; i++)  //4代表装备的数量
             {
-                equipEachOne = StaticData.ms_equipDic[deckDetailData.equips.Value[i]];
+                StaticData.ms_equipDic.TryGetValue(deckDetailData.equips.Value[i], out equipEachOne);
                 if (equipEachOne == null)
                 {
                     continue;
@@ -3931,11 +3932,12 @@ public class LayoutArrayCard : UIBase
     /// </summary>
     public void ChangeEquip(int equiptype, int equipid)
     {
-        EquipInfo einfo = StaticData.ms_equipDic[equipid];
+        EquipInfo einfo;
+        StaticData.ms_equipDic.TryGetValue(equipid, out einfo);
         EquipInfo teinfo = null;
         for (int i = 0; i < 4; i++)
         {
-            teinfo = StaticData.ms_equipDic[deckDetailData.equips.Value[i]];
+            StaticData.ms_equipDic.TryGetValue(deckDetailData.equips.Value[i], out teinfo);
             if (einfo == null)
             {
                 return;

@@ -1158,7 +1158,7 @@ public partial class NetManager : Singleton<NetManager>
             }
 
             // 计算新卡片
-            if (info.bInit == 0 && info.cardList[i].num > Globals.Instance.m_userCardGroupData.GetCardNum(info.cardList[i].num ))
+            if (info.bInit == 0 && info.cardList[i].num > Globals.Instance.m_userCardGroupData.GetCardNum(info.cardList[i].cardId))
             {
                 // 存储新卡的信息为己读
                 PlayerPrefs.SetInt("newCard_" + Globals.Instance.m_userData.m_nUserID + info.cardList[i].cardId, 1);                

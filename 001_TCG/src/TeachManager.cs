@@ -108,7 +108,7 @@ public class TeachManager : Singleton<TeachManager>
     /// <summary>
     /// Teaching of a main group: with nID -1, whether any main step is current; with
     /// bIsCurrent, whether group nID is the current one; otherwise whether group nID is still
-    /// unfinished. Teaching of a battle: the same, with battle IDs.
+    /// unfinished (a group the tutorial tables don't hold has nothing to teach). Teaching of a battle: the same, with battle IDs.
     /// </summary>
     public bool IsHaveTeach(TEACH_TYPE type, int nID = -1, bool bIsCurrent = true)
     {
@@ -118,7 +118,7 @@ public class TeachManager : Singleton<TeachManager>
                 return m_curMainTeach != null;
             if (bIsCurrent)
                 return m_curMainTeach != null && m_curMainTeach.m_nGroupID == nID;
-            return !m_setMainComplete.Contains(nID);
+            return TeachGroupInfo.DicMainTeachGroup.ContainsKey(nID) && !m_setMainComplete.Contains(nID);
         }
 
         if (nID == -1)

@@ -31,9 +31,21 @@ public class TemplateCardGroupShow : TemplateBase
             cardGroupDetail = new DeckDetailData();
             cardGroupDetail.Clear();
 
-            // Throws if showCardIndex has no entry in ms_dicDeck, so a recommendation must point
-            // at a configured deck.
-            DeckInfo di = StaticData.ms_dicDeck[srdData.showCardIndex.Value];
+            // A recommendation is a configured deck; a deck a player shared has no entry in
+            // ms_dicDeck and its cards come from the server (S2C_SHOW_CARD_DETAIL_INFO fills the
+            // deck module).
+            DeckInfo di;
+            if (!StaticData.ms_dicDeck.TryGetValue(srdData.showCardIndex.Value, out di))
+            {
+                di = new DeckInfo();
+                Singleton<NetSender>.Instance.C2S_SHOW_CARD_DETAIL_INFO(srdData.showCardIndex.Value, err =>
+                {
+                    if (err == 0)
+                    {
+                        cardGroupDetail.cardList.Value = DataRepository.GlobalRepo.FetchDataModule<DeckDetailData>().cardList.Value;
+                    }
+                });
+            }
             int num = 0;
             foreach (KeyValuePair<int, int> kvp in di.dicDeckCard)
             {
@@ -106,11 +118,11 @@ public class TemplateCardGroupShow : TemplateBase
                 EquipInfo equipInfo = null;
 
                 // Exactly four equipment ids are expected, so a list with fewer than four entries
-                // throws here.
+                // throws here; an empty slot (-1) is skipped.
                 for (int i = 0; i < 4; i++)
                 {
-                    itemInfo = StaticData.ms_itemInfoDic[(int)list[i]];
-                    equipInfo = StaticData.ms_equipDic[(int)list[i]];
+                    StaticData.ms_itemInfoDic.TryGetValue((int)list[i], out itemInfo);
+                    if (!StaticData.ms_equipDic.TryGetValue((int)list[i], out equipInfo)) continue;
 
                     // Each slot is picked by equipment type ("equip" + nEquipType), not by its
                     // position in the list.

@@ -98,13 +98,12 @@ public class TemplateDeckShareCell : TemplateBase
         RespondData<UIGrid>("EquipGrid", srdData , srdData.equips.Name, delegate(ViewHandlerArgs<UIGrid> args)
             {
                 ItemInfo _itemInfo = null; EquipInfo _equipInfo = null;
-                // Exactly four equipment ids are expected, and each one must be in both the item
-                // and the equip tables. Every icon is placed by its equip type, not by its list
-                // position.
+                // Exactly four equipment ids are expected; an empty slot (-1) is skipped. Every
+                // icon is placed by its equip type, not by its list position.
                 for (int i = 0; i < 4; i++)
                 {
-                    _itemInfo = StaticData.ms_itemInfoDic[srdData.equips.Value[i]];
-                    _equipInfo = StaticData.ms_equipDic[srdData.equips.Value[i]];
+                    StaticData.ms_itemInfoDic.TryGetValue(srdData.equips.Value[i], out _itemInfo);
+                    if (!StaticData.ms_equipDic.TryGetValue(srdData.equips.Value[i], out _equipInfo)) continue;
                     UISprite _icon = MGUtility.GetCompt<UISprite>(m_equipGrid.gameObject, "equip" + _equipInfo.nEquipType + "/equipIcon");
                     MGUtility.ChangeAtlas(_icon, _itemInfo.strAtlas, _itemInfo.strIcon);
                 }

@@ -145,12 +145,11 @@ public class TemplateGroupListPanel : TemplateBase
         ItemInfo itemInfo = null;
         EquipInfo equipInfo = null;
 
-        // Expects exactly four equipment IDs. Each one must exist in both tables, because the
-        // indexer throws before the null check can skip it.
+        // Expects exactly four equipment IDs; an empty slot (-1) is skipped.
         for (int i = 0; i < 4; ++i)
         {
-            itemInfo = StaticData.ms_itemInfoDic[m_groupCardData.m_listEquipData[i]];
-            equipInfo = StaticData.ms_equipDic[m_groupCardData.m_listEquipData[i]];
+            StaticData.ms_itemInfoDic.TryGetValue(m_groupCardData.m_listEquipData[i], out itemInfo);
+            StaticData.ms_equipDic.TryGetValue(m_groupCardData.m_listEquipData[i], out equipInfo);
 
             if (equipInfo==null)
             {
