@@ -35,7 +35,7 @@ namespace TCG.Tests
 
             Assert.True(done);
             Assert.Equal("Shop", MessageManager.Instance.GetMessageInfo(6000));
-            Assert.Equal(4, StaticData.ms_cardConfigDic.Count);
+            Assert.Equal(11, StaticData.ms_cardConfigDic.Count);
             Assert.Equal("http://127.0.0.1:18080/webapi_verify", StaticData.ms_misc["webapi_verify"]);
             Assert.Equal(1, StairInfo.MIN_LEVEL);
         }

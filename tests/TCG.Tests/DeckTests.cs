@@ -1,0 +1,89 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+
+namespace TCG.Tests
+{
+    // Decks, crafting and the deck store (J9-J11) through NetSender against the stand-in server.
+    [Collection("Client state")]
+    public class DeckTests
+    {
+        static IEnumerator Load()
+        {
+            yield return Globals.Instance.StartCoroutine(StaticData.Initialize());
+        }
+
+        // The login's goods and decks are read against the tables, so they load first; one login
+        // serves these tests while it lasts.
+        static void LogInWithTables()
+        {
+            if (StaticData.ms_heroDic.Count == 0)
+            {
+                if (Globals.Instance == null)
+                    new UnityEngine.GameObject("GlobalObject").AddComponent<Globals>();
+                Globals.Instance.m_gameStatus = GameDefine.GAME_STATUS.GAME_STA_GAME;
+                Globals.Instance.StartCoroutine(Load());
+                TestGame.Run(() => StaticData.ms_heroDic.Count > 0 && GlobalInfo.GetValueByGlobalType(GlobalInfo.GLOBAL_TYPE.CARD_GROUP_MAX_NUM) > 0);
+            }
+            if (!ms_loggedIn || NetManager.Instance.m_state != NetManager.ConnectionState.ConnectedToGS)
+                Assert.Equal(0, TestGame.LogIn());
+            ms_loggedIn = true;
+        }
+
+        static bool ms_loggedIn;
+
+        static int SaveDeck(int index, int cardNum)
+        {
+            var cards = new List<DeckCardData> { new DeckCardData(101, cardNum, true) };
+            return TestGame.Confirmed(cb => NetSender.Instance.C2S_GROUPCARD_INFO(index, 1, cards, "Test deck", new List<int> { -1, -1, -1, -1 }, cb));
+        }
+
+        static GroupListData Deck(int index)
+        {
+            return Globals.Instance.m_userCardGroupData.grouplistinfo.Find(g => g.m_nCardIndex == index);
+        }
+
+        [Fact]
+        public void SavedDeckIsListedUntilDeleted()
+        {
+            LogInWithTables();
+            Assert.Equal(0, SaveDeck(9, 3));
+            Assert.Equal("Test deck", Deck(9).m_strGroupName);
+            Assert.Equal(3, Deck(9).m_listCardInfo[101]);
+
+            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_GROUP_CARD_DELETE(9, cb)));
+            Assert.Null(Deck(9));
+        }
+
+        [Fact]
+        public void CraftTakesTheMaterialsOfTheCardsRow()
+        {
+            LogInWithTables();
+            CardInfo card = StaticData.ms_cardConfigDic[111];
+            int had = Globals.Instance.m_userCardGroupData.GetCardNum(111);
+            int material = Globals.Instance.m_Items.getItemNum(card.nBuild_Resource1);
+            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.CS_MAKE_CARD_INFO(111, 1, cb)));
+
+            Assert.Equal(had + 1, Globals.Instance.m_userCardGroupData.GetCardNum(111));
+            Assert.Equal(material - card.nBuild_Resource1_Num, Globals.Instance.m_Items.getItemNum(card.nBuild_Resource1));
+        }
+
+        [Fact]
+        public void SharedDeckIsListedWithItsCards()
+        {
+            LogInWithTables();
+            Assert.Equal(0, SaveDeck(7, 2));
+            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_START_SHOW_CARD(7, cb)));
+            RecommendDeckModule store = DataRepository.GlobalRepo.FetchDataModule<RecommendDeckModule>();
+            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_SHOW_CARD_INFO(1, cb)));
+            ServerRecommendDeckData shared = store.serverRecommendList.Value.Last(d => d.playerName.Value == "local");
+            Assert.Equal(4, shared.equips.Value.Count);
+
+            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_SHOW_CARD_DETAIL_INFO(shared.showCardIndex.Value, cb)));
+            DeckDetailData detail = DataRepository.GlobalRepo.FetchDataModule<DeckDetailData>();
+            Assert.Equal(2, detail.GetCardNum());
+            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_SHOW_CARD_DELETE(shared.showCardIndex.Value, cb)));
+        }
+    }
+}
