@@ -77,7 +77,7 @@ namespace TCG.Tests
             Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_START_SHOW_CARD(7, cb)));
             RecommendDeckModule store = DataRepository.GlobalRepo.FetchDataModule<RecommendDeckModule>();
             Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_SHOW_CARD_INFO(1, cb)));
-            ServerRecommendDeckData shared = store.serverRecommendList.Value.Last(d => d.playerName.Value == "local");
+            ServerRecommendDeckData shared = store.serverRecommendList.Value.Last(d => d.playerName.Value == Globals.Instance.m_userData.strUserName);
             Assert.Equal(4, shared.equips.Value.Count);
 
             Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_SHOW_CARD_DETAIL_INFO(shared.showCardIndex.Value, cb)));
