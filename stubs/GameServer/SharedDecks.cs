@@ -10,8 +10,8 @@ namespace GameServer
 {
     public partial class GateServer
     {
-        // A copy of the deck as shared, by its show index, with the sharer's name.
-        class SharedDeck { public int index, uid; public string owner; public tcgNetwork.GroupCardInfo deck; }
+        // A copy of the deck as shared, by its show index, with the sharer's uid.
+        class SharedDeck { public int index, uid; public tcgNetwork.GroupCardInfo deck; }
 
         readonly List<SharedDeck> m_shared = new List<SharedDeck>();
         int m_sharedCount;
@@ -22,11 +22,11 @@ namespace GameServer
             tcgNetwork.GroupCardInfo deck;
             if (!s.Player.decks.TryGetValue(new S2C_CommonIdInfo(payload).id, out deck))
                 return ERR_UNKNOWN;
-            m_shared.Add(new SharedDeck { index = ++m_sharedCount, uid = s.Player.uid, owner = s.Player.name, deck = new tcgNetwork.GroupCardInfo(deck.Serialize()) });
+            m_shared.Add(new SharedDeck { index = ++m_sharedCount, uid = s.Player.uid, deck = new tcgNetwork.GroupCardInfo(deck.Serialize()) });
             return 0;
         }
 
-        // id: a hero, 0 for all. Four equipment slots each, -1 for none.
+        // id: a hero, 0 for all. The sharer's name and ladder place; four equipment slots, -1 for none.
         [Request(C2S.C2S_SHOW_CARD_INFO)]
         int ListSharedDecks(Session s, byte[] payload)
         {
@@ -34,10 +34,13 @@ namespace GameServer
             S2C_ShowCardInfo info = new S2C_ShowCardInfo();
             info.showCardList = m_shared.Where(d => job == 0 || d.deck.jobId == job).Select(d =>
             {
+                Player p = m_players.ByUid(d.uid);
                 ShowCard c = new ShowCard();
                 c.showCardIndex = d.index;
                 c.showCardName = d.deck.name;
-                c.playerName = d.owner;
+                c.playerName = p.name;
+                c.stair = p.stair;
+                c.stairScore = p.stairScore;
                 c.jobId = d.deck.jobId;
                 c.equipList = d.deck.equipList.Concat(Enumerable.Repeat(-1, 4)).Take(4).ToList();
                 return c;
