@@ -112,7 +112,8 @@ public class TeachManager : Singleton<TeachManager>
     /// <summary>
     /// Teaching of a main group: with nID -1, whether any main step is current; with
     /// bIsCurrent, whether group nID is the current one; otherwise whether group nID is still
-    /// unfinished (a group the tutorial tables don't hold has nothing to teach). Teaching of a battle: the same, with battle IDs.
+    /// unfinished (a group the tutorial tables don't hold has nothing to teach). Teaching of a
+    /// battle: the same, with battle IDs.
     /// </summary>
     public bool IsHaveTeach(TEACH_TYPE type, int nID = -1, bool bIsCurrent = true)
     {
