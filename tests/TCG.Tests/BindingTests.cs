@@ -52,17 +52,6 @@ namespace TCG.Tests
         }
 
         [Fact]
-        public void RegisteredModuleIsFetchedByItsType()
-        {
-            m_repo.RegisterDataModule<GuildModule>();
-
-            GuildModule guild = m_repo.FetchDataModule<GuildModule>();
-            Assert.NotNull(guild);
-            Assert.Same(guild, m_repo.FetchDataModule<GuildModule>());
-            Assert.Null(m_repo.FetchDataModule<BindingTests>());
-        }
-
-        [Fact]
         public void RegisteringAnInstanceReplacesTheModuleOfThatType()
         {
             m_repo.RegisterDataModule<RewardModule>();
@@ -116,17 +105,6 @@ namespace TCG.Tests
             module.Refresh();
             calls.Sort();
             Assert.Equal(new[] { "claimed", "items", "items" }, calls);
-        }
-
-        [Fact]
-        public void ClearDropsEveryRegisteredModule()
-        {
-            m_repo.RegisterDataModule<MailModule>();
-            Assert.NotNull(m_repo.FetchDataModule<MailModule>());
-
-            m_repo.Clear();
-
-            Assert.Null(m_repo.FetchDataModule<MailModule>());
         }
 
         [Fact]

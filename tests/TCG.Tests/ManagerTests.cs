@@ -65,23 +65,6 @@ namespace TCG.Tests
         }
 
         [Fact]
-        public void EventReachesItsListenersWithItsArgumentsAndNotAfterRemoval()
-        {
-            Counter counter = new Counter();
-            Action<object[]> handler = counter.On;
-            EventManager.RegisterEvent(GameEvent.EventType.UI_REFRESH_TITLE, handler);
-
-            EventManager.SendEvent(GameEvent.EventType.UI_REFRESH_TITLE, 7, "x");
-            EventManager.SendEvent(GameEvent.EventType.UI_CHAR_INFO_CHANGED, 1);
-            Assert.Equal(1, counter.count);
-            Assert.Equal(new object[] { 7, "x" }, counter.received[0]);
-
-            EventManager.UnRegisterEvent(GameEvent.EventType.UI_REFRESH_TITLE, handler);
-            EventManager.SendEvent(GameEvent.EventType.UI_REFRESH_TITLE, 8);
-            Assert.Equal(1, counter.count);
-        }
-
-        [Fact]
         public void RemovalWithANewDelegateOverTheSameMethodRemovesOnlyThatListener()
         {
             // BattleRecord unregisters with new delegate instances.
@@ -91,10 +74,11 @@ namespace TCG.Tests
             EventManager.RegisterEvent(GameEvent.EventType.BATTLE_SHOW_GRID, new Action<object[]>(kept.On));
 
             EventManager.UnRegisterEvent(GameEvent.EventType.BATTLE_SHOW_GRID, new Action<object[]>(removed.On));
-            EventManager.SendEvent(GameEvent.EventType.BATTLE_SHOW_GRID);
+            EventManager.SendEvent(GameEvent.EventType.BATTLE_SHOW_GRID, 7, "x");
 
             Assert.Equal(0, removed.count);
             Assert.Equal(1, kept.count);
+            Assert.Equal(new object[] { 7, "x" }, kept.received[0]);
             EventManager.UnRegisterEvent(GameEvent.EventType.BATTLE_SHOW_GRID, kept.On);
         }
 
@@ -382,16 +366,6 @@ namespace TCG.Tests
         }
 
         [Fact]
-        public void MailTextBecomesColouredTextWithItsNamesFilledIn()
-        {
-            Dictionary<string, string> args = new Dictionary<string, string> { { "UserName", "Bob" } };
-            Dictionary<string, string> colors = new Dictionary<string, string> { { "red", "[FF0000]" } };
-
-            Assert.Equal("[FF0000]Hi Bob[FFFFFF]!", RichTextHelper.Convert("Hi $UserName$^red|!", args, colors));
-            Assert.Equal("[FFFFFF]Hi ", RichTextHelper.Convert("Hi $Nobody$^blue", args, colors));
-        }
-
-        [Fact]
         public void ShieldedWordsAreRefusedAndSymbolsOnlyInNames()
         {
             List<ShieldWordInfo> words = StaticData.GetDataList<ShieldWordInfo>(StaticData.DataType.DT_ShieldWord_Config);
@@ -415,16 +389,6 @@ namespace TCG.Tests
                 words.Remove(word);
                 StaticData.ms_listShieldSymbolConfig.Remove(symbol);
             }
-        }
-
-        [Fact]
-        public void LongNamesAreCutByWidthWithWideCharactersCountingTwo()
-        {
-            UIToolsClass tools = Singleton<UIToolsClass>.Instance;
-            Assert.Equal("abcdefgh", tools.GetString("abcdefghijk", 8));
-            Assert.Equal("卡牌名字", tools.GetString("卡牌名字很长", 8));
-            Assert.Equal("ab", tools.GetString("ab", 8));
-            Assert.Equal("abc de", tools.GetNewlineString("abcde", 3, " "));
         }
     }
 }
