@@ -105,5 +105,27 @@ namespace TCG.Tests
             Assert.Equal(gold + offer.Gold.Value, player.gold);
             player.rmb = rmb - offer.RMB.Value;
         }
+
+        // The draw's result closes with the shop's back button, which then works again.
+        [Fact]
+        public void BackClosesTheDrawResult()
+        {
+            LogInWithTables();
+            Assert.Equal(0, TestGame.LogIn()); // again, so the login's pack list is built with the tables
+            if (UnityEngine.GameObject.Find("/UI Root") == null)
+                new UnityEngine.GameObject("Camera0").AddComponent<UnityEngine.Camera>().transform.parent = new UnityEngine.GameObject("UI Root").transform;
+            Singleton<UIManager>.Instance.OpenLayout(UIDefine.LAYOUT_TYPE.LayoutShopUI, true);
+            const string SHOP = "UI Root/LayoutShopUI/", BACK = SHOP + "BackBtnPanel/BackBtn", RESULT = SHOP + "TemplateDrawBagUI(Clone)";
+            string draw = SHOP + "MainWidget/Content/TemplateShopSection(Clone)/Grid/TemplateCardBagUI_1/MainWidget/DrawOneBtnPanel/DrawOneBtn";
+            TestGame.Run(() => UIScreen.Find(draw) != null);
+            Assert.True(UIScreen.Click(draw));
+            TestGame.Run(() => UIScreen.Print().Contains(BACK + ": sprite - | click") && UIScreen.Find(RESULT) != null);
+            Assert.True(UIScreen.Click(BACK));
+            TestGame.Run(() => !UIScreen.Print().Contains(RESULT));
+            Assert.Contains(BACK + ": sprite - | click", UIScreen.Print());
+            Assert.True(UIScreen.Click(BACK));
+            TestGame.Run(() => UIScreen.Find(SHOP + "MainWidget") == null);
+            Assert.DoesNotContain(SHOP, UIScreen.Print());
+        }
     }
 }
