@@ -9,7 +9,7 @@ namespace TCG.Tests
     public class MailQuestRankTests
     {
         // Logs in with the tables loaded (the quest list reads ChallengeQuestConfig).
-        static void LogIn()
+        internal static void LogIn()
         {
             TestGame.LogIn();
             if (StaticData.ms_challengeQuestInfoDic.Count == 0)
