@@ -38,7 +38,7 @@ public class BattleInfo
         nPlayerOpenTalk = sData.OpenTalk_Player;
         nEnemyOpenTalk = sData.OpenTalk_Enemy;
         eGridType = (GRID_TYPE)sData.BattleGridType;
-        nPresetDeck = sData.BossDeck;
+        nPresetDeck = sData.PresetDeck;
         strBossIcon = sData.BossIcon;
         strUserHeadIcon = sData.UserHeadIcon;
     }

@@ -33,7 +33,7 @@ public class BattleRecord : MonoBehaviour
     private TransformData[] UP_FLASH_GRID_BLING_TRANSFORM = new TransformData[FLASH_GRID_NUM];
     private TransformData[] DOWN_FLASH_GRID_BLING_TRANSFORM = new TransformData[FLASH_GRID_NUM];
     private Hero m_cHero = null;
-    private Hero m_cPlayer = null;
+    private Player m_cPlayer = null;
     public MonsterManager m_MonsterManager = null;
 
     private GameObject m_objDarkLayer = null;
@@ -239,11 +239,11 @@ public class BattleRecord : MonoBehaviour
     }
 
     /// <summary>
-    /// Set-up for record playback, run on RECORD_START. It loads the board, colliders and grid
-    /// effects, registers the battle events, then sends PLAY_VS; the VS-end handler then starts
-    /// placing the opening monsters.
+    /// The battle's set-up, run on RECORD_START for a record (BattleMain runs it for a live battle).
+    /// It loads the board, colliders and grid effects, registers the battle events, builds the
+    /// battle screen, then sends PLAY_VS; the VS-end handler then starts placing the opening monsters.
     /// </summary>
-    void RecordStart(object[] args)
+    protected void RecordStart(object[] args)
     {
 
         m_gameRate = GameDefine.GameRate.Rate1_1;
@@ -332,7 +332,7 @@ public class BattleRecord : MonoBehaviour
         m_cHero = new Hero();
         if (m_cPlayer == null)
         {
-            m_cPlayer = new Hero();
+            m_cPlayer = new Player();
         }
         m_MonsterManager = new MonsterManager();
         m_MonsterManager.Init();
@@ -382,7 +382,7 @@ public class BattleRecord : MonoBehaviour
         m_gridFlashSkeAniDown.gameObject.SetActive(false);
         m_areaSkeAni2.gameObject.SetActive(true);
 
-        Singleton<UIManager>.Instance.CreatUI(UIDefine.LAYOUT_TYPE.LayoutRecordBattleUI, null);
+        Singleton<UIManager>.Instance.CreatUI(Globals.Instance.m_isRecord ? UIDefine.LAYOUT_TYPE.LayoutRecordBattleUI : UIDefine.LAYOUT_TYPE.LayoutBattleMainUI, null);
 
         EventManager.SendEvent(GameEvent.EventType.UI_BATTLEMAINUI_PLAY_VS);
     }

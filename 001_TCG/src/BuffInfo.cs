@@ -1,8 +1,8 @@
 using System.Collections;
 
 /// <summary>
-/// One buff (a row of the buff table) with its effects, first effect first. The table now carries
-/// only the ID, so the effect list stays empty and the battle treats the buff as EFFECT_NONE.
+/// One buff (a row of the buff table) with its effects, first effect first: the row's effect and
+/// its parameters.
 /// </summary>
 public class BuffInfo
 {
@@ -12,5 +12,12 @@ public class BuffInfo
     public void Parse(tcgData.BuffConfig sData)
     {
         nID = sData.ID;
+        if (sData.BuffEffect == 0)
+            return;
+        BuffEffectStruct effect = new BuffEffectStruct();
+        effect.nBuffEffectID = sData.BuffEffect;
+        foreach (string param in (sData.BuffParam ?? string.Empty).Split(new char[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries))
+            effect.arrListBuffParam.Add(int.Parse(param));
+        arrListBuffEffect.Add(effect);
     }
 }

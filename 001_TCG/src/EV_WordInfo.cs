@@ -2,8 +2,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// One boss line (a row of the EV_Word table). Lines are grouped by talk ID, the ID the server's
-/// boss events carry; a group keeps its lines in table order. The table carries only the talk ID
-/// so far, so speaker, frame and text keep their defaults.
+/// boss events carry; a group keeps its lines in table order.
 /// </summary>
 public class EV_WordInfo
 {
@@ -14,11 +13,15 @@ public class EV_WordInfo
     public int m_nMonCardID;        // 说话的怪卡，0 为玩家
     public string m_strFrameName;   // 对话框
     public string strTalkTxt { get { return MultiLanguageMgr.Instance.GetStr(_strTalkTxt); } }
-    private string _strTalkTxt = string.Empty;   // 表中还没有台词列
+    private string _strTalkTxt = string.Empty;
 
     public void Parse(tcgData.EV_WordConfig sData)
     {
         nTalkID = sData.TalkId;
+        m_bIsSelf = sData.IsSelf == 1;
+        m_nMonCardID = sData.MonCardId;
+        m_strFrameName = sData.Frame;
+        _strTalkTxt = sData.Talk ?? string.Empty;
     }
 
     public static void AddData(EV_WordInfo info)

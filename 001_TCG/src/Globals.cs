@@ -920,4 +920,9 @@ private void OnConnectBattleOKHandle(object[] args)
 		CostType3 = 711003,
 	}
 	
+	// The engine's message after a level has loaded: the battle scenes are built by SceneManager.
+	private void OnLevelWasLoaded(int level)
+	{
+		Singleton<SceneManager>.Instance.OnLevelLoaded(Application.loadedLevelName);
+	}
 }

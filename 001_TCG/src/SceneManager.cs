@@ -8,8 +8,9 @@ using UnityEngine;
 /// 场景管理：记录当前场景类型，切换时载入对应的 Unity 场景并搭好该场景的界面。
 /// STARTUP, LOGIN and MAIN are whole scenes: the level is loaded, then the scene's screen is built
 /// (with the UI root and its camera when the scene has none). LOAD, PVE_LOAD and
-/// BAT_RECONNECT are screens put over the current scene. The battle scene itself is loaded by the
-/// loading screens (LoadLevelAsync "SceneBattle"), so SCENE_TYPE_BATTLE only records the type.
+/// BAT_RECONNECT are screens put over the current scene. The battle scenes are loaded by the
+/// loading screens (LoadLevelAsync "SceneBattle", "SceneBattleRecord"); once loaded, OnLevelLoaded
+/// builds what they hold and the type becomes SCENE_TYPE_BATTLE.
 /// </summary>
 public class SceneManager : Singleton<SceneManager>
 {
@@ -124,6 +125,28 @@ public class SceneManager : Singleton<SceneManager>
             default:
                 break;
         }
+    }
+
+    /// <summary>
+    /// After a battle scene's level has loaded: its UI root, the board's camera and the battle's
+    /// BattleMain (a replay's BattleRecord), whose set-up builds the battle screen.
+    /// </summary>
+    public void OnLevelLoaded(string strLevel)
+    {
+        if (strLevel != "SceneBattle" && strLevel != "SceneBattleRecord")
+            return;
+        m_curSceneType = SCENE_TYPE.SCENE_TYPE_BATTLE;
+        m_objScreen = null;
+        Singleton<UIManager>.Instance.Clear();
+        GetUIRoot();
+        GameObject objCamera = new GameObject("Main Camera");
+        objCamera.tag = "MainCamera";
+        objCamera.AddComponent<Camera>();
+        GameObject objBattle = new GameObject("BattleMain");
+        if (strLevel == "SceneBattle")
+            objBattle.AddComponent<BattleMain>();
+        else
+            objBattle.AddComponent<BattleRecord>();
     }
 
     /// <summary>

@@ -3,7 +3,8 @@ using ProtoBuf;
 
 namespace tcgData {
     /// <summary>
-    /// One row of the BuffConfig table, 1 int on tag 1. Every field is written, zero included.
+    /// One row of the BuffConfig table: its ID, its effect (a GameDefine.BATTLE_EFFECT_TYPE) and the
+    /// effect's parameters ("a,b,..."), on tags 1 to 3.
     /// </summary>
     [Serializable, ProtoContract(Name = @"BuffConfig")]
     public class BuffConfig : IExtensible {
@@ -13,6 +14,20 @@ namespace tcgData {
         public int ID {
             get { return _ID; }
             set { _ID = value; }
+        }
+        private int _BuffEffect;
+
+        [ProtoMember(2, IsRequired = true, Name = @"BuffEffect", DataFormat = DataFormat.TwosComplement)]
+        public int BuffEffect {
+            get { return _BuffEffect; }
+            set { _BuffEffect = value; }
+        }
+        private string _BuffParam;
+
+        [ProtoMember(3, IsRequired = true, Name = @"BuffParam", DataFormat = DataFormat.Default)]
+        public string BuffParam {
+            get { return _BuffParam; }
+            set { _BuffParam = value; }
         }
         private IExtension extensionObject;
 

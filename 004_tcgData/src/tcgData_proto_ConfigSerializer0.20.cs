@@ -18,6 +18,13 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel
         }
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(obj.ID, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(obj.BuffEffect, dest);
+        if (obj.BuffParam != null)
+        {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
+            ProtoBuf.ProtoWriter.WriteString(obj.BuffParam, dest);
+        }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
 
@@ -31,6 +38,14 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel
                 case 1:
                     if (obj==null) ProtoBuf.ProtoReader.NoteObject(obj = new tcgData.BuffConfig(), source);
                     obj.ID = source.ReadInt32();
+                    break;
+                case 2:
+                    if (obj==null) ProtoBuf.ProtoReader.NoteObject(obj = new tcgData.BuffConfig(), source);
+                    obj.BuffEffect = source.ReadInt32();
+                    break;
+                case 3:
+                    if (obj==null) ProtoBuf.ProtoReader.NoteObject(obj = new tcgData.BuffConfig(), source);
+                    obj.BuffParam = source.ReadString();
                     break;
                 default:
                     if (obj==null) ProtoBuf.ProtoReader.NoteObject(obj = new tcgData.BuffConfig(), source);
@@ -176,6 +191,20 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel
         }
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(obj.TalkId, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(obj.IsSelf, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(obj.MonCardId, dest);
+        if (obj.Frame != null)
+        {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
+            ProtoBuf.ProtoWriter.WriteString(obj.Frame, dest);
+        }
+        if (obj.Talk != null)
+        {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
+            ProtoBuf.ProtoWriter.WriteString(obj.Talk, dest);
+        }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
 
@@ -189,6 +218,22 @@ public sealed partial class tcgData_proto_ConfigSerializer0 : TypeModel
                 case 1:
                     if (obj==null) ProtoBuf.ProtoReader.NoteObject(obj = new tcgData.EV_WordConfig(), source);
                     obj.TalkId = source.ReadInt32();
+                    break;
+                case 2:
+                    if (obj==null) ProtoBuf.ProtoReader.NoteObject(obj = new tcgData.EV_WordConfig(), source);
+                    obj.IsSelf = source.ReadInt32();
+                    break;
+                case 3:
+                    if (obj==null) ProtoBuf.ProtoReader.NoteObject(obj = new tcgData.EV_WordConfig(), source);
+                    obj.MonCardId = source.ReadInt32();
+                    break;
+                case 4:
+                    if (obj==null) ProtoBuf.ProtoReader.NoteObject(obj = new tcgData.EV_WordConfig(), source);
+                    obj.Frame = source.ReadString();
+                    break;
+                case 5:
+                    if (obj==null) ProtoBuf.ProtoReader.NoteObject(obj = new tcgData.EV_WordConfig(), source);
+                    obj.Talk = source.ReadString();
                     break;
                 default:
                     if (obj==null) ProtoBuf.ProtoReader.NoteObject(obj = new tcgData.EV_WordConfig(), source);

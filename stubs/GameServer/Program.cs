@@ -23,6 +23,7 @@ namespace GameServer
             WebApi web = new WebApi(players, httpPort, gatePort);
             GateServer gate = new GateServer(players, gatePort);
             BattleServer battle = new BattleServer(battlePort);
+            gate.Battle = battle;
             web.Start();
             gate.Start();
             battle.Start();

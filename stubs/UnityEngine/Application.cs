@@ -91,6 +91,9 @@ namespace UnityEngine
 
         public static void LoadLevel(int index) { LoadLevel(Engine.SceneName(index)); }
 
+        // The name of the level last loaded.
+        public static string loadedLevelName { get { return Engine.currentScene; } }
+
         public static AsyncOperation LoadLevelAsync(string name)
         {
             AsyncOperation op = new AsyncOperation();

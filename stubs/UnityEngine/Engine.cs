@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: the player loop that Unity runs natively. The start program calls
 // Engine.Frame(deltaTime) once per frame; it runs Start, Update, coroutines, Invoke, LateUpdate,
-// end-of-frame coroutines, pending Destroy calls and a pending scene load, in Unity's order.
+// end-of-frame coroutines, pending Destroy calls and a pending scene load (then OnLevelWasLoaded(index)
+// on every live script), in Unity's order.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -388,6 +389,7 @@ namespace UnityEngine
             currentScene = name;
             if (sceneLoaded != null) sceneLoaded(name);
             if (op != null) op.Complete();
+            Broadcast("OnLevelWasLoaded", Array.IndexOf(buildScenes, name));
         }
     }
 }

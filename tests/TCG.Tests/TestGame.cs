@@ -19,10 +19,15 @@ namespace TCG.Tests
 
         static TestGame()
         {
+            // The servers' sessions block a pool thread each; the client's socket callbacks must not wait behind them.
+            System.Threading.ThreadPool.SetMinThreads(64, 64);
             PlayerStore players = new PlayerStore("1.0.0");
             new WebApi(players, ms_httpPort, ms_gatePort).Start();
             ms_gate = new GateServer(players, ms_gatePort);
             ms_gate.Start();
+            BattleServer battle = new BattleServer(ms_battlePort);
+            battle.Start();
+            ms_gate.Battle = battle;
         }
 
         static int FreePort()

@@ -1,0 +1,184 @@
+// The stand-in game server: PvE stages. C2S_START_PVE opens a battle room against the stage's deck
+// (BattleConfig.BossDeck) and sends its address; the battle's end stores the stars and the stage's
+// reward (BattleEntryConfig Reward1/2: 1 gold, 2 diamonds, else an item), which C2S_BALANCE sends.
+// C2S_SWEEP gives a won stage's reward again. The progress is pushed at login and after each result.
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json;
+using tcgNetwork;
+using C2S = Packet.PacketTypeC2S;
+using S2C = Packet.PacketTypeS2C;
+
+namespace GameServer
+{
+    public partial class GateServer
+    {
+        BattleServer m_battle;
+
+        public BattleServer Battle
+        {
+            get { return m_battle; }
+            set { m_battle = value; m_battle.OnEnd = BattleEnded; }
+        }
+
+        // The highest StageNumber won: the next one is open.
+        static int Elite(Player p)
+        {
+            return p.stageStars.Keys.Select(id => ServerData.Row("BattleEntryConfig", id)).Where(r => r != null)
+                .Select(r => ServerData.Int(r.Value, "StageNumber")).DefaultIfEmpty(0).Max();
+        }
+
+        static IEnumerable<int> DeckCards(int deckId)
+        {
+            JsonElement? deck = ServerData.Row("DeckConfig", deckId);
+            return deck == null ? Enumerable.Empty<int>() : Enumerable.Range(1, 50).Select(i => ServerData.Int(deck.Value, "Card" + i)).Where(id => id > 0);
+        }
+
+        [LoginPush]
+        void PushStages(Session s)
+        {
+            S2C_StageScheduleInfo schedule = new S2C_StageScheduleInfo();
+            schedule.elite = Elite(s.Player);
+            s.Send(S2C.S2C_STAGE_SCHEDULE_INFO, schedule);
+            S2C_StageStarInfo stars = new S2C_StageStarInfo();
+            stars.bInit = 1;
+            stars.stageStarList = s.Player.stageStars.Select(kv => { StageStar st = new StageStar(); st.stageId = kv.Key; st.star = kv.Value; return st; }).ToList();
+            s.Send(S2C.S2C_STAGE_STAR_INFO, stars);
+            S2C_StageCountInfo counts = new S2C_StageCountInfo();
+            counts.bInit = 1;
+            s.Send(S2C.S2C_STAGE_COUNT_INFO, counts);
+        }
+
+        [Request(C2S.C2S_START_PVE)]
+        int StartPve(Session s, byte[] payload)
+        {
+            C2S_StartPve req = new C2S_StartPve(payload);
+            Player p = s.Player;
+            JsonElement? entry = ServerData.Row("BattleEntryConfig", req.stageId), stage = ServerData.Row("BattleConfig", req.stageId);
+            tcgNetwork.GroupCardInfo deck;
+            IEnumerable<int> cards;
+            if (entry == null || stage == null)
+                return ERR_UNKNOWN;
+            if (req.cardIndex == -1)
+                cards = DeckCards(ServerData.Int(stage.Value, "PresetDeck"));
+            else if (p.decks.TryGetValue(req.cardIndex, out deck))
+                cards = deck.cardList.SelectMany(c => Enumerable.Repeat(c.cardId, c.num));
+            else
+                return ERR_UNKNOWN;
+            if (ServerData.Int(entry.Value, "UnlockLv") > p.lv || ServerData.Int(entry.Value, "StageNumber") > Elite(p) + 1)
+                return ERR_FAILED;
+            BattleServer.Side boss = BattleServer.NewSide(req.stageId, ServerData.Str(stage.Value, "BossName"), 0, DeckCards(ServerData.Int(stage.Value, "BossDeck")));
+            boss.stage = true;
+            BattleServer.Room room = Battle.Open((int)BATTLE_TYPE.BATTLE_PVE, req.stageId, BattleServer.NewSide(p.uid, p.name, 0, cards), boss);
+            s.Confirm(0);
+            S2C_BattleRoomInfo info = new S2C_BattleRoomInfo();
+            info.ip = Program.HOST;
+            info.port = Battle.Port.ToString();
+            info.roomId = ((int)BATTLE_TYPE.BATTLE_PVE).ToString();
+            info.roomKey = room.Key;
+            s.Send(S2C.S2C_BATTLE_INFO, info);
+            return NO_CONFIRM;
+        }
+
+        // A PvE win stores the stars and gives the stage's reward; a loss gives nothing.
+        void BattleEnded(BattleServer.Room room, int star)
+        {
+            if (room.Type != (int)BATTLE_TYPE.BATTLE_PVE)
+                return;
+            lock (m_players)
+            {
+                Player p = m_players.ByUid(room.Sides[0].uid);
+                p.pveReward = new S2C_StageBattleEndReward();
+                if (room.Winner != p.uid)
+                    return;
+                int had;
+                p.stageStars.TryGetValue(room.StageId, out had);
+                p.stageStars[room.StageId] = System.Math.Max(had, star);
+                Reward(p, room.StageId, p.pveReward);
+            }
+        }
+
+        // Adds the stage's reward rows to the player; returns them as the client's reward list.
+        static List<Arg> Reward(Player p, int stageId, S2C_StageBattleEndReward into)
+        {
+            JsonElement entry = ServerData.Row("BattleEntryConfig", stageId).Value;
+            List<Arg> rewards = new List<Arg>();
+            for (int i = 1; i <= 2; i++)
+            {
+                int id = ServerData.Int(entry, "Reward" + i), n = ServerData.Int(entry, "RewardNum" + i);
+                if (id <= 0 || n <= 0)
+                    continue;
+                if (id == 1)
+                    p.gold += n;
+                else if (id == 2)
+                    p.rmb += n;
+                else
+                {
+                    int had;
+                    p.items.TryGetValue(id, out had);
+                    p.items[id] = had + n;
+                }
+                Arg a = new Arg();
+                a.key = id;
+                a.value = n;
+                rewards.Add(a);
+            }
+            if (into != null)
+            {
+                into.gold = rewards.Where(a => a.key == 1).Sum(a => a.value);
+                into.rewards = rewards;
+            }
+            return rewards;
+        }
+
+        // The goods and the progress after a result or a sweep.
+        void PushGains(Session s, IEnumerable<Arg> rewards)
+        {
+            s.Send(S2C.S2C_LOGIN_CHAR_INFO, CharInfo(s.Player));
+            S2C_BagInfo bag = new S2C_BagInfo();
+            bag.items = rewards.Where(a => a.key > 2).Select(a => Item(a.key, s.Player.items[a.key])).ToList();
+            if (bag.items.Count > 0)
+                s.Send(S2C.S2C_BAG_INFO, bag);
+            PushStages(s);
+        }
+
+        [Request(C2S.C2S_BALANCE)]
+        int Balance(Session s, byte[] payload)
+        {
+            S2C_StageBattleEndReward reward = s.Player.pveReward;
+            s.Player.pveReward = null;
+            s.Confirm(0);
+            if (reward != null)
+            {
+                s.Send(S2C.S2C_STAGE_BATTLE_END_REWARD, reward);
+                PushGains(s, reward.rewards);
+            }
+            return NO_CONFIRM;
+        }
+
+        // count 0 sweeps once, 1 sweeps many times; only a stage already won.
+        [Request(C2S.C2S_SWEEP)]
+        int Sweep(Session s, byte[] payload)
+        {
+            C2S_Sweep req = new C2S_Sweep(payload);
+            if (!s.Player.stageStars.ContainsKey(req.stageId))
+                return ERR_FAILED;
+            S2C_StageSweepReward reply = new S2C_StageSweepReward();
+            List<SweepReward> each = new List<SweepReward>();
+            List<Arg> all = new List<Arg>();
+            int times = req.count == 0 ? 1 : ServerData.Int(ServerData.Data.GetProperty("battle"), "sweepMany");
+            for (int i = 0; i < times; i++)
+            {
+                SweepReward one = new SweepReward();
+                one.rewards = Reward(s.Player, req.stageId, null);
+                each.Add(one);
+                all.AddRange(one.rewards);
+            }
+            reply.rewards = each;
+            reply.gold = all.Where(a => a.key == 1).Sum(a => a.value);
+            s.Send(S2C.S2C_STAGE_SWEEP_REWARD, reply);
+            PushGains(s, all);
+            return 0;
+        }
+    }
+}

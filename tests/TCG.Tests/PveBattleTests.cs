@@ -1,0 +1,113 @@
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+
+namespace TCG.Tests
+{
+    // J16 and J19: a PvE stage battle as the client plays it against the stand-in gate and battle
+    // server: the start through the gate and the battle socket, the mulligan, the rounds, the result.
+    [Collection("Client state")]
+    public class PveBattleTests
+    {
+        const int STAGE = 20101;
+
+        // Logs in with a deck of these cards (id, count), starts the first stage, keeps the hand.
+        static void StartStage(params int[] cards)
+        {
+            TestGame.LogIn();
+            GameServer.Player p = TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID);
+            var deck = new tcgNetwork.GroupCardInfo { cardIndex = 1, name = "test" };
+            deck.cardList = Enumerable.Range(0, cards.Length / 2).Select(i => GameServer.GateServer.Card(cards[2 * i], cards[2 * i + 1])).ToList();
+            p.decks[1] = deck;
+            BattleData.Instance.ReInit();
+            NetManager.Instance.CloseBattleSer();
+            NetSender.Instance.CS_ReqPVE(1, STAGE);
+            TestGame.Run(() => BattleData.Instance.m_battleStatus == GameDefine.BATTLE_STATUS.BAT_STA_INTO);
+            Assert.Equal(STAGE, BattleData.Instance.m_enemyData.m_nNetId);
+            Assert.Equal(4, BattleData.Instance.m_heroData.m_listHandCards.Count);
+            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.CS_ReqChangeCard(new List<CardDataVo>(), cb)));
+            TestGame.Run(() => BattleData.Instance.m_nBigRound == 1);
+        }
+
+        // One round: places what the magic pays for (dearest first), ends the placement, plays the events.
+        static void PlayRound(List<CardDataVo> hand, HashSet<int> board)
+        {
+            CliBatPlayerData me = BattleData.Instance.m_heroData;
+            while (me.m_queueNewHandCards.Count > 0)
+                hand.Add(me.m_queueNewHandCards.Dequeue());
+            int round = BattleData.Instance.m_nBigRound, magic = me.m_nCurMana;
+            foreach (CardDataVo c in hand.OrderByDescending(c => c.m_nCurCost).ToList())
+            {
+                int pos = Enumerable.Range(1, 6).FirstOrDefault(i => !board.Contains(i));
+                if (c.m_nCurCost > magic || pos == 0)
+                    continue;
+                Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.CS_ReqEmbattle(round, c.m_nCardIndex, pos, 0, 0, 0, cb)));
+                magic -= c.m_nCurCost;
+                board.Add(pos);
+                hand.Remove(c);
+            }
+            BattleData.Instance.m_queBattleEventShow.Clear();
+            NetSender.Instance.CS_ReqEmbattleEnd(round);
+            TestGame.Run(() => BattleData.Instance.m_queBattleEventShow.Count > 0);
+            BattleData.Instance.m_queBattleEventShow.Clear();
+            NetSender.Instance.CS_ReqPlayEnd(round);
+        }
+
+        [Fact]
+        public void StageBattleIsWonRewardedAndSwept()
+        {
+            StartStage(101, 10, 102, 10);
+            int? result = null;
+            System.Action<object[]> onEnd = args => result = (int)args[0];
+            EventManager.RegisterEvent(GameEvent.EventType.BATTLE_BAT_END, onEnd);
+            var hand = new List<CardDataVo>(BattleData.Instance.m_heroData.m_listHandCards);
+            var board = new HashSet<int>();
+            for (int round = 1; result == null && round < 12; round++)
+            {
+                PlayRound(hand, board);
+                TestGame.Run(() => result != null || BattleData.Instance.m_nBigRound > round);
+            }
+            EventManager.UnRegisterEvent(GameEvent.EventType.BATTLE_BAT_END, onEnd);
+            Assert.Equal(1, result);
+
+            int gold = Globals.Instance.m_userData.m_nGold;
+            NetSender.Instance.CS_BALANCE();
+            TestGame.Run(() => ModuleGIMainMenu.Instance.m_pveData.m_dicStageStar.ContainsKey(STAGE));
+            Assert.Equal(gold + 50, Globals.Instance.m_userData.m_nGold);
+            Assert.Equal(50, ModuleGIMainMenu.Instance.m_pveData.m_nBattleRewardGold);
+            Assert.True(ModuleGIMainMenu.Instance.m_pveData.m_dicStageStar[STAGE] > 0);
+            Assert.Equal(1, ModuleGIMainMenu.Instance.m_pveData.m_nEliteStage);
+
+            NetSender.Instance.CS_Sweep(STAGE, 0);
+            TestGame.Run(() => Globals.Instance.m_userData.m_nGold > gold + 50);
+            Assert.Equal(50, ModuleGIMainMenu.Instance.m_pveData.m_nSweepRewardGold);
+        }
+
+        [Fact]
+        public void RoundsOfPlayThenSurrender()
+        {
+            StartStage(102, 20);
+            CliBatPlayerData me = BattleData.Instance.m_heroData, enemy = BattleData.Instance.m_enemyData;
+            var hand = new List<CardDataVo>(me.m_listHandCards);
+            var board = new HashSet<int>();
+            // An Archer costs 2: with 1 magic it is refused and stays in the hand.
+            Assert.Equal(1, me.m_nCurMana);
+            Assert.Equal(GameServer.GateServer.ERR_NOT_ENOUGH, TestGame.Confirmed(cb => NetSender.Instance.CS_ReqEmbattle(1, hand[0].m_nCardIndex, 1, 0, 0, 0, cb)));
+            PlayRound(hand, board);
+            TestGame.Run(() => BattleData.Instance.m_nBigRound == 2);
+            Assert.Equal(new[] { 29, 30 }, new[] { me.m_nCurHp, enemy.m_nCurHp });
+            PlayRound(hand, board);
+            TestGame.Run(() => BattleData.Instance.m_nBigRound == 3);
+            Assert.Equal(new[] { 26, 28 }, new[] { me.m_nCurHp, enemy.m_nCurHp });
+            Assert.Single(BattleData.Instance.m_queueSyncBatMon.Where(m => m.m_nUserID == me.m_nNetId && m.m_nCardId == 102));
+
+            int? result = null;
+            System.Action<object[]> onEnd = args => result = (int)args[0];
+            EventManager.RegisterEvent(GameEvent.EventType.BATTLE_BAT_END, onEnd);
+            NetSender.Instance.C2S_BATTLE_FAIL();
+            TestGame.Run(() => result != null);
+            EventManager.UnRegisterEvent(GameEvent.EventType.BATTLE_BAT_END, onEnd);
+            Assert.Equal(0, result);
+        }
+    }
+}
