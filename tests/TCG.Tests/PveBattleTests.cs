@@ -99,7 +99,7 @@ namespace TCG.Tests
             PlayRound(hand, board);
             TestGame.Run(() => BattleData.Instance.m_nBigRound == 3);
             Assert.Equal(new[] { 26, 28 }, new[] { me.m_nCurHp, enemy.m_nCurHp });
-            Assert.Single(BattleData.Instance.m_queueSyncBatMon.Where(m => m.m_nUserID == me.m_nNetId && m.m_nCardId == 102));
+            Assert.Single(BattleData.Instance.m_queueSyncBatMon, m => m.m_nUserID == me.m_nNetId && m.m_nCardId == 102);
 
             int? result = null;
             System.Action<object[]> onEnd = args => result = (int)args[0];
