@@ -38,10 +38,24 @@ public class BaseCard : MonoBehaviour
 
     private int m_nRenderqueueOffset = 0;
 
+    /// <summary>
+    /// The hand card picked for placing: clicked, then a position of the board (BattleGrid) takes it.
+    /// </summary>
+    public static BaseCard ms_selected = null;
+
+    /// <summary>The card object is named after the card ("Card3 Squire": its index in the battle and name).</summary>
     public void SetCardData(CardDataVo cardData)
     {
         m_cardDataVo = cardData;
         m_nLastCost = cardData == null ? 0 : cardData.m_nRealCurCost;
+        if (cardData != null && cardData.m_cardInfo != null)
+            gameObject.name = "Card" + cardData.m_nCardIndex + " " + cardData.m_cardInfo.strName;
+    }
+
+    // A click picks the card when it can be placed now (as dragging it out of the hand does).
+    private void OnClick()
+    {
+        ms_selected = m_bIsCanMove ? this : null;
     }
 
     public void SetRQOffset(int nOffIndex)

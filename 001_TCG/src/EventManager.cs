@@ -71,7 +71,8 @@ public static class EventManager
     }
 
     /// <summary>
-    /// Calls every handler of the event with args (never null: no arguments gives an empty array).
+    /// Calls every handler of the event with args (no arguments gives an empty array; a sender's
+    /// explicit null stays null, which some handlers read as "hide").
     /// The list is copied first, so a handler may register or unregister while the event runs;
     /// a handler removed during the call still gets this event.
     /// </summary>
@@ -80,9 +81,6 @@ public static class EventManager
         List<Action<object[]>> list = null;
         if (!m_dicHandler.TryGetValue(type, out list) || list.Count == 0)
             return;
-
-        if (args == null)
-            args = new object[0];
 
         Action<object[]>[] arrHandler = list.ToArray();
         for (int i = 0; i < arrHandler.Length; i++)

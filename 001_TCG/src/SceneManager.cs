@@ -128,8 +128,10 @@ public class SceneManager : Singleton<SceneManager>
     }
 
     /// <summary>
-    /// After a battle scene's level has loaded: its UI root, the board's camera and the battle's
-    /// BattleMain (a replay's BattleRecord), whose set-up builds the battle screen.
+    /// After a battle scene's level has loaded: its UI root, the board's camera, the damage numbers'
+    /// layer (FightNumUILayer, its camera and panel), the six positions of the player's side
+    /// (BattleGrid/Grid1-6) and the battle's BattleMain (a replay's BattleRecord), whose set-up
+    /// builds the battle screen.
     /// </summary>
     public void OnLevelLoaded(string strLevel)
     {
@@ -142,6 +144,16 @@ public class SceneManager : Singleton<SceneManager>
         GameObject objCamera = new GameObject("Main Camera");
         objCamera.tag = "MainCamera";
         objCamera.AddComponent<Camera>();
+        GameObject objFightNum = new GameObject("FightNumUILayer");
+        new GameObject("Camera").AddComponent<Camera>().transform.parent = objFightNum.transform;
+        new GameObject("HurtNumPanel").transform.parent = objFightNum.transform;
+        GameObject objGrids = new GameObject("BattleGrid");
+        for (int i = 0; i < 6; i++)
+        {
+            GameObject objGrid = new GameObject("Grid" + (i + 1));
+            objGrid.transform.parent = objGrids.transform;
+            objGrid.AddComponent<BattleGrid>().m_gridIndex = (GRID_INDEX)i;
+        }
         GameObject objBattle = new GameObject("BattleMain");
         if (strLevel == "SceneBattle")
             objBattle.AddComponent<BattleMain>();

@@ -108,11 +108,11 @@ namespace TCG.Tests
             EventManager.RegisterEvent(GameEvent.EventType.BATTLE_HIDE_GRID, twice.On, false);
             EventManager.RegisterEvent(GameEvent.EventType.BATTLE_HIDE_GRID, twice.On, false);
 
-            EventManager.SendEvent(GameEvent.EventType.BATTLE_HIDE_GRID, null);
+            EventManager.SendEvent(GameEvent.EventType.BATTLE_HIDE_GRID);
 
             Assert.Equal(1, once.count);
             Assert.Equal(2, twice.count);
-            // No arguments (or null) reach the handler as an empty array.
+            // No arguments reach the handler as an empty array.
             Assert.Empty(once.received[0]);
             EventManager.UnRegisterEvent(GameEvent.EventType.BATTLE_HIDE_GRID, once.On);
             EventManager.UnRegisterEvent(GameEvent.EventType.BATTLE_HIDE_GRID, twice.On);
