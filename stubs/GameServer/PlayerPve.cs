@@ -1,5 +1,5 @@
-// The stand-in game server: a player's decks and PvE progress (stars per stage won, the last
-// battle's reward waiting for C2S_BALANCE).
+// The stand-in game server: a player's decks and PvE progress (stars per stage won, the awards
+// claimed, the last battle's reward waiting for C2S_BALANCE).
 using System.Collections.Generic;
 
 namespace GameServer
@@ -10,6 +10,8 @@ namespace GameServer
         public readonly Dictionary<int, tcgNetwork.GroupCardInfo> decks = new Dictionary<int, tcgNetwork.GroupCardInfo>();
         // Stars of each stage won, by stageId.
         public readonly Dictionary<int, int> stageStars = new Dictionary<int, int>();
+        // The stages whose award was claimed (C2S_STAGE_REWARD).
+        public readonly HashSet<int> stageRewarded = new HashSet<int>();
         public tcgNetwork.S2C_StageBattleEndReward pveReward;
     }
 }

@@ -1,7 +1,8 @@
 // The stand-in game server: PvE stages. C2S_START_PVE opens a battle room against the stage's deck
-// (BattleConfig.BossDeck) and sends its address; the battle's end stores the stars and the stage's
-// reward (BattleEntryConfig Reward1/2: 1 gold, 2 diamonds, else an item), which C2S_BALANCE sends.
-// C2S_SWEEP gives a won stage's reward again. The progress is pushed at login and after each result.
+// (BattleConfig.BossDeck) and sends its address; a win stores the stars and gives the stage's drops
+// (its StageRewardConfig rows, one of each item), which C2S_BALANCE sends. C2S_SWEEP gives a won
+// stage's drops again; C2S_STAGE_REWARD gives a won stage's award once (BattleEntryConfig
+// Reward1/2). Goods: 1 gold, 2 diamonds, else an item. The progress is pushed at login and after each.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
@@ -39,6 +40,7 @@ namespace GameServer
         {
             S2C_StageScheduleInfo schedule = new S2C_StageScheduleInfo();
             schedule.elite = Elite(s.Player);
+            schedule.stageList = s.Player.stageRewarded.ToList();
             s.Send(S2C.S2C_STAGE_SCHEDULE_INFO, schedule);
             S2C_StageStarInfo stars = new S2C_StageStarInfo();
             stars.bInit = 1;
@@ -94,41 +96,34 @@ namespace GameServer
                 int had;
                 p.stageStars.TryGetValue(room.StageId, out had);
                 p.stageStars[room.StageId] = System.Math.Max(had, star);
-                Reward(p, room.StageId, p.pveReward);
+                p.pveReward.rewards = Drops(p, room.StageId);
+                p.pveReward.gold = p.pveReward.rewards.Where(a => a.key == 1).Sum(a => a.value);
             }
         }
 
-        // Adds the stage's reward rows to the player; returns them as the client's reward list.
-        static List<Arg> Reward(Player p, int stageId, S2C_StageBattleEndReward into)
+        // Gives the player n of that good; returns it as the client's reward entry.
+        static Arg Give(Player p, int id, int n)
         {
-            JsonElement entry = ServerData.Row("BattleEntryConfig", stageId).Value;
-            List<Arg> rewards = new List<Arg>();
-            for (int i = 1; i <= 2; i++)
+            if (id == 1)
+                p.gold += n;
+            else if (id == 2)
+                p.rmb += n;
+            else
             {
-                int id = ServerData.Int(entry, "Reward" + i), n = ServerData.Int(entry, "RewardNum" + i);
-                if (id <= 0 || n <= 0)
-                    continue;
-                if (id == 1)
-                    p.gold += n;
-                else if (id == 2)
-                    p.rmb += n;
-                else
-                {
-                    int had;
-                    p.items.TryGetValue(id, out had);
-                    p.items[id] = had + n;
-                }
-                Arg a = new Arg();
-                a.key = id;
-                a.value = n;
-                rewards.Add(a);
+                int had;
+                p.items.TryGetValue(id, out had);
+                p.items[id] = had + n;
             }
-            if (into != null)
-            {
-                into.gold = rewards.Where(a => a.key == 1).Sum(a => a.value);
-                into.rewards = rewards;
-            }
-            return rewards;
+            Arg a = new Arg();
+            a.key = id;
+            a.value = n;
+            return a;
+        }
+
+        // The stage's drops: one of each item of its StageRewardConfig rows.
+        static List<Arg> Drops(Player p, int stageId)
+        {
+            return ServerData.Rows("StageRewardConfig").Where(r => ServerData.Int(r, "ID") == stageId).Select(r => Give(p, ServerData.Int(r, "ItemID"), 1)).ToList();
         }
 
         // The goods and the progress after a result or a sweep.
@@ -136,7 +131,7 @@ namespace GameServer
         {
             s.Send(S2C.S2C_LOGIN_CHAR_INFO, CharInfo(s.Player));
             S2C_BagInfo bag = new S2C_BagInfo();
-            bag.items = rewards.Where(a => a.key > 2).Select(a => Item(a.key, s.Player.items[a.key])).ToList();
+            bag.items = rewards.Where(a => a.key > 2).Select(a => a.key).Distinct().Select(id => Item(id, s.Player.items[id])).ToList();
             if (bag.items.Count > 0)
                 s.Send(S2C.S2C_BAG_INFO, bag);
             PushStages(s);
@@ -170,7 +165,7 @@ namespace GameServer
             for (int i = 0; i < times; i++)
             {
                 SweepReward one = new SweepReward();
-                one.rewards = Reward(s.Player, req.stageId, null);
+                one.rewards = Drops(s.Player, req.stageId);
                 each.Add(one);
                 all.AddRange(one.rewards);
             }
@@ -178,6 +173,22 @@ namespace GameServer
             reply.gold = all.Where(a => a.key == 1).Sum(a => a.value);
             s.Send(S2C.S2C_STAGE_SWEEP_REWARD, reply);
             PushGains(s, all);
+            return 0;
+        }
+    
+        // A won stage's award, once: its BattleEntryConfig Reward1/2.
+        [Request(C2S.C2S_STAGE_REWARD)]
+        int StageReward(Session s, byte[] payload)
+        {
+            int stageId = new S2C_CommonIdInfo(payload).id;
+            JsonElement? entry = ServerData.Row("BattleEntryConfig", stageId);
+            if (entry == null || !s.Player.stageStars.ContainsKey(stageId) || !s.Player.stageRewarded.Add(stageId))
+                return ERR_FAILED;
+            List<Arg> award = new List<Arg>();
+            for (int i = 1; i <= 2; i++)
+                if (ServerData.Int(entry.Value, "Reward" + i) > 0)
+                    award.Add(Give(s.Player, ServerData.Int(entry.Value, "Reward" + i), ServerData.Int(entry.Value, "RewardNum" + i)));
+            PushGains(s, award);
             return 0;
         }
     }

@@ -70,17 +70,22 @@ namespace TCG.Tests
             EventManager.UnRegisterEvent(GameEvent.EventType.BATTLE_BAT_END, onEnd);
             Assert.Equal(1, result);
 
-            int gold = Globals.Instance.m_userData.m_nGold;
+            // The stage's drop (a Bandit Token), the stage won and the next one open, its award once.
             NetSender.Instance.CS_BALANCE();
             TestGame.Run(() => ModuleGIMainMenu.Instance.m_pveData.m_dicStageStar.ContainsKey(STAGE));
-            Assert.Equal(gold + 50, Globals.Instance.m_userData.m_nGold);
-            Assert.Equal(50, ModuleGIMainMenu.Instance.m_pveData.m_nBattleRewardGold);
+            Assert.Equal(3001, Assert.Single(ModuleGIMainMenu.Instance.m_pveData.m_listBattleReward).m_nRewardId);
             Assert.True(ModuleGIMainMenu.Instance.m_pveData.m_dicStageStar[STAGE] > 0);
             Assert.Equal(1, ModuleGIMainMenu.Instance.m_pveData.m_nEliteStage);
+            int gold = Globals.Instance.m_userData.m_nGold;
+            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_STAGE_REWARD(STAGE, cb)));
+            TestGame.Run(() => Globals.Instance.m_userData.m_nGold > gold);
+            Assert.Equal(gold + 50, Globals.Instance.m_userData.m_nGold);
+            Assert.NotEqual(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_STAGE_REWARD(STAGE, cb)));
 
+            ModuleGIMainMenu.Instance.m_pveData.m_listSweepRewards.Clear();
             NetSender.Instance.CS_Sweep(STAGE, 0);
-            TestGame.Run(() => Globals.Instance.m_userData.m_nGold > gold + 50);
-            Assert.Equal(50, ModuleGIMainMenu.Instance.m_pveData.m_nSweepRewardGold);
+            TestGame.Run(() => ModuleGIMainMenu.Instance.m_pveData.m_listSweepRewards.Count > 0);
+            Assert.Equal(3001, Assert.Single(Assert.Single(ModuleGIMainMenu.Instance.m_pveData.m_listSweepRewards).m_listSweepReward).m_nRewardId);
         }
 
         [Fact]
