@@ -13,22 +13,17 @@ using UnityEngine;
 //   type PATH TEXT     type TEXT into the input at PATH
 //   wait SECONDS       let the client run for that long
 //   quit               end
-// Later scenes are built by the client's own SceneManager.
+// Later scenes are built by the client's own SceneManager; the restart's load of "SceneStartup"
+// builds the startup scene again, as its scene file would.
+// TCG_GM=1 adds the GM panel (GMGUI) to the global object, as a debug scene holds it.
 public static class Program
 {
     static readonly ConcurrentQueue<string> ms_commands = new ConcurrentQueue<string>();
 
     public static void Main()
     {
-        GameObject root = new GameObject("UI Root");
-        GameObject camera = new GameObject("Camera0");
-        camera.transform.parent = root.transform;
-        camera.AddComponent<Camera>();
-        camera.AddComponent<UICamera>();
-        GameObject loading = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefab/UI/MainUI/LayoutLoading"));
-        loading.name = "LayoutLoading";
-        loading.transform.parent = root.transform;
-        new GameObject("GlobalObject").AddComponent<Globals>();
+        Engine.sceneLoaded += SceneLoaded;
+        SceneLoaded("SceneStartup");
 
         Thread reader = new Thread(() =>
         {
@@ -59,6 +54,26 @@ public static class Program
         }
     }
 
+    // The startup scene's objects: the UI root with its camera and the loading screen, and the
+    // global object whose Globals (Awake: the data modules; Start: Startup) runs the start.
+    public static void SceneLoaded(string scene)
+    {
+        if (scene != "SceneStartup")
+            return;
+        GameObject root = new GameObject("UI Root");
+        GameObject camera = new GameObject("Camera0");
+        camera.transform.parent = root.transform;
+        camera.AddComponent<Camera>();
+        camera.AddComponent<UICamera>();
+        GameObject loading = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefab/UI/MainUI/LayoutLoading"));
+        loading.name = "LayoutLoading";
+        loading.transform.parent = root.transform;
+        GameObject globals = new GameObject("GlobalObject");
+        globals.AddComponent<Globals>();
+        if (Environment.GetEnvironmentVariable("TCG_GM") == "1")
+            globals.AddComponent<GMGUI>();
+    }
+
     static string Run(string command)
     {
         if (command == "show")
@@ -71,7 +86,7 @@ public static class Program
             string rest = command.Substring(5);
             for (int i = rest.Length; i > 0; i = rest.LastIndexOf(' ', i - 1))
             {
-                if (UIScreen.Find(rest.Substring(0, i)) != null)
+                if (UIScreen.Find(rest.Substring(0, i)) != null || GUI.Has(rest.Substring(0, i)))
                     return UIScreen.Type(rest.Substring(0, i), i < rest.Length ? rest.Substring(i + 1) : "") ? "typed" : "no input at " + rest.Substring(0, i);
             }
             return "nothing at " + rest;

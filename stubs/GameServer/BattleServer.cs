@@ -233,6 +233,8 @@ namespace GameServer
                     break;
                 case C2S.C2S_BATTLE_LAYOUT_END:
                     Confirm(room, me, type, 0);
+                    if (me.layoutDone || room.Round == 0)
+                        return 0;
                     me.layoutDone = true;
                     if (opp.stage)
                         StagePlaces(room, opp);
@@ -241,6 +243,8 @@ namespace GameServer
                     return 0;
                 case C2S.C2S_BATTLE_PLAY_END:
                     Confirm(room, me, type, 0);
+                    if (!me.layoutDone || me.playDone)
+                        return 0;
                     me.playDone = true;
                     if (opp.stage || opp.playDone)
                     {

@@ -7,8 +7,14 @@ namespace TCG.Tests
     // J16 and J19: a PvE stage battle as the client plays it against the stand-in gate and battle
     // server: the start through the gate and the battle socket, the mulligan, the rounds, the result.
     [Collection("Client state")]
-    public class PveBattleTests
+    public class PveBattleTests : System.IDisposable
     {
+        // A test run from the main scene loads the battle scene too; it goes with the test.
+        public void Dispose()
+        {
+            UnityEngine.Object.DestroyImmediate(UnityEngine.GameObject.Find("BattleMain"));
+        }
+
         const int STAGE = 20101;
 
         // Logs in with a deck of these cards (id, count), starts the first stage, keeps the hand.
