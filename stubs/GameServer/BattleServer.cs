@@ -202,7 +202,9 @@ namespace GameServer
                     Send(room, me, S2C.S2C_BATTLE_START, type, start);
                     return 0;
                 case C2S.C2S_BATTLE_CHANGE_CARD:
-                    // The chosen cards go back into the library; as many are drawn from its top.
+                    // Once, before the first round: the chosen cards go back into the library; as many are drawn from its top.
+                    if (me.changed)
+                        break;
                     List<int> kick = new C2S_BattleChangeInfo(payload).cards;
                     List<HandCard> back = me.hand.Where(c => kick.Contains(c.cardIndex)).ToList();
                     me.hand.RemoveAll(back.Contains);
