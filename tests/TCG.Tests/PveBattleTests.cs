@@ -107,6 +107,9 @@ namespace TCG.Tests
             PlayRound(hand, board);
             TestGame.Run(() => BattleData.Instance.m_nBigRound == 2);
             Assert.Equal(new[] { 29, 30 }, new[] { me.m_nCurHp, enemy.m_nCurHp });
+            // Placed, then undone: the card and its magic come back, so the round can place it again.
+            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.CS_ReqEmbattle(2, hand[0].m_nCardIndex, 1, 0, 0, 0, cb)));
+            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_BATTLE_ROLL_BACK(2, cb)));
             PlayRound(hand, board);
             TestGame.Run(() => BattleData.Instance.m_nBigRound == 3);
             Assert.Equal(new[] { 26, 28 }, new[] { me.m_nCurHp, enemy.m_nCurHp });
