@@ -4,6 +4,8 @@ using Xunit;
 
 namespace TCG.Tests
 {
+    using Player = GameServer.Player;
+
     // Mail, quests and the ladder list, through the client's managers against the stand-in server.
     [Collection("Client state")]
     public class MailQuestRankTests
