@@ -25,6 +25,9 @@ namespace TCG.Tests
             new WebApi(players, ms_httpPort, ms_gatePort).Start();
             ms_gate = new GateServer(players, ms_gatePort);
             ms_gate.Start();
+            BattleServer battle = new BattleServer(ms_battlePort);
+            battle.Start();
+            ms_gate.Battle = battle;
         }
 
         static int FreePort()

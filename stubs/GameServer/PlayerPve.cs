@@ -1,0 +1,15 @@
+// The stand-in game server: a player's PvE progress (stars per stage won, the awards claimed, the
+// last battle's reward waiting for C2S_BALANCE).
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public partial class Player
+    {
+        // Stars of each stage won, by stageId.
+        public readonly Dictionary<int, int> stageStars = new Dictionary<int, int>();
+        // The stages whose award was claimed (C2S_STAGE_REWARD).
+        public readonly HashSet<int> stageRewarded = new HashSet<int>();
+        public tcgNetwork.S2C_StageBattleEndReward pveReward;
+    }
+}
