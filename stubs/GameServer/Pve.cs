@@ -93,20 +93,21 @@ namespace GameServer
                 p.pveReward = new S2C_StageBattleEndReward();
                 if (room.Winner != p.uid)
                     return;
+                QuestProgress(p, QUEST_WIN, 1);
                 int had;
                 p.stageStars.TryGetValue(room.StageId, out had);
                 p.stageStars[room.StageId] = System.Math.Max(had, star);
                 p.pveReward.rewards = Drops(p, room.StageId);
-                p.pveReward.gold = p.pveReward.rewards.Where(a => a.key == 1).Sum(a => a.value);
+                p.pveReward.gold = p.pveReward.rewards.Where(a => a.key == (int)GameDefine.SpecialIconType.GOLD).Sum(a => a.value);
             }
         }
 
         // Gives the player n of that good; returns it as the client's reward entry.
         static Arg Gain(Player p, int id, int n)
         {
-            if (id == 1)
+            if (id == (int)GameDefine.SpecialIconType.GOLD)
                 p.gold += n;
-            else if (id == 2)
+            else if (id == (int)GameDefine.SpecialIconType.RMB)
                 p.rmb += n;
             else
             {
@@ -170,7 +171,7 @@ namespace GameServer
                 all.AddRange(one.rewards);
             }
             reply.rewards = each;
-            reply.gold = all.Where(a => a.key == 1).Sum(a => a.value);
+            reply.gold = all.Where(a => a.key == (int)GameDefine.SpecialIconType.GOLD).Sum(a => a.value);
             s.Send(S2C.S2C_STAGE_SWEEP_REWARD, reply);
             PushGains(s, all);
             return 0;

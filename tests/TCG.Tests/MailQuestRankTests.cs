@@ -51,7 +51,9 @@ namespace TCG.Tests
             LogIn();
             var quests = Globals.Instance.m_questInfo.CurrentChallengeChangeQuest;
             var main = quests.First(q => q.QuestInfo.Type == 2);
-            Assert.NotEqual(0, TestGame.Confirmed(cb => Singleton<NetSender>.Instance.CS_DAILY_QUESTION_REWARD(main.QuestInfo.ID, cb)));
+            // Battles won by other tests of this server count too.
+            if (!main.IsComplete)
+                Assert.NotEqual(0, TestGame.Confirmed(cb => Singleton<NetSender>.Instance.CS_DAILY_QUESTION_REWARD(main.QuestInfo.ID, cb)));
             TestGame.ms_gate.QuestProgress(Me, GateServer.QUEST_WIN, main.QuestInfo.ConditionNum);
             TestGame.Run(() => main.IsComplete);
             int gold = Globals.Instance.m_userData.m_nGold;
