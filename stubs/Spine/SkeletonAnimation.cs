@@ -31,9 +31,6 @@ public class SkeletonAnimation : MonoBehaviour
 		}
 	}
 
-	public int RenderQueue { get; private set; }
-	public bool SinglePlay { get; private set; }
-
 	// Setting it plays the animation on track 0 (looping as loop says); empty clears the track.
 	public string AnimationName
 	{
@@ -63,10 +60,9 @@ public class SkeletonAnimation : MonoBehaviour
 			m_state.SetAnimation(0, m_animationName, loop);
 	}
 
+	// Nothing is drawn, so there is no draw order to set.
 	public void SetRenderQueue(int renderQueue, bool singlePlay)
 	{
-		RenderQueue = renderQueue;
-		SinglePlay = singlePlay;
 	}
 
 	void Update()

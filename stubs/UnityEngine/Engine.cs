@@ -41,9 +41,6 @@ namespace UnityEngine
             return buildScenes[index];
         }
 
-        // The host pausing or resuming the app: OnApplicationPause(paused) on every live script.
-        public static void ApplicationPause(bool paused) { Broadcast("OnApplicationPause", paused); }
-
         public static void Frame(float deltaTime)
         {
             Time.Advance(deltaTime);
@@ -174,7 +171,7 @@ namespace UnityEngine
             if (routine != null && c is MonoBehaviour) StartCoroutine((MonoBehaviour)c, routine, null);
         }
 
-        // Calls a one-argument (or no-argument) message such as OnApplicationPause on every live script.
+        // Calls a one-argument (or no-argument) message such as OnLevelWasLoaded on every live script.
         internal static void Broadcast(string name, object arg)
         {
             foreach (MonoBehaviour mb in s_Behaviours.ToArray())

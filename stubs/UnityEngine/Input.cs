@@ -34,7 +34,6 @@ namespace UnityEngine
     public static class SleepTimeout
     {
         public const int NeverSleep = -1;
-        public const int SystemSetting = -2;
     }
 
     public static class Screen
@@ -45,7 +44,7 @@ namespace UnityEngine
 
         public static int height { get { return s_Current.height; } }
 
-        public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+        public static int sleepTimeout { get; set; } = -2;   // the system's setting
 
         public static Resolution currentResolution { get { return s_Current; } }
 

@@ -19,13 +19,8 @@ namespace UnityEngine
 
         public float depth { get; set; }
 
-        public bool orthographic { get; set; }
-
-        public float orthographicSize { get; set; } = 5f;
-
-        public float fieldOfView { get; set; } = 60f;
-
-        public float nearClipPlane { get; set; } = 0.3f;
+        // A perspective camera of Unity's default field of view and near plane.
+        const float FIELD_OF_VIEW = 60f, NEAR_CLIP_PLANE = 0.3f;
 
         public RenderTexture targetTexture { get; set; }
 
@@ -38,7 +33,7 @@ namespace UnityEngine
         // Half the view's height and width at distance z in front of the camera.
         Vector2 HalfExtents(float z)
         {
-            float h = orthographic ? orthographicSize : Mathf.Abs(z) * (float)System.Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            float h = Mathf.Abs(z) * (float)System.Math.Tan(FIELD_OF_VIEW * 0.5f * Mathf.Deg2Rad);
             return new Vector2(h * pixelWidth / Mathf.Max(1, pixelHeight), h);
         }
 
@@ -70,9 +65,9 @@ namespace UnityEngine
 
         public Ray ViewportPointToRay(Vector3 position)
         {
-            Vector3 screen = new Vector3(position.x * pixelWidth, position.y * pixelHeight, nearClipPlane);
+            Vector3 screen = new Vector3(position.x * pixelWidth, position.y * pixelHeight, NEAR_CLIP_PLANE);
             Vector3 near = ScreenToWorldPoint(screen);
-            screen.z = nearClipPlane + 1f;
+            screen.z = NEAR_CLIP_PLANE + 1f;
             return new Ray(near, ScreenToWorldPoint(screen) - near);
         }
     }
