@@ -1,6 +1,6 @@
 // The stand-in game server: mails. C2S_MAIL_INFO by its MailAction (write, delete, read, claim one
 // or all), pushed back as S2C_MAIL_INFO; a new player gets the system mail of data.json's
-// newPlayerMail; the stored mails come at login. Claimed goods go through GiveGoods.
+// newPlayerMail; the stored mails come at login. Claimed goods go through Give.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
@@ -87,7 +87,7 @@ namespace GameServer
                         c.hasReward = 0;
                         c.read = 1;
                     }
-                    GiveGoods(s, claimed.SelectMany(c => c.mailRewards).Select(a => KeyValuePair.Create(a.key, a.value)));
+                    Give(s, claimed.SelectMany(c => c.mailRewards).Select(a => KeyValuePair.Create(a.key, a.value)));
                     res.mails = claimed;
                     break;
                 default:
@@ -95,34 +95,6 @@ namespace GameServer
             }
             s.Send(S2C.S2C_MAIL_INFO, res);
             return 0;
-        }
-
-        // Adds goods by reward id (GameDefine.SpecialIconType: 1 diamonds, 2 gold, 3 tickets; a
-        // CardConfig id is a card, any other an item) and pushes what changed.
-        public static void GiveGoods(Session s, IEnumerable<KeyValuePair<int, int>> goods)
-        {
-            Player p = s.Player;
-            List<tcgNetwork.CardInfo> cards = new List<tcgNetwork.CardInfo>();
-            List<Item> items = new List<Item>();
-            foreach (KeyValuePair<int, int> g in goods)
-            {
-                if (g.Key == (int)GameDefine.SpecialIconType.RMB) p.rmb += g.Value;
-                else if (g.Key == (int)GameDefine.SpecialIconType.GOLD) p.gold += g.Value;
-                else if (g.Key == (int)GameDefine.SpecialIconType.TICKET) p.ticket += g.Value;
-                else if (ServerData.Row("CardConfig", g.Key) != null)
-                {
-                    p.cards[g.Key] = p.cards.GetValueOrDefault(g.Key) + g.Value;
-                    cards.Add(Card(g.Key, p.cards[g.Key]));
-                }
-                else
-                {
-                    p.items[g.Key] = p.items.GetValueOrDefault(g.Key) + g.Value;
-                    items.Add(Item(g.Key, p.items[g.Key]));
-                }
-            }
-            s.Send(S2C.S2C_LOGIN_CHAR_INFO, CharInfo(p));
-            if (cards.Count > 0) s.Send(S2C.S2C_OWN_CARD_INFO, new S2C_OwnCardInfo { cardList = cards });
-            if (items.Count > 0) s.Send(S2C.S2C_BAG_INFO, new S2C_BagInfo { items = items });
         }
     }
 }

@@ -100,7 +100,7 @@ namespace GameServer
                 p.mainQuestDone = id;
             List<KeyValuePair<int, int>> reward = Enumerable.Range(1, 4).Select(i => KeyValuePair.Create(ServerData.Int(row, "Reward" + i), ServerData.Int(row, "RewardNum" + i)))
                 .Where(g => g.Key != 0).ToList();
-            GiveGoods(s, reward);
+            Give(s, reward);
             s.Send(S2C.S2C_DAILY_QUEST_INFO, QuestsMessage(p, new[] { DealQuest(p, main, id) }, id));
             S2C_SyncGoods sync = new S2C_SyncGoods();
             sync.flag = 1;

@@ -82,7 +82,8 @@ namespace GameServer
             return list;
         }
 
-        // Adds the goods (diamonds, gold, tickets, cards, else items) and pushes what changed.
+        // Adds the goods by reward id (GameDefine.SpecialIconType: 1 diamonds, 2 gold, 3 tickets; a
+        // CardConfig id is a card, any other an item) and pushes what changed.
         public static void Give(Session s, IEnumerable<KeyValuePair<int, int>> rewards)
         {
             Player p = s.Player;
@@ -94,7 +95,7 @@ namespace GameServer
                 if (id == ID_RMB) p.rmb += num;
                 else if (id == ID_GOLD) p.gold += num;
                 else if (id == ID_TICKET) p.ticket += num;
-                else if (id >= CARD_MIN && id <= CARD_MAX) cards.Add(Card(id, p.cards[id] = p.cards.GetValueOrDefault(id) + num));
+                else if (ServerData.Row("CardConfig", id) != null) cards.Add(Card(id, p.cards[id] = p.cards.GetValueOrDefault(id) + num));
                 else items.Add(Item(id, p.items[id] = p.items.GetValueOrDefault(id) + num));
             }
             s.Send(S2C.S2C_LOGIN_CHAR_INFO, CharInfo(p));
