@@ -18,7 +18,7 @@ namespace GameServer
         public BattleServer Battle
         {
             get { return m_battle; }
-            set { m_battle = value; m_battle.OnEnd = BattleEnded; }
+            set { m_battle = value; m_battle.OnEnd = BattleEnded; m_battle.OnEnd += PvpEnded; }
         }
 
         // The highest StageNumber won: the next one is open.
