@@ -1,0 +1,83 @@
+using System.Linq;
+using System.Net.Sockets;
+using GameServer;
+using tcgNetwork;
+using Xunit;
+using C2S = Packet.PacketTypeC2S;
+
+namespace TCG.Tests
+{
+    // J17: the ladder between the client and a second player logged in to the gate on his own socket.
+    [Collection("Client state")]
+    public class PvpTests
+    {
+        static tcgNetwork.GroupCardInfo Deck(int cardIndex)
+        {
+            var deck = new tcgNetwork.GroupCardInfo { cardIndex = cardIndex, name = "pvp", jobId = 1 };
+            deck.cardList = new[] { GateServer.Card(101, 10), GateServer.Card(102, 10) }.ToList();
+            return deck;
+        }
+
+        // Sends a request that takes no callback; returns the code of its S2C_CONFIRM.
+        static int Sent(C2S type, System.Action send)
+        {
+            int? code = null;
+            System.Action<object[]> onConfirm = args => { if ((C2S)args[0] == type) code = (int)args[1]; };
+            EventManager.RegisterEvent(GameEvent.EventType.NETWORK_CONFIRM, onConfirm);
+            send();
+            TestGame.Run(() => code.HasValue);
+            EventManager.UnRegisterEvent(GameEvent.EventType.NETWORK_CONFIRM, onConfirm);
+            return code.Value;
+        }
+
+        // A second player, logged in and waiting for a match with his deck 1.
+        public static GameServer.Player Rival(string userId)
+        {
+            GameServer.Player p = TestGame.ms_gate.Players.SignIn(userId);
+            p.decks[1] = Deck(1);
+            var conn = new PacketConnection(new TcpClient("127.0.0.1", TestGame.ms_gatePort));
+            conn.Send((int)C2S.C2S_LOGIN, 0, new PlatformUser { platformUid = p.uid, key = p.key, version = TestGame.ms_gate.Players.VersionCode });
+            int type, counter;
+            byte[] payload;
+            while (conn.Read(out type, out counter, out payload) && type != (int)Packet.PacketTypeS2C.S2C_LOGIN_END) { }
+            conn.Send((int)C2S.C2S_START_PVP, 0, new S2C_CommonIdInfo { id = 1 });
+            while (conn.Read(out type, out counter, out payload) && type != (int)Packet.PacketTypeS2C.S2C_CONFIRM) { }
+            return p;
+        }
+
+        // The client's own match: its deck 1 against the rival waiting; returns when the battle has started.
+        public static GameServer.Player Match(string rivalId)
+        {
+            TestGame.LogIn();
+            TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID).decks[1] = Deck(1);
+            GameServer.Player rival = Rival(rivalId);
+            BattleData.Instance.ReInit();
+            NetManager.Instance.CloseBattleSer();
+            Assert.Equal(0, Sent(C2S.C2S_START_PVP, () => NetSender.Instance.C2S_START_PVP(1)));
+            TestGame.Run(() => BattleData.Instance.m_battleStatus == GameDefine.BATTLE_STATUS.BAT_STA_INTO);
+            Assert.Equal(rival.uid, BattleData.Instance.m_enemyData.m_nNetId);
+            return rival;
+        }
+
+        [Fact]
+        public void LadderMatchIsLostAndTheWinnerClimbs()
+        {
+            // Waiting, then giving up: nobody is matched with the player who left.
+            TestGame.LogIn();
+            TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID).decks[1] = Deck(1);
+            Assert.Equal(0, Sent(C2S.C2S_START_PVP, () => NetSender.Instance.C2S_START_PVP(1)));
+            Assert.Equal(0, Sent(C2S.C2S_STOP_PVP, NetSender.Instance.CS_ReqStopPVP));
+
+            GameServer.Player rival = Match("pvp-rival");
+            int star = rival.star;
+            bool stairs = false;
+            System.Action<object[]> onStair = args => stairs = true;
+            EventManager.RegisterEvent(GameEvent.EventType.STAIR_IN_BATTLE, onStair);
+            NetSender.Instance.C2S_BATTLE_FAIL();
+            TestGame.Run(() => stairs);
+            EventManager.UnRegisterEvent(GameEvent.EventType.STAIR_IN_BATTLE, onStair);
+            Assert.Equal(star + 1, rival.star);
+            Assert.Equal(1, Globals.Instance.m_userData.m_stair);
+        }
+    }
+}
