@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: the player loop that Unity runs natively. The start program calls
 // Engine.Frame(deltaTime) once per frame; it runs Start, Update, coroutines, Invoke, LateUpdate,
-// end-of-frame coroutines, pending Destroy calls and a pending scene load (then OnLevelWasLoaded(index)
-// on every live script), in Unity's order.
+// OnGUI, end-of-frame coroutines, pending Destroy calls and a pending scene load (then
+// OnLevelWasLoaded(index) on every live script), in Unity's order.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -52,6 +52,8 @@ namespace UnityEngine
             RunCoroutines(false);
             RunInvokes();
             RunPhase("LateUpdate");
+            GUI.BeginPass();
+            RunPhase("OnGUI");
             RunCoroutines(true);
             RunDestroys();
             RunSceneLoad();
