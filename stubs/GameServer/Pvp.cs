@@ -16,6 +16,8 @@ namespace GameServer
     {
         // The players waiting for a match, by uid: the side built from the chosen deck.
         readonly Dictionary<int, BattleServer.Side> m_pvpQueue = new Dictionary<int, BattleServer.Side>();
+        // The card ids of each side's deck, by room key, for its replay.
+        readonly Dictionary<string, IEnumerable<int>[]> m_pvpDecks = new Dictionary<string, IEnumerable<int>[]>();
 
         [LoginPush]
         void PushStair(Session s)
@@ -64,7 +66,10 @@ namespace GameServer
                 m_pvpQueue[p.uid] = me;
                 return NO_CONFIRM;
             }
-            BattleServer.Room room = Battle.Open((int)BATTLE_TYPE.BATTLE_PVP, 0, m_pvpQueue[other.Player.uid], me);
+            BattleServer.Side them = m_pvpQueue[other.Player.uid];
+            IEnumerable<int>[] decks = { them.library.Select(c => c.cardId).ToList(), me.library.Select(c => c.cardId).ToList() };
+            BattleServer.Room room = Battle.Open((int)BATTLE_TYPE.BATTLE_PVP, 0, them, me);
+            m_pvpDecks[room.Key] = decks;
             m_pvpQueue.Remove(other.Player.uid);
             m_pvpQueue.Remove(p.uid);
             SendRoom(other, room);
@@ -85,6 +90,9 @@ namespace GameServer
             if (room.Type != (int)BATTLE_TYPE.BATTLE_PVP)
                 return;
             lock (m_players)
+            {
+                Replays.Add(room, room.Sides.Select(x => m_players.ByUid(x.uid)).ToArray(), m_pvpDecks[room.Key]);
+                m_pvpDecks.Remove(room.Key);
                 foreach (BattleServer.Side side in room.Sides)
                 {
                     Player p = m_players.ByUid(side.uid);
@@ -107,6 +115,7 @@ namespace GameServer
                     if (o != null)
                         o.Send(S2C.S2C_STAIR_INFO, Stair(p));
                 }
+            }
         }
     }
 }

@@ -90,8 +90,7 @@ namespace GameServer
                         body = Login(q).Serialize();
                         break;
                     default:
-                        status = 404;
-                        body = Text("not found");
+                        body = Replays.Http(path);
                         break;
                 }
             }

@@ -2,6 +2,7 @@ using System.Linq;
 using System.Net.Sockets;
 using GameServer;
 using tcgNetwork;
+using UnityEngine;
 using Xunit;
 using C2S = Packet.PacketTypeC2S;
 
@@ -31,11 +32,11 @@ namespace TCG.Tests
         }
 
         // A second player, logged in and waiting for a match with his deck 1.
-        public static GameServer.Player Rival(string userId)
+        static GameServer.Player Rival(string userId, out PacketConnection conn)
         {
             GameServer.Player p = TestGame.ms_gate.Players.SignIn(userId);
             p.decks[1] = Deck(1);
-            var conn = new PacketConnection(new TcpClient("127.0.0.1", TestGame.ms_gatePort));
+            conn = new PacketConnection(new TcpClient("127.0.0.1", TestGame.ms_gatePort));
             conn.Send((int)C2S.C2S_LOGIN, 0, new PlatformUser { platformUid = p.uid, key = p.key, version = TestGame.ms_gate.Players.VersionCode });
             int type, counter;
             byte[] payload;
@@ -45,17 +46,28 @@ namespace TCG.Tests
             return p;
         }
 
-        // The client's own match: its deck 1 against the rival waiting; returns when the battle has started.
-        public static GameServer.Player Match(string rivalId)
+        // The client's own match: its deck 1 against the rival waiting, who joins the room and keeps
+        // his hand; returns when the first round has started.
+        static GameServer.Player Match(string rivalId)
         {
             TestGame.LogIn();
             TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID).decks[1] = Deck(1);
-            GameServer.Player rival = Rival(rivalId);
+            PacketConnection gate;
+            GameServer.Player rival = Rival(rivalId, out gate);
             BattleData.Instance.ReInit();
             NetManager.Instance.CloseBattleSer();
             Assert.Equal(0, Sent(C2S.C2S_START_PVP, () => NetSender.Instance.C2S_START_PVP(1)));
             TestGame.Run(() => BattleData.Instance.m_battleStatus == GameDefine.BATTLE_STATUS.BAT_STA_INTO);
             Assert.Equal(rival.uid, BattleData.Instance.m_enemyData.m_nNetId);
+            int type, counter;
+            byte[] payload;
+            while (gate.Read(out type, out counter, out payload) && type != (int)Packet.PacketTypeS2C.S2C_BATTLE_INFO) { }
+            var room = new S2C_BattleRoomInfo(payload);
+            var battle = new PacketConnection(new TcpClient("127.0.0.1", int.Parse(room.port)));
+            battle.Send((int)C2S.C2S_START_GAME, 0, new C2S_StartGame { roomKey = room.roomKey, roomId = room.roomId, uid = rival.uid });
+            battle.Send((int)C2S.C2S_BATTLE_CHANGE_CARD, 0, new C2S_BattleChangeInfo());
+            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.CS_ReqChangeCard(new System.Collections.Generic.List<CardDataVo>(), cb)));
+            TestGame.Run(() => BattleData.Instance.m_nBigRound == 1);
             return rival;
         }
 
@@ -78,6 +90,31 @@ namespace TCG.Tests
             EventManager.UnRegisterEvent(GameEvent.EventType.STAIR_IN_BATTLE, onStair);
             Assert.Equal(star + 1, rival.star);
             Assert.Equal(1, Globals.Instance.m_userData.m_stair);
+        }
+        // J21: the ladder battle is listed with both names and its record replays from its start.
+        [Fact]
+        public void LadderBattleIsListedAndItsRecordFetched()
+        {
+            GameServer.Player rival = Match("replay-rival");
+            NetSender.Instance.C2S_BATTLE_FAIL();
+            TestGame.Run(() => BattleData.Instance.m_nBatResult == 0 && rival.star > 0);
+            urls.RecordListURL = string.Format("http://127.0.0.1:{0}/record/list/", TestGame.ms_httpPort);
+            urls.RecordInfoURL = string.Format("http://127.0.0.1:{0}/record/info/", TestGame.ms_httpPort);
+            var list = new WWW(urls.getRecordListURL());
+            TestGame.Run(() => list.isDone);
+            if (StaticData.ms_cardConfigDic.Count == 0)
+            {
+                Globals.Instance.StartCoroutine(StaticData.Initialize());
+                TestGame.Run(() => StaticData.ms_cardConfigDic.Count > 0);
+            }
+            Globals.Instance.m_BattleReplayMgr.AddReplayList(LitJson.JsonMapper.ToObject(list.text));
+            System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<int, BattleReplayMgr.BattleReplayInfo>> replays;
+            Assert.True(Globals.Instance.m_BattleReplayMgr.GetBattleReplayList(out replays));
+            BattleReplayMgr.BattleReplayInfo info = replays.First(r => r.Value.name1 == rival.name || r.Value.name2 == rival.name).Value;
+            var record = new WWW(urls.getRecordInfoURL(info.recordName, false));
+            TestGame.Run(() => record.isDone);
+            Assert.True(record.bytes.Length >= 200);
+            Assert.Equal(Packet.PacketTypeS2C.S2C_BATTLE_START, (Packet.PacketTypeS2C)record.bytes[2]);
         }
     }
 }
