@@ -1,4 +1,4 @@
-// The stand-in game server: a player's decks and PvE progress (stars per stage won, the awards
+// The stand-in game server: a player's PvE progress (stars per stage won, the awards
 // claimed, the last battle's reward waiting for C2S_BALANCE).
 using System.Collections.Generic;
 
@@ -6,8 +6,6 @@ namespace GameServer
 {
     public partial class Player
     {
-        // The decks (C2S_GROUP_CARD_INFO), by cardIndex.
-        public readonly Dictionary<int, tcgNetwork.GroupCardInfo> decks = new Dictionary<int, tcgNetwork.GroupCardInfo>();
         // Stars of each stage won, by stageId.
         public readonly Dictionary<int, int> stageStars = new Dictionary<int, int>();
         // The stages whose award was claimed (C2S_STAGE_REWARD).

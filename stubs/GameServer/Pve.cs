@@ -102,7 +102,7 @@ namespace GameServer
         }
 
         // Gives the player n of that good; returns it as the client's reward entry.
-        static Arg Give(Player p, int id, int n)
+        static Arg GiveArg(Player p, int id, int n)
         {
             if (id == 1)
                 p.gold += n;
@@ -123,7 +123,7 @@ namespace GameServer
         // The stage's drops: one of each item of its StageRewardConfig rows.
         static List<Arg> Drops(Player p, int stageId)
         {
-            return ServerData.Rows("StageRewardConfig").Where(r => ServerData.Int(r, "ID") == stageId).Select(r => Give(p, ServerData.Int(r, "ItemID"), 1)).ToList();
+            return ServerData.Rows("StageRewardConfig").Where(r => ServerData.Int(r, "ID") == stageId).Select(r => GiveArg(p, ServerData.Int(r, "ItemID"), 1)).ToList();
         }
 
         // The goods and the progress after a result or a sweep.
@@ -187,7 +187,7 @@ namespace GameServer
             List<Arg> award = new List<Arg>();
             for (int i = 1; i <= 2; i++)
                 if (ServerData.Int(entry.Value, "Reward" + i) > 0)
-                    award.Add(Give(s.Player, ServerData.Int(entry.Value, "Reward" + i), ServerData.Int(entry.Value, "RewardNum" + i)));
+                    award.Add(GiveArg(s.Player, ServerData.Int(entry.Value, "Reward" + i), ServerData.Int(entry.Value, "RewardNum" + i)));
             PushGains(s, award);
             return 0;
         }
