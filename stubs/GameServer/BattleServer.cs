@@ -17,7 +17,7 @@ using S2C = Packet.PacketTypeS2C;
 
 namespace GameServer
 {
-    public class BattleServer
+    public partial class BattleServer
     {
         readonly TcpListener m_listener;
         readonly ConcurrentDictionary<string, Room> m_rooms = new ConcurrentDictionary<string, Room>();
@@ -148,6 +148,11 @@ namespace GameServer
                             continue;
                         }
                         me.Conn = conn;
+                    }
+                    if (type == (int)C2S.C2S_BATTLE_RECONNECT)
+                    {
+                        me = Reconnect(conn, type, payload, out room);
+                        continue;
                     }
                     if (me == null)
                     {

@@ -116,5 +116,21 @@ namespace TCG.Tests
             Assert.True(record.bytes.Length >= 200);
             Assert.Equal(Packet.PacketTypeS2C.S2C_BATTLE_START, (Packet.PacketTypeS2C)record.bytes[2]);
         }
+        // J20: the battle socket drops in a ladder battle; the reconnect screen joins the room again and
+        // the board comes back as it stood.
+        [Fact]
+        public void DroppedLadderBattleIsRejoined()
+        {
+            Match("reconnect-rival");
+            CliBatPlayerData me = BattleData.Instance.m_heroData;
+            int hand = me.m_listHandCards.Count, hp = me.m_nCurHp;
+            NetManager.Instance.CloseBattleSer();
+            Singleton<SceneManager>.Instance.ChangeScene(SceneManager.SCENE_TYPE.SCENE_TYPE_BAT_RECONNECT);
+            TestGame.Run(() => BattleData.Instance.m_bIsReConnect);
+            Assert.Equal(1, BattleData.Instance.m_nBigRound);
+            Assert.Equal(GameDefine.BATTLE_STATUS.BAT_STA_EMBATTLE, BattleData.Instance.m_battleStatus);
+            Assert.Equal(new[] { hand, hp }, new[] { BattleData.Instance.m_heroData.m_listHandCards.Count, BattleData.Instance.m_heroData.m_nCurHp });
+            NetSender.Instance.C2S_BATTLE_FAIL();
+        }
     }
 }
