@@ -3,6 +3,6 @@
 /// </summary>
 public enum CS_ARENA_INFO_Action
 {
-    INTO_BATTLE_ROOM = 1,   // 进入匹配
-    GET_REWARD = 2,         // 领取奖励
+    INTO_BATTLE_ROOM = 2,   // 进入匹配
+    GET_REWARD = 5,         // 领取奖励
 }

@@ -1,8 +1,8 @@
 // The stand-in game server: the PvP ladder. C2S_START_PVP queues the player with the chosen deck; the
 // next player online who asks is paired with him in a PvP room, and both get its address.
-// C2S_STOP_PVP leaves the queue. The result moves the winner's stars up and the loser's down by the
-// StairConfig row of his stair (AddStar, LostStar, Star: the stars a stair holds) and pushes
-// S2C_STAIR_INFO to both.
+// C2S_STOP_PVP leaves the queue (or the arena's). The result moves the winner's stars up and the
+// loser's down by the StairConfig row of his stair (AddStar, LostStar, Star: the stars a stair holds)
+// and pushes S2C_STAIR_INFO to both.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
@@ -80,13 +80,16 @@ namespace GameServer
         [Request(C2S.C2S_STOP_PVP)]
         int StopPvp(Session s, byte[] payload)
         {
-            return m_pvpQueue.Remove(s.Player.uid) ? 0 : ERR_FAILED;
+            return m_pvpQueue.Remove(s.Player.uid) | m_arenaQueue.Remove(s.Player.uid) ? 0 : ERR_FAILED;
         }
 
         // A PvP result: each side's stars move by his stair's row; past its stars he goes up a stair
         // (when there is one), below none down a stair.
         void PvpEnded(BattleServer.Room room, int star)
         {
+            if (room.Type == (int)BATTLE_TYPE.BATTLE_ARENA)
+                lock (m_players)
+                    ArenaEnded(room);
             if (room.Type != (int)BATTLE_TYPE.BATTLE_PVP)
                 return;
             lock (m_players)
