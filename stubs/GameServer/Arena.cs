@@ -85,7 +85,6 @@ namespace GameServer
             else if (req.action == ARENA_REWARD && p.arenaStatus == 3)
             {
                 S2C_ArenaRewardInfo reward = new S2C_ArenaRewardInfo();
-                reward.rewards = new List<DrawReward>();
                 foreach (JsonProperty r in ArenaRules.GetProperty("reward").EnumerateObject().Concat(ArenaRules.GetProperty("winReward").EnumerateObject()
                     .SelectMany(r => Enumerable.Repeat(r, p.arenaWin))))
                 {
@@ -96,7 +95,7 @@ namespace GameServer
                         p.rmb += n;
                     else
                         Give(p, id, n);
-                    reward.rewards.Add(new DrawReward { rewardId = id, rewardNum = n });
+                    reward.rewards_Add(new DrawReward { rewardId = id, rewardNum = n });
                 }
                 p.arenaBestWin = System.Math.Max(p.arenaBestWin, p.arenaWin);
                 p.arenaStatus = -1;

@@ -132,5 +132,28 @@ namespace TCG.Tests
             Assert.Equal(new[] { hand, hp }, new[] { BattleData.Instance.m_heroData.m_listHandCards.Count, BattleData.Instance.m_heroData.m_nCurHp });
             NetSender.Instance.C2S_BATTLE_FAIL();
         }
+        // J18: an arena run paid (too few tickets first), drafted until its deck is full, given up, rewarded.
+        [Fact]
+        public void ArenaRunIsDraftedGivenUpAndRewarded()
+        {
+            TestGame.LogIn();
+            GameServer.Player me = TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID);
+            ArenaData arena = Globals.Instance.m_arenaData;
+            me.ticket = 0;
+            me.rmb = GameServer.ServerData.Int(GameServer.ServerData.Row("GlobalConfig", 3).Value, "Value");
+            Assert.Equal(GateServer.ERR_NOT_ENOUGH, Sent(C2S.C2S_ARENA_INFO, () => NetSender.Instance.CS_ARENA_INFO(1, 0)));
+            Assert.Equal(0, Sent(C2S.C2S_ARENA_INFO, () => NetSender.Instance.CS_ARENA_INFO(1, 1)));
+            Assert.Equal(new[] { 1, 2, 0 }, new[] { arena.m_nStatus, arena.m_listHeroID.Count, me.rmb });
+            Assert.Equal(0, Sent(C2S.C2S_ARENA_INFO, () => NetSender.Instance.CS_ARENA_INFO(3, 2)));
+            Assert.Equal(arena.m_listHeroID[1], arena.m_nHeroId);
+            while (arena.m_nStatus == 1)
+                Assert.Equal(0, Sent(C2S.C2S_ARENA_INFO, () => NetSender.Instance.CS_ARENA_INFO(3, 2)));
+            Assert.Equal(new[] { 2, 15 }, new[] { arena.m_nStatus, arena.m_listBaseCard.Sum(c => c.m_nCardNum) });
+            Assert.Equal(0, Sent(C2S.C2S_ARENA_INFO, () => NetSender.Instance.CS_ARENA_INFO(4)));
+            int gold = me.gold;
+            Assert.Equal(0, Sent(C2S.C2S_ARENA_INFO, () => NetSender.Instance.CS_ARENA_INFO((int)CS_ARENA_INFO_Action.GET_REWARD)));
+            Assert.Equal(new[] { -1, gold + 10 }, new[] { arena.m_nStatus, me.gold });
+            Assert.Equal(1, arena.m_listReward.Single().m_nRewardId);
+        }
     }
 }
