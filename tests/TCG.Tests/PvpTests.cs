@@ -116,21 +116,31 @@ namespace TCG.Tests
             Assert.True(record.bytes.Length >= 200);
             Assert.Equal(Packet.PacketTypeS2C.S2C_BATTLE_START, (Packet.PacketTypeS2C)record.bytes[2]);
         }
-        // J20: the battle socket drops in a ladder battle; the reconnect screen joins the room again and
-        // the board comes back as it stood.
+        // J20: the client leaves a ladder battle and logs in again: the gate sends the room still open
+        // before the login's end, the client joins it again and the board comes back as it stood.
         [Fact]
-        public void DroppedLadderBattleIsRejoined()
+        public void LeftLadderBattleIsRejoinedAtLogin()
         {
             Match("reconnect-rival");
             CliBatPlayerData me = BattleData.Instance.m_heroData;
             int hand = me.m_listHandCards.Count, hp = me.m_nCurHp;
+            bool started = false;
+            System.Action<object[]> onStart = args => started = true;
+            EventManager.RegisterEvent(GameEvent.EventType.BATTLE_START, onStart);
             NetManager.Instance.CloseBattleSer();
-            Singleton<SceneManager>.Instance.ChangeScene(SceneManager.SCENE_TYPE.SCENE_TYPE_BAT_RECONNECT);
-            TestGame.Run(() => BattleData.Instance.m_bIsReConnect);
+            // As a client started again: not logged in yet.
+            Globals.Instance.m_userData.m_bIsLoginEnd = false;
+            TestGame.LogIn();
+            TestGame.Run(() => started);
+            EventManager.UnRegisterEvent(GameEvent.EventType.BATTLE_START, onStart);
+            Assert.True(BattleData.Instance.m_bIsReConnect);
+            // The battle start takes the client to the loading screen; it goes before it loads the battle scene.
+            Singleton<SceneManager>.Instance.ChangeScene(SceneManager.SCENE_TYPE.SCENE_TYPE_NONE);
             Assert.Equal(1, BattleData.Instance.m_nBigRound);
             Assert.Equal(GameDefine.BATTLE_STATUS.BAT_STA_EMBATTLE, BattleData.Instance.m_battleStatus);
             Assert.Equal(new[] { hand, hp }, new[] { BattleData.Instance.m_heroData.m_listHandCards.Count, BattleData.Instance.m_heroData.m_nCurHp });
             NetSender.Instance.C2S_BATTLE_FAIL();
+            TestGame.Run(() => TestGame.ms_gate.Battle.RoomOf(me.m_nNetId) == null);
         }
         // J18: an arena run paid (too few tickets first), drafted until its deck is full, given up, rewarded.
         [Fact]
