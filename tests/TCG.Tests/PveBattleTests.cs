@@ -7,8 +7,14 @@ namespace TCG.Tests
     // J16 and J19: a PvE stage battle as the client plays it against the stand-in gate and battle
     // server: the start through the gate and the battle socket, the mulligan, the rounds, the result.
     [Collection("Client state")]
-    public class PveBattleTests
+    public class PveBattleTests : System.IDisposable
     {
+        // A test run from the main scene loads the battle scene too; it goes with the test.
+        public void Dispose()
+        {
+            UnityEngine.Object.DestroyImmediate(UnityEngine.GameObject.Find("BattleMain"));
+        }
+
         const int STAGE = 20101;
 
         // Logs in with a deck of these cards (id, count), starts the first stage, keeps the hand.
@@ -101,6 +107,9 @@ namespace TCG.Tests
             PlayRound(hand, board);
             TestGame.Run(() => BattleData.Instance.m_nBigRound == 2);
             Assert.Equal(new[] { 29, 30 }, new[] { me.m_nCurHp, enemy.m_nCurHp });
+            // Placed, then undone: the card and its magic come back, so the round can place it again.
+            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.CS_ReqEmbattle(2, hand[0].m_nCardIndex, 1, 0, 0, 0, cb)));
+            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_BATTLE_ROLL_BACK(2, cb)));
             PlayRound(hand, board);
             TestGame.Run(() => BattleData.Instance.m_nBigRound == 3);
             Assert.Equal(new[] { 26, 28 }, new[] { me.m_nCurHp, enemy.m_nCurHp });

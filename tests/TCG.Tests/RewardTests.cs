@@ -1,0 +1,146 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+namespace TCG.Tests
+{
+    // The main menu's reward, event and link buttons and the server's pushes, against the stand-in server.
+    [Collection("Client state")]
+    public class RewardTests
+    {
+        const string MENU = "UI Root/LayoutPvPMenu/MainWidget/SmallBtnWidget/";
+
+        static bool ms_loaded;
+
+        static System.Collections.IEnumerator Load()
+        {
+            yield return Globals.Instance.StartCoroutine(StaticData.Initialize());
+            ms_loaded = true;
+        }
+
+        // Logs in and lets the client reach the main menu as the program does.
+        static void MainMenu()
+        {
+            if (!ms_loaded)
+            {
+                if (Globals.Instance == null)
+                    new GameObject("GlobalObject").AddComponent<Globals>().m_gameStatus = GameDefine.GAME_STATUS.GAME_STA_LOGIN;
+                Globals.Instance.StartCoroutine(Load());
+                TestGame.Run(() => ms_loaded);
+                // The program loads the tables before the login: drop a month map built without them.
+                typeof(AdvanceRewardMgr).GetField("_MonthSignInfos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Globals.Instance.m_AdvanceRewardMgr, null);
+            }
+            Assert.Equal(0, TestGame.LogIn());
+            if (GameObject.Find("/UI Root") == null)
+                new GameObject("Camera0").AddComponent<Camera>().transform.parent = new GameObject("UI Root").transform;
+            if (UIScreen.Find(MENU + "FaceBookLink") == null)
+                Singleton<SceneManager>.Instance.ChangeScene(SceneManager.SCENE_TYPE.SCENE_TYPE_MAIN);
+            TestGame.Run(() => UIScreen.Find(MENU + "FaceBookLink") != null);
+            Globals.Instance.m_gameStatus = GameDefine.GAME_STATUS.GAME_STA_GAME;
+            Globals.Instance.m_bIsPlayMainUIAniEnd = true;
+        }
+
+        [Fact]
+        public void FacebookLinkTellsTheServerAndOpensThePage()
+        {
+            MainMenu();
+            bool confirmed = false;
+            Action<object[]> onConfirm = args => confirmed |= (Packet.PacketTypeC2S)args[0] == Packet.PacketTypeC2S.C2S_JUMP_FACEBOOK;
+            EventManager.RegisterEvent(GameEvent.EventType.NETWORK_CONFIRM, onConfirm);
+            TextWriter err = Console.Error;
+            StringWriter log = new StringWriter();
+            Console.SetError(log);
+            try
+            {
+                Assert.True(UIScreen.Click(MENU + "FaceBookLink"));
+                TestGame.Run(() => confirmed);
+            }
+            finally
+            {
+                Console.SetError(err);
+                EventManager.UnRegisterEvent(GameEvent.EventType.NETWORK_CONFIRM, onConfirm);
+            }
+            Assert.True(confirmed);
+            Assert.Contains("OpenURL https://www.facebook.com/", log.ToString());
+        }
+
+        [Fact]
+        public void ServerAnnouncementScrollsInTheNotice()
+        {
+            Environment.SetEnvironmentVariable("TCG_ANNOUNCE", "Maintenance at noon");
+            try
+            {
+                MainMenu();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TCG_ANNOUNCE", null);
+            }
+            const string LAB = "UI Root/TemplateNoticeUI(Clone)/MainWidget/NoticeLab";
+            TestGame.Run(() => UIScreen.Find(LAB) != null);
+            Assert.Contains(LAB + ": label \"Maintenance at noon\"", UIScreen.Print());
+        }
+
+        [Fact]
+        public void MonthRewardWithoutAMonthCardIsRefusedWithItsError()
+        {
+            MainMenu();
+            Assert.False(Globals.Instance.m_AdvanceRewardMgr.FirstTopUpModule.canGetMonthReward.Value);
+
+            Assert.Equal(GameServer.GateServer.ERR_NO_MONTH_CARD, TestGame.Confirmed(cb => Singleton<NetSender>.Instance.C2S_MONTH(cb)));
+            TestGame.Run(() => UIScreen.Find("UI Root/TemplateConfirmUI(Clone)") != null);
+            Assert.Contains("You have no month card running", UIScreen.Print());
+            UIScreen.Click("UI Root/TemplateConfirmUI(Clone)/MainWidget/OKBtn");
+        }
+
+        [Fact]
+        public void SigningTodayGivesTheDaysItemOnce()
+        {
+            MainMenu();
+            AdvanceRewardMgr rewards = Globals.Instance.m_AdvanceRewardMgr;
+            Assert.False(rewards.IsSignedToday);
+            TCG.MonthSignInfo day = rewards.AdvanceRewardMdule.FirstUnsigned;
+            Assert.Equal(2, day.Id.Value);
+            int gold = Globals.Instance.m_userData.m_nGold;
+
+            Assert.Equal(0, TestGame.Confirmed(cb => rewards.Sign(cb)));
+            Assert.True(rewards.IsSignedToday);
+            Assert.True(day.IsSigned.Value);
+            Assert.Equal(gold + day.Num.Value, Globals.Instance.m_userData.m_nGold);
+            // Signed today: a second sign sends nothing.
+            bool answered = false;
+            rewards.Sign(code => answered = true);
+            TestGame.Run(() => answered);
+            Assert.False(answered);
+        }
+
+        [Fact]
+        public void LimitedExchangeTakesItsPriceAndLowersItsCount()
+        {
+            MainMenu();
+            ActivityMgr.ActivityData exchange = Globals.Instance.m_ActivityMgr.mActivityClasses.GetActiveActivityByID(102);
+            int left = exchange.LimitShopBuyCountLeft, gold = Globals.Instance.m_userData.m_nGold;
+
+            Assert.Equal(0, TestGame.Confirmed(cb => Singleton<NetSender>.Instance.C2S_LIMIT_SHOP_BUY(1, cb)));
+            Assert.Equal(left - 1, exchange.LimitShopBuyCountLeft);
+            Assert.Equal(gold - 100, Globals.Instance.m_userData.m_nGold);
+        }
+
+        [Fact]
+        public void ActionCardPlayedOnAHeroineRaisesHerAffectionAndIsUsedUp()
+        {
+            MainMenu();
+            FavorData favor = Globals.Instance.m_favorInfo;
+            FavorData.FavorHeroData aria = favor.CurrentFavorHero.Find(h => h.curFavorHero.ID == 1);
+            Assert.Null(favor.CurrentFavorHero.Find(h => h.curFavorHero.ID == 2));
+            FavorData.FavorActionData card = favor.ActionCards[0];
+            int exp = aria.Exp, gold = Globals.Instance.m_userData.m_nGold;
+
+            Assert.Equal(0, TestGame.Confirmed(cb => favor.UseActionCardWithIdx(card.CardIdx, 1, cb)));
+            Assert.Equal(exp + card.favorAction.Favor, aria.Exp);
+            Assert.Equal(gold - card.favorAction.Cost, Globals.Instance.m_userData.m_nGold);
+            Assert.DoesNotContain(favor.ActionCards, c => c.CardIdx == card.CardIdx);
+        }
+    }
+}
