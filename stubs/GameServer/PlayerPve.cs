@@ -1,10 +1,5 @@
-<<<<<<< HEAD
-// The stand-in game server: a player's PvE progress (stars per stage won, the awards
-// claimed, the last battle's reward waiting for C2S_BALANCE).
-=======
 // The stand-in game server: a player's PvE progress (stars per stage won, the awards claimed, the
 // last battle's reward waiting for C2S_BALANCE).
->>>>>>> s18
 using System.Collections.Generic;
 
 namespace GameServer

@@ -102,11 +102,7 @@ namespace GameServer
         }
 
         // Gives the player n of that good; returns it as the client's reward entry.
-<<<<<<< HEAD
-        static Arg GiveArg(Player p, int id, int n)
-=======
         static Arg Gain(Player p, int id, int n)
->>>>>>> s18
         {
             if (id == 1)
                 p.gold += n;
@@ -127,11 +123,7 @@ namespace GameServer
         // The stage's drops: one of each item of its StageRewardConfig rows.
         static List<Arg> Drops(Player p, int stageId)
         {
-<<<<<<< HEAD
-            return ServerData.Rows("StageRewardConfig").Where(r => ServerData.Int(r, "ID") == stageId).Select(r => GiveArg(p, ServerData.Int(r, "ItemID"), 1)).ToList();
-=======
             return ServerData.Rows("StageRewardConfig").Where(r => ServerData.Int(r, "ID") == stageId).Select(r => Gain(p, ServerData.Int(r, "ItemID"), 1)).ToList();
->>>>>>> s18
         }
 
         // The goods and the progress after a result or a sweep.
@@ -195,11 +187,7 @@ namespace GameServer
             List<Arg> award = new List<Arg>();
             for (int i = 1; i <= 2; i++)
                 if (ServerData.Int(entry.Value, "Reward" + i) > 0)
-<<<<<<< HEAD
-                    award.Add(GiveArg(s.Player, ServerData.Int(entry.Value, "Reward" + i), ServerData.Int(entry.Value, "RewardNum" + i)));
-=======
                     award.Add(Gain(s.Player, ServerData.Int(entry.Value, "Reward" + i), ServerData.Int(entry.Value, "RewardNum" + i)));
->>>>>>> s18
             PushGains(s, award);
             return 0;
         }
