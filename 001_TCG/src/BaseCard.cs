@@ -111,6 +111,9 @@ public class BaseCard : MonoBehaviour
     public void OnSelectShow(int nIndex)
     {
         transform.rotation = Quaternion.Euler(CARD_FACE_ROTATE);
+        // The last card of the opening hand shown brings the start panel (a replay plays on).
+        if (nIndex == Mathf.Min(3, BattleData.Instance.m_heroData.m_listHandCards.Count - 1))
+            EventManager.SendEvent(GameEvent.EventType.UI_BATTLEMAINUI_SHOWSTARTARRCARD);
     }
 
     public void OnReplaceMoveOut(int nSelIndex, int nCount)

@@ -89,9 +89,9 @@ namespace GameServer
                     .SelectMany(r => Enumerable.Repeat(r, p.arenaWin))))
                 {
                     int id = int.Parse(r.Name), n = r.Value.GetInt32();
-                    if (id == 1)
+                    if (id == (int)GameDefine.SpecialIconType.GOLD)
                         p.gold += n;
-                    else if (id == 2)
+                    else if (id == (int)GameDefine.SpecialIconType.RMB)
                         p.rmb += n;
                     else
                         Give(p, id, n);

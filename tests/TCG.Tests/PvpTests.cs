@@ -163,7 +163,7 @@ namespace TCG.Tests
             int gold = me.gold;
             Assert.Equal(0, Sent(C2S.C2S_ARENA_INFO, () => NetSender.Instance.CS_ARENA_INFO((int)CS_ARENA_INFO_Action.GET_REWARD)));
             Assert.Equal(new[] { -1, gold + 10 }, new[] { arena.m_nStatus, me.gold });
-            Assert.Equal(1, arena.m_listReward.Single().m_nRewardId);
+            Assert.Equal((int)GameDefine.SpecialIconType.GOLD, arena.m_listReward.Single().m_nRewardId);
         }
     }
 }
