@@ -15,7 +15,7 @@ namespace TCG.Tests
         public void GuildCreatedPaidViewedAndChattedIn()
         {
             TestGame.LogIn();
-            Player me = TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID);
+            GameServer.Player me = TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID);
             int price = GameServer.ServerData.Int(GameServer.ServerData.Row("GlobalConfig", (int)GlobalInfo.GLOBAL_TYPE.GUILD_CREATE_CONSUME).Value, "Value");
             me.rmb += price;
             int rmb = me.rmb;
@@ -36,8 +36,8 @@ namespace TCG.Tests
         {
             TestGame.LogIn();
             SocialMgr social = Globals.Instance.m_socialMgr;
-            Player me = TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID);
-            Player other = TestGame.ms_gate.Players.SignIn("F" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            GameServer.Player me = TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID);
+            GameServer.Player other = TestGame.ms_gate.Players.SignIn("F" + Guid.NewGuid().ToString("N").Substring(0, 8));
             other.name = other.userId;
             other.stair = 2;
 
