@@ -17,6 +17,7 @@ using UnityEngine;
 // Later scenes are built by the client's own SceneManager; the restart's load of "SceneStartup"
 // builds the startup scene again, as its scene file would.
 // TCG_GM=1 adds the GM panel (GMGUI) to the global object, as a debug scene holds it.
+// `show` prints a card placed on the board (a 3D object, no NGUI widget) as its monster or card back shows it.
 public static class Program
 {
     static readonly ConcurrentQueue<string> ms_commands = new ConcurrentQueue<string>();
@@ -24,6 +25,7 @@ public static class Program
     public static void Main()
     {
         Engine.sceneLoaded += SceneLoaded;
+        UIScreen.Shown = Placed;
         SceneLoaded("SceneStartup");
 
         Thread reader = new Thread(() =>
@@ -73,6 +75,16 @@ public static class Program
         globals.AddComponent<Globals>();
         if (Environment.GetEnvironmentVariable("TCG_GM") == "1")
             globals.AddComponent<GMGUI>();
+    }
+
+    static string Placed(MonoBehaviour mb)
+    {
+        MonsterObjData m = mb is CardMonster ? ((CardMonster)mb).m_cardMonObjData : mb is CardBack ? ((CardBack)mb).m_cardMonObjData : null;
+        if (m == null)
+            return null;
+        string at = "at Grid" + (m.m_nGridIndex + 1) + (m.m_bIsBelongToHero ? " (own side)" : " (other side)");
+        CardMonsterDataVo c = m.m_cardMonDataVo;
+        return mb is CardBack ? "card back " + at : "card " + c.m_nCardId + " \"" + (c.m_cardInfo != null ? c.m_cardInfo.strName : "") + "\" atk " + c.m_nCurAtk + " def " + c.m_nCurDef + " " + at;
     }
 
     static string Run(string command)

@@ -6,13 +6,16 @@
 // "PATH: label "Text" | sprite Name | texture Name | widget | toggle on | input "abc" | slider 0.50 |
 // progress 0.50 | popup "x" | button on | click | press | drag"; "(transparent)" and "(gray)" mark
 // widgets so drawn; then the IMGUI controls (GUI/..., clicked and typed into alike). Other touches
-// (drag, drop) go through UICamera.Notify(go, "OnDrag", delta).
+// (drag, drop) go through UICamera.Notify(go, "OnDrag", delta). Shown, set by the host, tells what
+// a scene object not drawn by NGUI shows (e.g. a card placed on the board), or null.
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 
 public static class UIScreen
 {
+    public static System.Func<MonoBehaviour, string> Shown;
+
     public static string Print()
     {
         StringBuilder sb = new StringBuilder();
@@ -48,6 +51,7 @@ public static class UIScreen
             else if (mb is UIProgressBar) parts.Add("progress " + ((UIProgressBar)mb).value.ToString("0.00"));
             else if (mb is UIPopupList) parts.Add("popup \"" + Escape(((UIPopupList)mb).value) + "\"");
             else if (mb is UIButton) parts.Add("button " + (((UIButton)mb).isEnabled ? "on" : "off"));
+            else if (Shown != null && Shown(mb) != null) parts.Add(Shown(mb));
             else continue;
             if (mb is UIWidget && ((UIWidget)mb).finalAlpha < 0.01f) parts[parts.Count - 1] += " (transparent)";
             if (mb is UIWidget && ((UIWidget)mb).Gray) parts[parts.Count - 1] += " (gray)";
