@@ -363,7 +363,7 @@ namespace GameServer
             }
         }
 
-        // Both sides have placed: each sees the other's placements, then every card on the board hits the other side.
+        // Both sides have placed: each sees the other's placements, the cards placed this round open, then every card on the board hits the other side.
         void Fight(Room room, int request)
         {
             foreach (Side s in room.Sides)
@@ -374,6 +374,14 @@ namespace GameServer
                 Send(room, s, S2C.S2C_BATTLE_LAYOUT_EVENT, request, le);
             }
             List<EventInfo> events = new List<EventInfo>();
+            EventInfo open = new EventInfo();
+            open.eventType = (int)GameDefine.BATTLE_EVENT_TYPE.BATTLE_EVENT_OPEN;
+            open.smallEvents_Add(new SmallEventInfo());
+            foreach (Side s in room.Sides)
+                foreach (LayoutCard l in s.placed)
+                    open.smallEvents[0].battleCards_Add(s.board[l.position]);
+            if (open.smallEvents[0].battleCards.Count > 0)
+                events.Add(open);
             foreach (Side s in room.Sides)
             {
                 Side opp = Other(room, s);
