@@ -290,13 +290,12 @@ public class LayoutBattlePVE : UIBase
 
 		if ((_bIsTheStoreyOpen == true) && (data.m_nUnlockLv <= Globals.Instance.m_userData.m_nLv))
 		{
-			// A preset deck of 0 means the player picks a deck in the group window. Otherwise the
+			// A preset deck of 0 opens the stage's ready panel (its play opens the deck choice). Otherwise the
 			// battle is requested at once, after the pre-story cut scene if there is one.
 			if (data.m_modeData.m_battleInfo.nPresetDeck == 0)
 			{
 				//  进入剧情
-				TemplateGroupChooseWindow.Create(TemplateGroupChooseWindow.SHOW_TYPE.PVE_READY, (cardGroupID) => { },
-					data.m_enterInfo.nPreStroyID, data.m_nID);
+				TemplatePVEReady.Create(data);
 			}
 			else
 			{

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 /// </summary>
 public class TemplatePVEReady : TemplateBase
 {
+	public const string RES_PATH = "Prefab/UI/TemplateUI/PVEPrefab/TemplatePVEReady";
 	private const string OTHER_WINDOW_PATH = "Prefab/UI/TemplateUI/PVEPrefab/TemplatePVEOtherWindow";
 	private const string BASE_ARRAYCARD_PATH = "Prefab/UI/TemplateUI/TypeCardUI/TemplateBaseArrayCard";
 	private const string REWARD_ITEM_PATH = "Prefab/UI/TemplateUI/PVEPrefab/TemplatePVEReward";
@@ -58,6 +59,17 @@ public class TemplatePVEReady : TemplateBase
 
 	public TemplatePVEReady() : base(UIDefine.UI_DEPTH.TEMPLATE)
 	{
+	}
+
+	public static void Create(BattleEnterData data)
+	{
+		UnityEngine.GameObject go = Singleton<UIManager>.Instance.Popup(RES_PATH);
+		Singleton<UIManager>.Instance.Attach(UnityEngine.GameObject.Find("/UI Root"), go);
+		TemplatePVEReady ready = go.GetComponent<TemplatePVEReady>();
+		int star;
+		if (ModuleGIMainMenu.Instance.m_pveData.m_dicStageStar.TryGetValue(data.m_nID, out star))
+			ready.m_starData = new StageStarData { m_nStarNum = star };
+		ready.SetReadyInformation(data);
 	}
 
 	protected override void OnSafeAwake()
