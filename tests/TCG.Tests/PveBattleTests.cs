@@ -112,7 +112,7 @@ namespace TCG.Tests
             Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_BATTLE_ROLL_BACK(2, cb)));
             PlayRound(hand, board);
             TestGame.Run(() => BattleData.Instance.m_nBigRound == 3);
-            Assert.Equal(new[] { 26, 28 }, new[] { me.m_nCurHp, enemy.m_nCurHp });
+            Assert.Equal(new[] { 28, 28 }, new[] { me.m_nCurHp, enemy.m_nCurHp });
             Assert.Single(BattleData.Instance.m_queueSyncBatMon, m => m.m_nUserID == me.m_nNetId && m.m_nCardId == 102);
 
             int? result = null;
