@@ -290,8 +290,8 @@ public class LayoutBattlePVE : UIBase
 
 		if ((_bIsTheStoreyOpen == true) && (data.m_nUnlockLv <= Globals.Instance.m_userData.m_nLv))
 		{
-			// A preset deck of 0 opens the stage's ready panel (its play opens the deck choice). Otherwise the
-			// battle is requested at once, after the pre-story cut scene if there is one.
+			// A preset deck of 0 opens the stage's ready panel, whose play opens the deck choice.
+			// Otherwise the battle is requested at once, after the pre-story cut scene if there is one.
 			if (data.m_modeData.m_battleInfo.nPresetDeck == 0)
 			{
 				//  进入剧情
