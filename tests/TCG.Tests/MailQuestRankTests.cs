@@ -11,7 +11,7 @@ namespace TCG.Tests
     public class MailQuestRankTests
     {
         // Logs in with the tables loaded (the quest list reads ChallengeQuestConfig).
-        static void LogIn()
+        internal static void LogIn()
         {
             TestGame.LogIn();
             if (StaticData.ms_challengeQuestInfoDic.Count == 0)
@@ -23,13 +23,13 @@ namespace TCG.Tests
             }
         }
 
-        static Player Me { get { return TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID); } }
+        static GameServer.Player Me { get { return TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID); } }
 
         [Fact]
         public void MailIsWrittenClaimedAndDeleted()
         {
             TestGame.LogIn();
-            Player friend = TestGame.ms_gate.Players.SignIn("mailfriend");
+            GameServer.Player friend = TestGame.ms_gate.Players.SignIn("mailfriend");
             var to = new SocialMgr.FriendInfo { uid = friend.uid };
             Assert.Equal(0, TestGame.Confirmed(cb => MailMgr.Instance.SendMail(to, "Hi", "See you", cb)));
             Assert.Contains(friend.mails, m => m.head == "Hi" && m.message == "See you" && m.fromUid == Me.uid);
@@ -75,7 +75,7 @@ namespace TCG.Tests
         public void LadderListsPlayersByScore()
         {
             TestGame.LogIn();
-            Player me = Me;
+            GameServer.Player me = Me;
             me.stairScore = 1000;
             var ranks = Globals.Instance.m_RankMgr.RankInfos;
             try

@@ -19,7 +19,7 @@ namespace TCG.Tests
 
         static TestGame()
         {
-            // Each gate connection blocks a pool thread; the client's connect callback must not wait behind them.
+            // The servers' sessions block a pool thread each; the client's socket callbacks must not wait behind them.
             System.Threading.ThreadPool.SetMinThreads(64, 64);
             PlayerStore players = new PlayerStore("1.0.0");
             new WebApi(players, ms_httpPort, ms_gatePort).Start();
