@@ -1565,15 +1565,13 @@ public class UIManager : Singleton<UIManager>
             UIDefine.LAYOUT_TYPE.LayoutBattlePVE,
             UIDefine.LAYOUT_TYPE.LayoutArrayCard,
             UIDefine.LAYOUT_TYPE.LayoutArenaUI,
-            UIDefine.LAYOUT_TYPE.LayoutBattlePVE,
+            UIDefine.LAYOUT_TYPE.LayoutLoginMenu,
             UIDefine.LAYOUT_TYPE.LayoutQuestUI,
             UIDefine.LAYOUT_TYPE.LayoutGalUI,
             UIDefine.LAYOUT_TYPE.LayoutMailUI,
             UIDefine.LAYOUT_TYPE.LayoutShopUI,
             UIDefine.LAYOUT_TYPE.LayoutTeamBattleUI
         };
-        // DestroyUI skips types that are not cached, so the repeated entry in the list is
-        // harmless.
         DestroyUI(arrReDestroyType);
     }
     #endregion
