@@ -563,6 +563,7 @@ public class BattleRecord : MonoBehaviour
 
         EventManager.UnRegisterEvent(GameEvent.EventType.BATTLE_START_ENEMY_EMBATTLE, new System.Action<object[]>(OnBattleStartEnemyEmbattleHandle));
         EventManager.UnRegisterEvent(GameEvent.EventType.UI_BATTLEMAINUI_BATSTART_HERO_END, new System.Action<object[]>(OnUIBattlePlayRecordHrbattleHandle));
+        EventManager.UnRegisterEvent(GameEvent.EventType.BATTLE_PLAY_RECORD_HRBATTLE, new System.Action<object[]>(OnUIBattlePlayRecordHrbattleHandle));
 
         EventManager.UnRegisterEvent(GameEvent.EventType.RECORD_DELETE_HANDCARD, new System.Action<object[]>(OnDeleteHandCard));
         if (m_cHero != null)
@@ -614,6 +615,7 @@ public class BattleRecord : MonoBehaviour
 		EventManager.RegisterEvent(GameEvent.EventType.CHANGE_CARD, new System.Action<object[]>(OnBattleChangeCard));
 		EventManager.RegisterEvent(GameEvent.EventType.BATTLE_START_ENEMY_EMBATTLE, new System.Action<object[]>(OnBattleStartEnemyEmbattleHandle));
 		EventManager.RegisterEvent(GameEvent.EventType.UI_BATTLEMAINUI_BATSTART_HERO_END, new System.Action<object[]>(OnUIBattlePlayRecordHrbattleHandle));
+		EventManager.RegisterEvent(GameEvent.EventType.BATTLE_PLAY_RECORD_HRBATTLE, new System.Action<object[]>(OnUIBattlePlayRecordHrbattleHandle));
 		EventManager.RegisterEvent(GameEvent.EventType.RECORD_DELETE_HANDCARD, new System.Action<object[]>(OnDeleteHandCard));
 	}
 
@@ -2128,7 +2130,7 @@ public class BattleRecord : MonoBehaviour
 			ChangeHeroHeadStateBySel(false);
 			EventManager.SendEvent(GameEvent.EventType.UI_BATTLEMAINUI_CLOSEALLICON);
 		}
-		
+		EventManager.SendEvent(GameEvent.EventType.UI_BATTLEMAINUI_PLAY_ROUND_END2);
 	}
 	//------------------novice OpenGuide-----------end
    

@@ -985,6 +985,7 @@ public partial class NetManager : Singleton<NetManager>
                 {
                     EventManager.SendEvent(GameEvent.EventType.BATTLE_PLAY_RECORD_HRBATTLE);
                 }
+                BattleRecord.Instance.ORDER_BATTLE_LAYOUT_EVENT = !BattleRecord.Instance.ORDER_BATTLE_LAYOUT_EVENT;
             }
             else
                 EventManager.SendEvent(GameEvent.EventType.BATTLE_PLAY_RECORD_EMBATTLE);

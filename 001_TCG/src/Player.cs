@@ -121,6 +121,8 @@ public class Player : IPlayer
         }
         if (nIndex == 0)
             EventManager.SendEvent(eventType);
+        else
+            TCGTimer.Timer.AddTimeListener(() => { EventManager.SendEvent(eventType); }, 2f, TCGTimer.TimerListerType.NULL);
     }
 
     /// <summary>A card back from the board, starting at transform; with bIsToHand it joins the hand.</summary>

@@ -41,8 +41,9 @@ namespace GameServer
                     else
                     {
                         byte[] first = waiting[f.Item2].Dequeue();
-                        Frame(w, f.Item2, f.Item1 == a.uid ? f.Item3 : first);
-                        Frame(w, f.Item2, f.Item1 == a.uid ? first : f.Item3);
+                        bool aFirst = (f.Item1 == a.uid) != (f.Item2 == (int)S2C.S2C_BATTLE_LAYOUT_EVENT);
+                        Frame(w, f.Item2, aFirst ? f.Item3 : first);
+                        Frame(w, f.Item2, aFirst ? first : f.Item3);
                     }
                 }
                 else if (FIRST.Contains((S2C)f.Item2) && f.Item1 == a.uid)
