@@ -2,7 +2,8 @@
 // /record/list/Pvp/ lists them (JSON, as BattleReplayMgr reads it; /record/list/Fvf/ is empty) and
 // /record/info/Pvp/<recordName> is one battle as the replay reads it: frames of
 // [u16 length with the header][u8 S2C type][u8 index][u8 flags][i32 time][payload]. A frame both
-// sides got (start, swap, round, placements) is written for the first side, then for the second;
+// sides got (start, swap, round) is written for the first side, then for the second (the placements
+// the second side got, the first side's, go first: the replay plays the hero's placements first);
 // the events and the result once, as the first side got them.
 using System.Collections.Generic;
 using System.IO;
