@@ -2,7 +2,7 @@
 // text; Click, Type and Find reach an object by its path and raise the events NGUI would.
 // Path format: the names of the active objects from a scene root down, joined by '/', e.g.
 // "UI Root/LayoutMainMenu(Clone)/ChildShop". Where names repeat, the first active match in sibling
-// order wins. Print shows one line per active object that carries a widget or takes a touch:
+// order wins; "Name[n]" picks the n-th active sibling of that name (from 1). Print shows one line per active object that carries a widget or takes a touch:
 // "PATH: label "Text" | sprite Name | texture Name | widget | toggle on | input "abc" | slider 0.50 |
 // progress 0.50 | popup "x" | button on | click | press | drag"; "(transparent)" and "(gray)" mark
 // widgets so drawn; then the IMGUI controls (GUI/..., clicked and typed into alike). Other touches
@@ -88,14 +88,21 @@ public static class UIScreen
         return null;
     }
 
-    static GameObject Find(GameObject go, string[] names, int index)
+    static GameObject Find(GameObject go, string[] names, int index, int nth = 0)
     {
-        if (!go.activeInHierarchy || go.name != names[index]) return null;
+        string name = names[index];
+        int open = name.EndsWith("]") ? name.LastIndexOf('[') : -1;
+        if (open > 0) name = name.Substring(0, open);
+        if (!go.activeInHierarchy || go.name != name) return null;
+        if (open > 0 && nth.ToString() != names[index].Substring(open + 1).TrimEnd(']')) return null;
         if (index == names.Length - 1) return go;
         Transform t = go.transform;
+        Dictionary<string, int> seen = new Dictionary<string, int>();
         for (int i = 0; i < t.childCount; ++i)
         {
-            GameObject hit = Find(t.GetChild(i).gameObject, names, index + 1);
+            GameObject child = t.GetChild(i).gameObject;
+            if (child.activeInHierarchy) seen[child.name] = seen.TryGetValue(child.name, out int n) ? n + 1 : 1;
+            GameObject hit = Find(child, names, index + 1, child.activeInHierarchy ? seen[child.name] : 0);
             if (hit != null) return hit;
         }
         return null;
