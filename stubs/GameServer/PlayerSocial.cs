@@ -9,7 +9,7 @@ namespace GameServer
         // Uids of friends, and of the players who asked to be friends.
         public readonly List<int> friends = new List<int>();
         public readonly List<int> applies = new List<int>();
-        // 0: no guild.
-        public int guildId;
+        // 0: no guild. The guild score: what the player's guild boss fights brought in.
+        public int guildId, guildScore;
     }
 }

@@ -19,7 +19,7 @@ namespace GameServer
         public BattleServer Battle
         {
             get { return m_battle; }
-            set { m_battle = value; m_battle.OnEnd = BattleEnded; m_battle.OnEnd += PvpEnded; }
+            set { m_battle = value; m_battle.OnEnd = BattleEnded; m_battle.OnEnd += PvpEnded; m_battle.OnEnd += DuelEnded; }
         }
 
         // The highest StageNumber won: the next one is open.

@@ -12,7 +12,7 @@ namespace TCG.Tests
         const string DECKS = "UI Root/TemplateGroupChooseWindow(Clone)";
 
         // Globals and the UI root as the start builds them, with UIManager's queues emptied.
-        static UIManager FreshUI()
+        internal static UIManager FreshUI()
         {
             if (Globals.Instance == null)
             {
