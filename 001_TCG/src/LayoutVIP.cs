@@ -40,7 +40,7 @@ public class LayoutVIP : UIBase, ILayoutVIP
         m_TopUpDes.gameObject.SetActive(next != null);
         if (next != null)
         {
-            m_NextLvDes.text = string.Format(MessageManager.Instance.GetMessageInfo(2210), next.VipPoint - vip.Point, next.ID);
+            m_NextLvDes.text = string.Format(MessageManager.Instance.GetMessageInfo(2230), next.VipPoint - vip.Point, next.ID);
             m_Progress.value = (float)vip.Point / next.VipPoint;
             m_ProgressState.text = vip.Point + "/" + next.VipPoint;
         }

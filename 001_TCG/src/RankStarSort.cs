@@ -17,9 +17,17 @@ public class RankStarSort : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Stars are looked up once on first use, named Star1 to Star5.
+    /// Stars are looked up once on first use, named Star1 to Star5; the player's own stars are lit.
     /// </summary>
     public void SortStar(TCG.RankStair rankInfo)
+    {
+        SortStar(rankInfo, Globals.Instance.m_userData.m_star);
+    }
+
+    /// <summary>
+    /// Lights nStar stars (another player's, on his profile).
+    /// </summary>
+    public void SortStar(TCG.RankStair rankInfo, int nStar)
     {
         if (m_sprStar == null)
         {
@@ -37,7 +45,7 @@ public class RankStarSort : MonoBehaviour {
             if (i < rankInfo.Star && !rankInfo.IsLegend)
             {
                 m_sprStar[i].gameObject.SetActive(true);
-                if (i < Globals.Instance.m_userData.m_star)
+                if (i < nStar)
                 {
                     m_sprStar[i].spriteName = "xingxing";
                 }

@@ -844,7 +844,7 @@ public class TemplateFriendViewUI : TemplateBase
             RankStarSort _label = MGUtility.GetCompt<RankStarSort>(this.gameObject, m_gridLevelStar_PATH);
             if (_label != null)
             {
-                _label.SortStar(rankStair);
+                _label.SortStar(rankStair, nStar);
             }
         }
 

@@ -43,6 +43,7 @@ public class TemplateRankItem : TemplateBase
 				if (rankInfoModule.PlayerInfo != null)
 				{
 					var ui = TemplateFriendViewUI.Create();
+					Singleton<TCG.DataInjector>.Instance.Inject(ui.gameObject);
 					ui.ReInit(rankInfoModule.PlayerInfo, null, null);
 				}
 				else if (rankInfoModule.TypeId.Value == (int)TCG.RankInfoModule.RankType.GUILD)

@@ -1,5 +1,5 @@
 // The stand-in game server: C2S_FRIEND_INFO, by its action (NetSender.FRIEND_ACTION), the friend
-// list at login and C2S_WATCH_FRIEND.
+// list at login and C2S_WATCH_FRIEND (a player's ladder place, best arena run, heroes and guild).
 using System.Collections.Generic;
 using System.Linq;
 using tcgNetwork;
@@ -96,7 +96,11 @@ namespace GameServer
                 return ERR_UNKNOWN;
             S2C_WatchInfo info = new S2C_WatchInfo();
             info.stair = p.stair;
+            info.star = p.star;
             info.stairScore = p.stairScore;
+            info.bestWin = p.arenaBestWin;
+            // The heroes he plays: those of his decks.
+            info.heroIdList = p.decks.Values.Select(d => d.jobId).Distinct().ToList();
             Guild g;
             info.guildName = m_guilds.TryGetValue(p.guildId, out g) ? g.name : string.Empty;
             s.Send(S2C.S2C_WATCH_FRIEND, info);

@@ -1,12 +1,14 @@
+using System;
 using System.Linq;
 using GameServer;
+using UnityEngine;
 using Xunit;
 
 namespace TCG.Tests
 {
     using Player = GameServer.Player;
 
-    // Mail, quests and the ladder list, through the client's managers against the stand-in server.
+    // Mail, quests and the rank lists, through the client's managers against the stand-in server.
     [Collection("Client state")]
     public class MailQuestRankTests
     {
@@ -88,6 +90,72 @@ namespace TCG.Tests
             Assert.Equal(TestGame.ms_gate.Players.Count, rows.Count);
             Assert.Equal(me.uid, rows[0].PlayerId.Value);
             Assert.Equal(Enumerable.Range(1, rows.Count), rows.Select(r => r.Rank.Value));
+        }
+
+        [Fact]
+        public void FriendsRankListsThePlayerAndHisFriends()
+        {
+            TestGame.LogIn();
+            GameServer.Player me = Me, friend = TestGame.ms_gate.Players.SignIn("K" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            me.friends.Add(friend.uid);
+            var friends = me.friends.Append(me.uid).OrderBy(uid => uid).ToList();
+            var ranks = Globals.Instance.m_RankMgr.RankInfos;
+            try
+            {
+                Globals.Instance.m_RankMgr.NetRequireRankInfo(5);
+                TestGame.Run(() => ranks.RankInfosHandler.Value.Any(r => r.TypeId.Value == 5 && r.PlayerId.Value == friend.uid));
+            }
+            finally { me.friends.Remove(friend.uid); }
+            Assert.Equal(friends, ranks.RankInfosHandler.Value.Where(r => r.TypeId.Value == 5).Select(r => r.PlayerId.Value).OrderBy(uid => uid));
+        }
+
+        const string ROW = "UI Root/LayoutRankUI/MainWidget/Content/RankList(Clone)/Scroll View/Grid/TemplateRankPlayer(Clone)";
+        const string PROFILE = "UI Root/TemplateFriendViewUI(Clone)/MainWidget/";
+
+        // Opens the rank screen through UIManager with p at the top of the ladder, taps the first
+        // row and returns the screen with the profile it opens (logged in with the tables).
+        static string TapTopRankRow(GameServer.Player p)
+        {
+            if (GameObject.Find("/UI Root") == null)
+                new GameObject("UI Root");
+            p.stairScore = 1000000;
+            try
+            {
+                Singleton<UIManager>.Instance.OpenLayout(UIDefine.LAYOUT_TYPE.LayoutRankUI);
+                TestGame.Run(() => Globals.Instance.m_RankMgr.RankInfos.RankInfosHandler.Value.Any(r => r.TypeId.Value == 3 && r.Rank.Value == 1 && r.PlayerId.Value == p.uid));
+                TestGame.Run(() => UIScreen.Print().Contains(ROW + ": click"));
+                Assert.True(UIScreen.Click(ROW));
+                TestGame.Run(() => UIScreen.Find(PROFILE + "PlayerName") != null);
+                return UIScreen.Print();
+            }
+            finally
+            {
+                p.stairScore = 0;
+                Singleton<UIManager>.Instance.DestroyUI(UIDefine.LAYOUT_TYPE.LayoutRankUI);
+                GameObject profile = UIScreen.Find("UI Root/TemplateFriendViewUI(Clone)");
+                if (profile != null)
+                    UnityEngine.Object.DestroyImmediate(profile);
+            }
+        }
+
+        [Fact]
+        public void RankRowOpensThePlayersProfile()
+        {
+            LogIn();
+            string screen = TapTopRankRow(Me);
+            Assert.Contains(PROFILE + "PlayerName: label", screen);
+            // The player's own profile offers no guild or friend action.
+            Assert.DoesNotContain(PROFILE + "GuildTransferMasterButton", screen);
+            Assert.DoesNotContain(PROFILE + "AddFriendButton", screen);
+        }
+
+        [Fact]
+        public void ProfileOfAnotherPlayerOffersToAddHim()
+        {
+            LogIn();
+            GameServer.Player other = TestGame.ms_gate.Players.SignIn("R" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            other.name = other.userId;
+            Assert.Contains(PROFILE + "AddFriendButton/Label: label \"Add friend\"", TapTopRankRow(other));
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using GameServer;
+using UnityEngine;
 using Xunit;
 
 namespace TCG.Tests
@@ -54,6 +55,79 @@ namespace TCG.Tests
             NetSender.Instance.C2S_FRIEND_INFO_DeleteFriend(other.uid);
             TestGame.Run(() => social.GetFriend(other.uid) == null);
             Assert.DoesNotContain(me.uid, other.friends);
+        }
+        const string ROW = "UI Root/LayoutFriend/MainWidget/FriendScrollView/FriendTable/FriendInfoGrid/TemplateFriendInfoUI(Clone)/";
+
+        // Opens the friends screen through UIManager, the player's one friend an offline player
+        // (set up by setup), and runs run on it before it is closed.
+        static void OnFriendsScreen(Action<GameServer.Player> setup, Action run)
+        {
+            MailQuestRankTests.LogIn();
+            if (GameObject.Find("/UI Root") == null)
+                new GameObject("UI Root");
+            GameServer.Player me = TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID);
+            GameServer.Player friend = TestGame.ms_gate.Players.SignIn("F" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            friend.name = friend.userId;
+            setup(friend);
+            me.friends.Clear();
+            me.friends.Add(friend.uid);
+            try
+            {
+                // The login's friend list brings him.
+                TestGame.LogIn();
+                Singleton<UIManager>.Instance.OpenLayout(UIDefine.LAYOUT_TYPE.LayoutFriend);
+                TestGame.Run(() => UIScreen.Print().Contains(ROW + "PlayerName: label \"" + friend.name + "\""));
+                run();
+            }
+            finally
+            {
+                me.friends.Clear();
+                Singleton<UIManager>.Instance.DestroyUI(UIDefine.LAYOUT_TYPE.LayoutFriend);
+                GameObject profile = UIScreen.Find("UI Root/TemplateFriendViewUI(Clone)");
+                if (profile != null)
+                    UnityEngine.Object.DestroyImmediate(profile);
+            }
+        }
+
+        [Fact]
+        public void FriendRowShowsHisStatus()
+        {
+            OnFriendsScreen(friend => { }, () => Assert.Contains(ROW + "PlayerState: label \"Offline\"", UIScreen.Print()));
+        }
+
+        [Fact]
+        public void FriendRowShowsItsOwnButtonsOnly()
+        {
+            OnFriendsScreen(friend => { }, () =>
+            {
+                string screen = UIScreen.Print();
+                Assert.Contains(ROW + "ViewBtn/Label: label \"Profile\"", screen);
+                Assert.DoesNotContain(ROW + "YesBtn", screen);
+                Assert.DoesNotContain(ROW + "FramWidget/Label", screen);
+            });
+        }
+
+        [Fact]
+        public void FriendProfileShowsHisStarsBestRunAndHeroes()
+        {
+            OnFriendsScreen(friend =>
+            {
+                friend.star = 2;
+                friend.arenaBestWin = 4;
+                friend.decks[1] = new tcgNetwork.GroupCardInfo { cardIndex = 1, name = "mine", jobId = 1 };
+            }, () =>
+            {
+                const string PROFILE = "UI Root/TemplateFriendViewUI(Clone)/MainWidget/";
+                // The lit stars are his, not the player's.
+                Globals.Instance.m_userData.m_star = 0;
+                Assert.True(UIScreen.Click(ROW + "ViewBtn"));
+                TestGame.Run(() => UIScreen.Print().Contains(PROFILE + "ArenaWidget/ArenaNum: label \"4\""));
+                string screen = UIScreen.Print();
+                Assert.Contains(PROFILE + "RankWidget/Grid/Star2: sprite xingxing", screen);
+                Assert.Contains(PROFILE + "RankWidget/Grid/Star3: sprite xingdi", screen);
+                Assert.Contains(PROFILE + "ArenaWidget/ArenaNum: label \"4\"", screen);
+                Assert.DoesNotContain(PROFILE + "UseHeroWidget/Hero1: texture - (transparent)", screen);
+            });
         }
     }
 }
