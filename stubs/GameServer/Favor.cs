@@ -1,8 +1,10 @@
 // The stand-in game server: heroines (affection). A new player has the heroines whose HeroConfig
 // row needs no stage (UnlockStage 0) at level 1, and three random action cards (FavorActionConfig)
 // in hand. Playing a card on a heroine (C2S_FAVOR_INFO action 1) costs its gold, raises her
-// affection by its Favor, gives its reward and uses the card up; action 2 deals a new random card
-// into a slot, three times a day.
+// affection by its Favor, gives its reward and uses the card up; her affection reaching the Exp of
+// her next FavorHeroConfig row raises her to that level, with the row's rewards. Action 2 deals a
+// new random card into a slot, three times a day. A won stage unlocks the heroines whose row names
+// it (UnlockStage).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -34,6 +36,14 @@ namespace GameServer
             p.favorExp = p.favorLv.Keys.ToDictionary(id => id, id => 0);
             for (int slot = 0; slot < HAND_SIZE; slot++)
                 Deal(p, slot);
+        }
+
+        // The heroines whose unlock stage this is join at level 1.
+        static void UnlockHeroines(Player p, int stageId)
+        {
+            foreach (int id in ServerData.Rows("HeroConfig").Where(r => ServerData.Int(r, "UnlockStage") == stageId).Select(r => ServerData.Int(r, "ID")))
+                if (p.favorLv.TryAdd(id, 1))
+                    p.favorExp[id] = 0;
         }
 
         static void Deal(Player p, int slot)
@@ -93,8 +103,15 @@ namespace GameServer
                     return ERR_NOT_ENOUGH;
                 p.favorExp[req.heroId] += ServerData.Int(action.Value, "Favor");
                 p.actionCards.Remove(req.cardIdx);
+                List<KeyValuePair<int, int>> levels = new List<KeyValuePair<int, int>>();
+                foreach (JsonElement row in ServerData.Rows("FavorHeroConfig").Where(r => ServerData.Int(r, "ID") == req.heroId).OrderBy(r => ServerData.Int(r, "Lv")))
+                    if (ServerData.Int(row, "Lv") > p.favorLv[req.heroId] && ServerData.Int(row, "Exp") <= p.favorExp[req.heroId])
+                    {
+                        p.favorLv[req.heroId] = ServerData.Int(row, "Lv");
+                        levels.AddRange(Rewards(row, "RewardId", "RewardNum", 3));
+                    }
                 Give(s, new[] { new KeyValuePair<int, int>(ID_GOLD, -ServerData.Int(action.Value, "Cost")),
-                    new KeyValuePair<int, int>(ServerData.Int(action.Value, "RewardId"), ServerData.Int(action.Value, "RewardNum")) }.Where(r => r.Key != 0));
+                    new KeyValuePair<int, int>(ServerData.Int(action.Value, "RewardId"), ServerData.Int(action.Value, "RewardNum")) }.Where(r => r.Key != 0).Concat(levels));
             }
             s.Send(S2C.S2C_FAVOR_INFO, FavorInfo(p));
             return 0;

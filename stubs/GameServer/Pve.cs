@@ -1,8 +1,9 @@
 // The stand-in game server: PvE stages. C2S_START_PVE opens a battle room against the stage's deck
-// (BattleConfig.BossDeck) and sends its address; a win stores the stars and gives the stage's drops
-// (its StageRewardConfig rows, one of each item), which C2S_BALANCE sends. C2S_SWEEP gives a won
-// stage's drops again; C2S_STAGE_REWARD gives a won stage's award once (BattleEntryConfig
-// Reward1/2). Goods: 1 gold, 2 diamonds, else an item. The progress is pushed at login and after each.
+// (BattleConfig.BossDeck) and sends its address; a win stores the stars, unlocks the heroines of
+// the stage and gives its drops (its StageRewardConfig rows, one of each item), which C2S_BALANCE
+// sends with the heroines. C2S_SWEEP gives a won stage's drops again; C2S_STAGE_REWARD gives a won
+// stage's award once (BattleEntryConfig Reward1/2). Goods: 1 gold, 2 diamonds, else an item. The
+// progress is pushed at login and after each.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
@@ -97,6 +98,7 @@ namespace GameServer
                 int had;
                 p.stageStars.TryGetValue(room.StageId, out had);
                 p.stageStars[room.StageId] = System.Math.Max(had, star);
+                UnlockHeroines(p, room.StageId);
                 p.pveReward.rewards = Drops(p, room.StageId);
                 p.pveReward.gold = p.pveReward.rewards.Where(a => a.key == (int)GameDefine.SpecialIconType.GOLD).Sum(a => a.value);
             }
@@ -148,6 +150,7 @@ namespace GameServer
             {
                 s.Send(S2C.S2C_STAGE_BATTLE_END_REWARD, reward);
                 PushGains(s, reward.rewards);
+                PushFavor(s);
             }
             return NO_CONFIRM;
         }

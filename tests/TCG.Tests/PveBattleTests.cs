@@ -5,7 +5,8 @@ using Xunit;
 namespace TCG.Tests
 {
     // J16 and J19: a PvE stage battle as the client plays it against the stand-in gate and battle
-    // server: the start through the gate and the battle socket, the mulligan, the rounds, the result.
+    // server: the start through the gate and the battle socket, the mulligan, the rounds, the result;
+    // a heroine's unlock stage won.
     [Collection("Client state")]
     public class PveBattleTests : System.IDisposable
     {
@@ -15,10 +16,10 @@ namespace TCG.Tests
             UnityEngine.Object.DestroyImmediate(UnityEngine.GameObject.Find("BattleMain"));
         }
 
-        const int STAGE = 20101;
+        const int STAGE = 20101, HEROINE_STAGE = 1002;
 
-        // Logs in with a deck of these cards (id, count), starts the first stage, keeps the hand.
-        static void StartStage(params int[] cards)
+        // Logs in with a deck of these cards (id, count), starts the stage, keeps the hand.
+        static void StartStage(int stage, params int[] cards)
         {
             TestGame.LogIn();
             GameServer.Player p = TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID);
@@ -27,9 +28,9 @@ namespace TCG.Tests
             p.decks[1] = deck;
             BattleData.Instance.ReInit();
             NetManager.Instance.CloseBattleSer();
-            NetSender.Instance.CS_ReqPVE(1, STAGE);
+            NetSender.Instance.CS_ReqPVE(1, stage);
             TestGame.Run(() => BattleData.Instance.m_battleStatus == GameDefine.BATTLE_STATUS.BAT_STA_INTO);
-            Assert.Equal(STAGE, BattleData.Instance.m_enemyData.m_nNetId);
+            Assert.Equal(stage, BattleData.Instance.m_enemyData.m_nNetId);
             Assert.Equal(4, BattleData.Instance.m_heroData.m_listHandCards.Count);
             Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.CS_ReqChangeCard(new List<CardDataVo>(), cb)));
             TestGame.Run(() => BattleData.Instance.m_nBigRound == 1);
@@ -59,10 +60,9 @@ namespace TCG.Tests
             NetSender.Instance.CS_ReqPlayEnd(round);
         }
 
-        [Fact]
-        public void StageBattleIsWonRewardedAndSwept()
+        // Plays rounds until the battle ends; its result.
+        static int? PlayToTheEnd()
         {
-            StartStage(101, 10, 102, 10);
             int? result = null;
             System.Action<object[]> onEnd = args => result = (int)args[0];
             EventManager.RegisterEvent(GameEvent.EventType.BATTLE_BAT_END, onEnd);
@@ -74,7 +74,14 @@ namespace TCG.Tests
                 TestGame.Run(() => result != null || BattleData.Instance.m_nBigRound > round);
             }
             EventManager.UnRegisterEvent(GameEvent.EventType.BATTLE_BAT_END, onEnd);
-            Assert.Equal(1, result);
+            return result;
+        }
+
+        [Fact]
+        public void StageBattleIsWonRewardedAndSwept()
+        {
+            StartStage(STAGE, 101, 10, 102, 10);
+            Assert.Equal(1, PlayToTheEnd());
 
             // The stage's drop (a Bandit Token), the stage won and the next one open, its award once.
             NetSender.Instance.CS_BALANCE();
@@ -95,9 +102,25 @@ namespace TCG.Tests
         }
 
         [Fact]
+        public void HeroineStageWonUnlocksHerForActionCards()
+        {
+            TutorialTests.LoadTables();
+            StartStage(HEROINE_STAGE, 101, 10, 102, 10);
+            FavorData favor = Globals.Instance.m_favorInfo;
+            Assert.DoesNotContain(2, favor.AllHeroId);
+            Assert.Equal(1, PlayToTheEnd());
+
+            // Morgana's HeroConfig row names the stage: the result's balance brings her, and she takes a card.
+            NetSender.Instance.CS_BALANCE();
+            TestGame.Run(() => favor.AllHeroId.Contains(2));
+            Assert.Contains(2, favor.AllHeroId);
+            Assert.Equal(0, TestGame.Confirmed(cb => favor.UseActionCardWithIdx(favor.ActionCards[0].CardIdx, 2, cb)));
+        }
+
+        [Fact]
         public void RoundsOfPlayThenSurrender()
         {
-            StartStage(102, 20);
+            StartStage(STAGE, 102, 20);
             CliBatPlayerData me = BattleData.Instance.m_heroData, enemy = BattleData.Instance.m_enemyData;
             var hand = new List<CardDataVo>(me.m_listHandCards);
             var board = new HashSet<int>();
