@@ -62,6 +62,8 @@ public class TeachManager : Singleton<TeachManager>
     private readonly Dictionary<MAIN_STATE_TYPE, object[]> m_dicMainState = new Dictionary<MAIN_STATE_TYPE, object[]>();
     private readonly Dictionary<BATTLE_STATE_TYPE, object[]> m_dicBattleState = new Dictionary<BATTLE_STATE_TYPE, object[]>();
 
+    private const string TALK_UI_PATH = "Prefab/UI/TemplateUI/TalkUI/TemplateTalkUI";
+
     private MainTeachInfo m_curMainTeach = null;
     private MainTeachInfo m_guideStep = null;
     private GameObject m_objGuide = null;
@@ -112,7 +114,8 @@ public class TeachManager : Singleton<TeachManager>
     /// <summary>
     /// Teaching of a main group: with nID -1, whether any main step is current; with
     /// bIsCurrent, whether group nID is the current one; otherwise whether group nID is still
-    /// unfinished (a group the tutorial tables don't hold has nothing to teach). Teaching of a
+    /// unfinished (a group the tutorial tables don't hold, or one for the other player type, has
+    /// nothing to teach). Teaching of a
     /// battle: the same, with battle IDs.
     /// </summary>
     public bool IsHaveTeach(TEACH_TYPE type, int nID = -1, bool bIsCurrent = true)
@@ -123,7 +126,8 @@ public class TeachManager : Singleton<TeachManager>
                 return m_curMainTeach != null;
             if (bIsCurrent)
                 return m_curMainTeach != null && m_curMainTeach.m_nGroupID == nID;
-            return TeachGroupInfo.DicMainTeachGroup.ContainsKey(nID) && !m_setMainComplete.Contains(nID);
+            TeachGroupInfo groupInfo = null;
+            return TeachGroupInfo.DicMainTeachGroup.TryGetValue(nID, out groupInfo) && IsForPlayer(groupInfo) && !m_setMainComplete.Contains(nID);
         }
 
         if (nID == -1)
@@ -204,9 +208,12 @@ public class TeachManager : Singleton<TeachManager>
     }
 
     /// <summary>
-    /// A step with IsMask darkens the screen (UIGuideMask) but for its target, the UI object at the
-    /// path GuideTargetParam, once that is shown; a click there reports ON_TARGET_UI_CLICK and goes
-    /// on to the target. The mask goes when the step does.
+    /// Shows the current step as its guide type says. A talk (SIMPLE_TALK, COMPLEX_TALK,
+    /// CONTENT_WINDOWS) pops its text up in a talk bubble (TemplateTalkUI), whose tap reports
+    /// ON_TARGET_UI_CLICK. A guide on a target (ARROW_TIPS, ARROW, LIGHT, HIGHTLIGHT) waits for the
+    /// UI object at the path GuideTargetParam to show; with IsMask the screen darkens (UIGuideMask)
+    /// but for it, and a click there reports ON_TARGET_UI_CLICK and goes on to the target; its text
+    /// shows but for ARROW. Other types show nothing. The guide goes when the step does.
     /// </summary>
     private void ShowGuide()
     {
@@ -216,12 +223,27 @@ public class TeachManager : Singleton<TeachManager>
         if (m_objGuide != null)
             GameObject.Destroy(m_objGuide);
         m_guideStep = step;
-        GameObject objTarget = step != null && step.m_bIsMask ? GameObject.Find(step.m_strTargetParam) : null;
-        if (objTarget == null || !objTarget.activeInHierarchy)
+        MainTeachInfo.GUIDE_TYPE type = step == null ? MainTeachInfo.GUIDE_TYPE.NONE : step.m_guideType;
+        bool bTalk = type == MainTeachInfo.GUIDE_TYPE.SIMPLE_TALK || type == MainTeachInfo.GUIDE_TYPE.COMPLEX_TALK || type == MainTeachInfo.GUIDE_TYPE.CONTENT_WINDOWS;
+        bool bOnTarget = type == MainTeachInfo.GUIDE_TYPE.ARROW_TIPS || type == MainTeachInfo.GUIDE_TYPE.ARROW
+            || type == MainTeachInfo.GUIDE_TYPE.LIGHT || type == MainTeachInfo.GUIDE_TYPE.HIGHTLIGHT;
+        GameObject objTarget = bOnTarget ? GameObject.Find(step.m_strTargetParam) : null;
+        if (!bTalk && (objTarget == null || !objTarget.activeInHierarchy))
             return;
         m_objGuide = NGUITools.AddChild(GameObject.Find("UI Root"));
         m_objGuide.name = "TeachGuide";
         m_objGuide.AddComponent<UIPanel>().depth = (int)UIDefine.UI_DEPTH.TEACH;
+        if (bTalk)
+        {
+            GameObject objTalk = NGUITools.AddChild(m_objGuide, Singleton<GameDataManager>.Instance.LoadObject<GameObject>(TALK_UI_PATH));
+            objTalk.GetComponent<TemplateTalkUI>().SetTalkText(step.m_strContent, 0, -1);
+            UIEventListener.Get(objTalk).onClick = go => EventManager.SendEvent(GameEvent.EventType.TEACH_UPDATE_MAIN_STATE_DATA, MAIN_STATE_TYPE.ON_TARGET_UI_CLICK);
+            return;
+        }
+        if (type != MainTeachInfo.GUIDE_TYPE.ARROW)
+            NGUITools.AddWidget<UILabel>(m_objGuide, 2).text = step.m_strContent;
+        if (!step.m_bIsMask)
+            return;
         UIGuideMask mask = NGUITools.AddWidget<UIGuideMask>(m_objGuide, 0);
         mask.width = Screen.width;
         mask.height = Screen.height;
@@ -231,7 +253,6 @@ public class TeachManager : Singleton<TeachManager>
             EventManager.SendEvent(GameEvent.EventType.TEACH_UPDATE_MAIN_STATE_DATA, MAIN_STATE_TYPE.ON_TARGET_UI_CLICK);
             UICamera.Notify(objTarget, "OnClick", null);
         });
-        NGUITools.AddWidget<UILabel>(m_objGuide, 2).text = step.m_strContent;
     }
 
     private MainTeachInfo NextStep(MainTeachInfo step)
@@ -257,7 +278,6 @@ public class TeachManager : Singleton<TeachManager>
         m_curMainTeach = null;
         m_dicMainState.Clear();
 
-        string strHand = Globals.Instance.m_userData.GetCommonPair(UserData.COMMON_PAIR_KEY.PLAYER_NEW_HAND_STATE);
         List<int> listGroup = new List<int>(TeachGroupInfo.DicMainTeachGroup.Keys);
         listGroup.Sort();
         for (int i = 0; i < listGroup.Count; i++)
@@ -265,9 +285,7 @@ public class TeachManager : Singleton<TeachManager>
             TeachGroupInfo groupInfo = TeachGroupInfo.DicMainTeachGroup[listGroup[i]];
             if (m_setMainComplete.Contains(groupInfo.m_nGroupID) || m_setMainCancel.Contains(groupInfo.m_nGroupID))
                 continue;
-            if (groupInfo.m_playerType == MainTeachInfo.PLAYER_TYPE.NEW_PLAYER && strHand != "1")
-                continue;
-            if (groupInfo.m_playerType == MainTeachInfo.PLAYER_TYPE.OLD_PLAYER && strHand != "0")
+            if (!IsForPlayer(groupInfo))
                 continue;
 
             foreach (MainTeachInfo info in groupInfo.m_dicMainTeach.Values)
@@ -278,6 +296,17 @@ public class TeachManager : Singleton<TeachManager>
             if (m_curMainTeach != null)
                 return;
         }
+    }
+
+    /// <summary>
+    /// A group for new players (its row's PlayerType) applies once the player chose 新手 ("1"),
+    /// one for old players once he chose 老手 ("0"), any other to all.
+    /// </summary>
+    private bool IsForPlayer(TeachGroupInfo groupInfo)
+    {
+        string strHand = Globals.Instance.m_userData.GetCommonPair(UserData.COMMON_PAIR_KEY.PLAYER_NEW_HAND_STATE);
+        return !(groupInfo.m_playerType == MainTeachInfo.PLAYER_TYPE.NEW_PLAYER && strHand != "1")
+            && !(groupInfo.m_playerType == MainTeachInfo.PLAYER_TYPE.OLD_PLAYER && strHand != "0");
     }
     #endregion
 
