@@ -13,6 +13,7 @@ using UnityEngine;
 //   type PATH TEXT     type TEXT into the input at PATH
 //   drag FROM TO       drag the object at path FROM onto the object at path TO
 //   wait SECONDS       let the client run for that long
+//   pause, resume      put the application in the background and back (OnApplicationPause)
 //   quit               end
 // Later scenes are built by the client's own SceneManager; the restart's load of "SceneStartup"
 // builds the startup scene again, as its scene file would.
@@ -115,6 +116,11 @@ public static class Program
             }
             return "nothing at " + rest;
         }
-        return "commands: show, click PATH, type PATH TEXT, drag FROM TO, wait SECONDS, quit";
+        if (command == "pause" || command == "resume")
+        {
+            Engine.ApplicationPause(command == "pause");
+            return command == "pause" ? "paused" : "resumed";
+        }
+        return "commands: show, click PATH, type PATH TEXT, drag FROM TO, wait SECONDS, pause, resume, quit";
     }
 }

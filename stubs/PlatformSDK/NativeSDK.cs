@@ -2,6 +2,7 @@
 // name): it answers the way the device would, through UnitySendMessage to the receiver object's
 // callback method, with "type,step[,payload]" messages.
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace PlatformSDK
@@ -15,6 +16,8 @@ namespace PlatformSDK
         // The local player signed in; its id comes from TCG_LOCAL_USER (default "local").
         static readonly string UserId = Environment.GetEnvironmentVariable("TCG_LOCAL_USER") ?? "local";
         static string LoginParam = string.Empty;
+        // The ids of the notifications scheduled.
+        static readonly HashSet<string> s_notifications = new HashSet<string>();
 
         public static object Call(string method, object[] args)
         {
@@ -37,6 +40,15 @@ namespace PlatformSDK
                 case "FaceBookUnBind": Send(SDK37, "FacebookUnBindFail", "no facebook account"); return null;
                 case "FBLogin": Send(SDK37, "FacebookLoginFail", "no facebook account"); return null;
                 case "GGLogin": Send(SDK37, "GGLoginFail", "no google account"); return null;
+                // Local notifications: one per id, shown after its delay unless cancelled.
+                case "SendNotification":
+                    s_notifications.Add((string)args[0]);
+                    Debug.Log("Notification " + args[0] + " scheduled in " + args[1] + "s: " + args[2] + " | " + args[3]);
+                    return null;
+                case "CancelAllNotifications":
+                    Debug.Log("Notifications cancelled: " + (s_notifications.Count == 0 ? "none" : string.Join(", ", s_notifications)));
+                    s_notifications.Clear();
+                    return null;
                 default: return null;   // share, reports and prices: nothing to answer
             }
         }

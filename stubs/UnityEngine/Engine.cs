@@ -182,6 +182,17 @@ namespace UnityEngine
             }
         }
 
+        // The application going to the background (true) or coming back (false), as the host
+        // reports it: OnApplicationPause(pause) on every active script that has it, as Unity sends it.
+        public static void ApplicationPause(bool pause)
+        {
+            foreach (MonoBehaviour mb in s_Behaviours.ToArray())
+            {
+                MethodInfo m = FindMethod(mb.GetType(), "OnApplicationPause", 1);
+                if (m != null && !mb.m_Destroyed && mb.isActiveAndEnabled) Call(mb, m, new object[] { pause });
+            }
+        }
+
         static void RunStarts()
         {
             foreach (MonoBehaviour mb in s_Behaviours.ToArray())

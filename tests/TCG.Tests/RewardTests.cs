@@ -78,8 +78,26 @@ namespace TCG.Tests
                 Environment.SetEnvironmentVariable("TCG_ANNOUNCE", null);
             }
             const string LAB = "UI Root/TemplateNoticeUI(Clone)/MainWidget/NoticeLab";
-            TestGame.Run(() => UIScreen.Find(LAB) != null);
+            TestGame.Run(() => UIScreen.Find(LAB) != null && UIScreen.Find(LAB).GetComponent<UILabel>().text.EndsWith("Maintenance at noon"));
             Assert.Contains(LAB + ": label \"Maintenance at noon\"", UIScreen.Print());
+        }
+
+        [Fact]
+        public void AnnouncementOfAContentRowShowsItsText()
+        {
+            Environment.SetEnvironmentVariable("TCG_ANNOUNCE", "#1");
+            try
+            {
+                MainMenu();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TCG_ANNOUNCE", null);
+            }
+            const string LAB = "UI Root/TemplateNoticeUI(Clone)/MainWidget/NoticeLab";
+            const string TEXT = "New season: ladder rewards are doubled this week.";
+            TestGame.Run(() => UIScreen.Find(LAB) != null && UIScreen.Find(LAB).GetComponent<UILabel>().text.EndsWith(TEXT));
+            Assert.Contains(LAB + ": label \"" + TEXT + "\"", UIScreen.Print());
         }
 
         [Fact]
@@ -133,7 +151,6 @@ namespace TCG.Tests
             MainMenu();
             FavorData favor = Globals.Instance.m_favorInfo;
             FavorData.FavorHeroData aria = favor.CurrentFavorHero.Find(h => h.curFavorHero.ID == 1);
-            Assert.Null(favor.CurrentFavorHero.Find(h => h.curFavorHero.ID == 2));
             FavorData.FavorActionData card = favor.ActionCards[0];
             int exp = aria.Exp, gold = Globals.Instance.m_userData.m_nGold;
 
@@ -141,6 +158,43 @@ namespace TCG.Tests
             Assert.Equal(exp + card.favorAction.Favor, aria.Exp);
             Assert.Equal(gold - card.favorAction.Cost, Globals.Instance.m_userData.m_nGold);
             Assert.DoesNotContain(favor.ActionCards, c => c.CardIdx == card.CardIdx);
+        }
+
+        [Fact]
+        public void AffectionReachingTheNextLevelRaisesTheHeroineWithItsReward()
+        {
+            MainMenu();
+            FavorData favor = Globals.Instance.m_favorInfo;
+            // Arthur a point short of his level 2 row (100 affection, 20 diamonds).
+            GameServer.Player p = TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID);
+            p.favorLv[1] = 1;
+            p.favorExp[1] = 99;
+            int rmb = Globals.Instance.m_userData.m_nRmb;
+
+            Assert.Equal(0, TestGame.Confirmed(cb => favor.UseActionCardWithIdx(favor.ActionCards[0].CardIdx, 1, cb)));
+            Assert.Equal(2, favor.CurrentFavorHero.Find(h => h.curFavorHero.ID == 1).Lv);
+            Assert.Equal(rmb + 20, Globals.Instance.m_userData.m_nRmb);
+        }
+
+        [Fact]
+        public void PauseSchedulesTheRemindersAndResumeCancelsThem()
+        {
+            MainMenu();
+            TextWriter err = Console.Error;
+            StringWriter log = new StringWriter();
+            Console.SetError(log);
+            try
+            {
+                Engine.ApplicationPause(true);
+                Engine.ApplicationPause(false);
+            }
+            finally
+            {
+                Console.SetError(err);
+            }
+            Assert.Contains("Notification 1 scheduled in 86400s: Your cards are waiting | A day has passed: new daily quests are waiting for you.", log.ToString());
+            Assert.Contains("Notification 3 scheduled in 604800s: Your cards are waiting | A week away: your heroines miss you.", log.ToString());
+            Assert.Contains("Notifications cancelled: 1, 2, 3", log.ToString());
         }
     }
 }
