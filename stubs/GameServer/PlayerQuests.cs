@@ -1,5 +1,5 @@
 // The stand-in game server: a player's quests (the part of Player that Quests.cs serves) and his
-// place on the ladder (Ranks.cs reads it; PvP changes it).
+// place on the ladder (Ranks.cs reads it; PvP changes it) and his last season's.
 using System.Collections.Generic;
 using tcgNetwork;
 
@@ -13,5 +13,9 @@ namespace GameServer
         public int flushNum, mainQuestDone;
         // The ladder place (a StairConfig ID; the lowest is GlobalConfig STAIR_MINI_LEVEL's) and score.
         public int stair = 1, star, stairScore;
+        // The season he was last seen in (Pvp.cs) and his place when his last season ended, with
+        // whether he has yet to see its review.
+        public int season, lastStair, lastStairScore;
+        public bool seasonReview;
     }
 }

@@ -2,7 +2,9 @@
 // next player online who asks is paired with him in a PvP room, and both get its address.
 // C2S_STOP_PVP leaves the queue (or the arena's). The result moves the winner's stars up and the
 // loser's down by the StairConfig row of his stair (AddStar, LostStar, Star: the stars a stair holds)
-// and pushes S2C_STAIR_INFO to both.
+// and pushes S2C_STAIR_INFO to both. Seasons last data.json's season "seconds", one after another
+// from the Unix epoch: a player's place when his season ended is his last season's, which
+// S2C_STAIR_INFO carries (oldStair, oldStairScore) until C2S_SEASON_WATCH says he saw its review.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
@@ -22,6 +24,7 @@ namespace GameServer
         [LoginPush]
         void PushStair(Session s)
         {
+            EndSeason(s.Player);
             s.Send(S2C.S2C_STAIR_INFO, Stair(s.Player));
         }
 
@@ -31,7 +34,32 @@ namespace GameServer
             info.stair = System.Math.Max(p.stair, MinStair());
             info.star = p.star;
             info.stairScore = p.stairScore;
+            if (p.seasonReview)
+            {
+                info.oldStair = p.lastStair;
+                info.oldStairScore = p.lastStairScore;
+            }
             return info;
+        }
+
+        // A season that ended since the player was last seen leaves his place as his last season's.
+        static void EndSeason(Player p)
+        {
+            int season = PlayerStore.Now() / ServerData.Int(ServerData.Data.GetProperty("season"), "seconds");
+            if (p.season != 0 && p.season != season)
+            {
+                p.lastStair = System.Math.Max(p.stair, MinStair());
+                p.lastStairScore = p.stairScore;
+                p.seasonReview = true;
+            }
+            p.season = season;
+        }
+
+        [Request(C2S.C2S_SEASON_WATCH)]
+        int SeasonWatch(Session s, byte[] payload)
+        {
+            s.Player.seasonReview = false;
+            return 0;
         }
 
         // GlobalConfig STAIR_MINI_LEVEL: the lowest stair (a stored 0).
@@ -99,6 +127,7 @@ namespace GameServer
                 foreach (BattleServer.Side side in room.Sides)
                 {
                     Player p = m_players.ByUid(side.uid);
+                    EndSeason(p);
                     p.stair = System.Math.Max(p.stair, MinStair());
                     JsonElement row = ServerData.Row("StairConfig", p.stair).Value;
                     p.star += room.Winner == p.uid ? ServerData.Int(row, "AddStar") : -ServerData.Int(row, "LostStar");
