@@ -12,7 +12,6 @@ public class TemplateChoseArenaCardGroup : TemplateBase
 
     private UIGrid m_cardGrid;
     private int m_nGroupIndex;
-    private Action m_onLaidOut;
 
     public TemplateChoseArenaCardGroup()
         : base(UIDefine.UI_DEPTH.TEMPLATE)
@@ -28,7 +27,6 @@ public class TemplateChoseArenaCardGroup : TemplateBase
     public void SetCardAtt(int[] arrCardId, int nGroupIndex, Action onLaidOut)
     {
         m_nGroupIndex = nGroupIndex;
-        m_onLaidOut = onLaidOut;
 
         for (int i = 0; i < arrCardId.Length; i++)
         {
@@ -40,18 +38,19 @@ public class TemplateChoseArenaCardGroup : TemplateBase
             MGUtility.GetObj(cardObj, "Back").SetActive(true);
         }
         m_cardGrid.Reposition();
-        StartCoroutine(WaitLaidOut());
+        StartCoroutine(WaitLaidOut(onLaidOut));
     }
 
     /// <summary>
-    /// The grid lays the cards out on the next frame.
+    /// The grid lays the cards out on the next frame. Each call keeps its own callback, so a later
+    /// call without one (the card group refresh in the same frame) does not drop it.
     /// </summary>
-    private System.Collections.IEnumerator WaitLaidOut()
+    private System.Collections.IEnumerator WaitLaidOut(Action onLaidOut)
     {
         yield return null;
-        if (m_onLaidOut != null)
+        if (onLaidOut != null)
         {
-            m_onLaidOut();
+            onLaidOut();
         }
     }
 
