@@ -5,9 +5,8 @@ using UnityEngine;
 
 /// <summary>
 /// The replay list: the battles the player was challenged in first, then the ladder battles, each
-/// a BattleReplayItem that plays its replay. The lists are fetched from the record host once; a
-/// return from a replay shows the list already held. A deck button of an entry opens that side's
-/// deck.
+/// a BattleReplayItem that plays its replay. The lists are fetched from the record host each time
+/// the list opens (a return from a replay too). A deck button of an entry opens that side's deck.
 /// </summary>
 public class LayoutDeckStore : UIBase
 {
@@ -29,14 +28,7 @@ public class LayoutDeckStore : UIBase
 
     protected override void OnSafeStart()
     {
-        if (Globals.Instance.m_BattleReplayMgr.HasListInitialized)
-        {
-            ShowReplayList();
-        }
-        else
-        {
-            StartCoroutine(LoadReplayList());
-        }
+        StartCoroutine(LoadReplayList());
     }
 
     /// <summary>
