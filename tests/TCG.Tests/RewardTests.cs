@@ -20,7 +20,7 @@ namespace TCG.Tests
         }
 
         // Logs in and lets the client reach the main menu as the program does.
-        static void MainMenu()
+        internal static void MainMenu()
         {
             if (!ms_loaded)
             {
