@@ -37,6 +37,7 @@ public class BaseCard : MonoBehaviour
     public Vector3 m_vecRestoreRot;
 
     private int m_nRenderqueueOffset = 0;
+    private int m_nSelIndex = -1;           // 开局展示的位置(换牌标记)
 
     /// <summary>
     /// The hand card picked for placing: clicked, then a position of the board (BattleGrid) takes it.
@@ -52,9 +53,18 @@ public class BaseCard : MonoBehaviour
             gameObject.name = "Card" + cardData.m_nCardIndex + " " + cardData.m_cardInfo.strName;
     }
 
-    // A click picks the card when it can be placed now (as dragging it out of the hand does).
+    // While the opening hand is shown a click marks the card for the swap, or unmarks it; later a
+    // click picks the card when it can be placed now (as dragging it out of the hand does).
     private void OnClick()
     {
+        if (BattleData.Instance.m_battleStatus == GameDefine.BATTLE_STATUS.BAT_STA_INTO && BattleData.Instance.m_bIsCanChangeHandCard && m_nSelIndex >= 0)
+        {
+            bool bIsKick = !BattleData.Instance.m_listKickCards.Remove(m_cardDataVo);
+            if (bIsKick)
+                BattleData.Instance.m_listKickCards.Add(m_cardDataVo);
+            EventManager.SendEvent(GameEvent.EventType.UI_BATTLEMAINUI_CHANGE_SLECET_CARD_STATE, bIsKick, m_nSelIndex);
+            return;
+        }
         ms_selected = m_bIsCanMove ? this : null;
     }
 
@@ -110,6 +120,7 @@ public class BaseCard : MonoBehaviour
     // 开局展示
     public void OnSelectShow(int nIndex)
     {
+        m_nSelIndex = nIndex;
         transform.rotation = Quaternion.Euler(CARD_FACE_ROTATE);
         // The last card of the opening hand shown brings the start panel (a replay plays on).
         if (nIndex == Mathf.Min(3, BattleData.Instance.m_heroData.m_listHandCards.Count - 1))
