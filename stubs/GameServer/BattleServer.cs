@@ -267,8 +267,9 @@ namespace GameServer
                     End(room, type);
                     return 0;
                 case C2S.C2S_BATTLE_SAY:
+                    // The other side reads the chosen line's index where the message has its uid.
                     FriendStatus say = new FriendStatus();
-                    say.uid = me.uid;
+                    say.uid = new S2C_CommonIdInfo(payload).id;
                     Send(room, opp, S2C.S2C_BATTLE_SAY, type, say);
                     return -1;
                 default:
