@@ -9,10 +9,12 @@ namespace TCG.Tests
     [Collection("Client state")]
     public class PveBattleTests : System.IDisposable
     {
-        // A test run from the main scene loads the battle scene too; it goes with the test.
+        // A test run from the main scene loads the battle scene; it goes with the test.
         public void Dispose()
         {
             UnityEngine.Object.DestroyImmediate(UnityEngine.GameObject.Find("BattleMain"));
+            UnityEngine.Object.DestroyImmediate(UnityEngine.GameObject.Find("/UI Root/LayoutBattleMainUI"));
+            Singleton<SceneManager>.Instance.ChangeScene(SceneManager.SCENE_TYPE.SCENE_TYPE_NONE);
         }
 
         const int STAGE = 20101;
@@ -20,7 +22,16 @@ namespace TCG.Tests
         // Logs in with a deck of these cards (id, count), starts the first stage, keeps the hand.
         static void StartStage(params int[] cards)
         {
+            EnterStage(cards);
+            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.CS_ReqChangeCard(new List<CardDataVo>(), cb)));
+            TestGame.Run(() => BattleData.Instance.m_nBigRound == 1);
+        }
+
+        // Logs in with a deck of these cards (id, count) and starts the first stage: the opening hand.
+        static void EnterStage(params int[] cards)
+        {
             TestGame.LogIn();
+            MainScene();
             GameServer.Player p = TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID);
             var deck = new tcgNetwork.GroupCardInfo { cardIndex = 1, name = "test" };
             deck.cardList = Enumerable.Range(0, cards.Length / 2).Select(i => GameServer.GateServer.Card(cards[2 * i], cards[2 * i + 1])).ToList();
@@ -31,8 +42,23 @@ namespace TCG.Tests
             TestGame.Run(() => BattleData.Instance.m_battleStatus == GameDefine.BATTLE_STATUS.BAT_STA_INTO);
             Assert.Equal(STAGE, BattleData.Instance.m_enemyData.m_nNetId);
             Assert.Equal(4, BattleData.Instance.m_heroData.m_listHandCards.Count);
-            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.CS_ReqChangeCard(new List<CardDataVo>(), cb)));
-            TestGame.Run(() => BattleData.Instance.m_nBigRound == 1);
+        }
+
+        // The main scene (its menu taken away), which a battle start leaves for the battle scene and
+        // its screen, reading the tables.
+        internal static void MainScene()
+        {
+            if (StaticData.ms_cardConfigDic.Count == 0)
+                TutorialTests.LoadTables();
+            Singleton<SceneManager>.Instance.ChangeScene(SceneManager.SCENE_TYPE.SCENE_TYPE_MAIN);
+            TestGame.Run(() => UnityEngine.GameObject.Find("/UI Root/MainUI") != null);
+            UnityEngine.Object.DestroyImmediate(UnityEngine.GameObject.Find("/UI Root/MainUI"));
+        }
+
+        // A hand card's object on the battle board, named after the card.
+        static string CardObj(CardDataVo c)
+        {
+            return "Card" + c.m_nCardIndex + " " + c.m_cardInfo.strName;
         }
 
         // One round: places what the magic pays for (dearest first), ends the placement, plays the events.
@@ -57,6 +83,42 @@ namespace TCG.Tests
             TestGame.Run(() => BattleData.Instance.m_queBattleEventShow.Count > 0);
             BattleData.Instance.m_queBattleEventShow.Clear();
             NetSender.Instance.CS_ReqPlayEnd(round);
+        }
+
+        // The opening hand shown: a click marks a card for the swap (its mark shows), a second click
+        // unmarks it; "Done" sends the marked card, which the server swaps for one of the deck.
+        [Fact]
+        public void MarkedOpeningCardIsSwapped()
+        {
+            EnterStage(101, 10, 102, 10);
+            List<CardDataVo> hand = BattleData.Instance.m_heroData.m_listHandCards;
+            CardDataVo kick = hand[2], keep = hand[3];
+            TestGame.Run(() => UIScreen.Find(CardObj(keep)) != null && UIScreen.Find("UI Root/LayoutBattleMainUI/Top-Center/Finish") != null);
+            Assert.True(UIScreen.Click(CardObj(kick)));
+            Assert.True(UIScreen.Click(CardObj(keep)));
+            Assert.True(UIScreen.Click(CardObj(keep)));
+            Assert.NotNull(UIScreen.Find("UI Root/LayoutBattleMainUI/ChangeCard/ChangeCard2"));
+            Assert.Null(UIScreen.Find("UI Root/LayoutBattleMainUI/ChangeCard/ChangeCard3"));
+
+            Assert.True(UIScreen.Click("UI Root/LayoutBattleMainUI/Top-Center/Finish"));
+            TestGame.Run(() => BattleData.Instance.m_nBigRound == 1 && UIScreen.Find(CardObj(kick)) == null);
+            Assert.Single(BattleData.Instance.m_listChangeNewCards);
+            Assert.Null(UIScreen.Find(CardObj(kick)));
+            Assert.NotNull(UIScreen.Find(CardObj(keep)));
+        }
+
+        // A card placed in a stage's round can be taken back: the undo button shows.
+        [Fact]
+        public void PlacedCardInAStageCanBeUndone()
+        {
+            EnterStage(101, 20);
+            string card = CardObj(BattleData.Instance.m_heroData.m_listHandCards[0]);
+            TestGame.Run(() => UIScreen.Find(card) != null);
+            Assert.True(UIScreen.Click("UI Root/LayoutBattleMainUI/Top-Center/Finish"));
+            TestGame.Run(() => UIScreen.Click(card) && BaseCard.ms_selected != null);
+            Assert.True(UIScreen.Click("BattleGrid/Grid1"));
+            TestGame.Run(() => UIScreen.Find("UI Root/LayoutBattleMainUI/Center-Left/StartRollBack") != null);
+            Assert.NotNull(UIScreen.Find("UI Root/LayoutBattleMainUI/Center-Left/StartRollBack"));
         }
 
         [Fact]

@@ -19,6 +19,9 @@ namespace TCG.Tests
             return deck;
         }
 
+        // The rival's battle socket in the last match.
+        static PacketConnection ms_rivalBattle;
+
         // Sends a request that takes no callback; returns the code of its S2C_CONFIRM.
         static int Sent(C2S type, System.Action send)
         {
@@ -63,7 +66,7 @@ namespace TCG.Tests
             byte[] payload;
             while (gate.Read(out type, out counter, out payload) && type != (int)Packet.PacketTypeS2C.S2C_BATTLE_INFO) { }
             var room = new S2C_BattleRoomInfo(payload);
-            var battle = new PacketConnection(new TcpClient("127.0.0.1", int.Parse(room.port)));
+            var battle = ms_rivalBattle = new PacketConnection(new TcpClient("127.0.0.1", int.Parse(room.port)));
             battle.Send((int)C2S.C2S_START_GAME, 0, new C2S_StartGame { roomKey = room.roomKey, roomId = room.roomId, uid = rival.uid });
             battle.Send((int)C2S.C2S_BATTLE_CHANGE_CARD, 0, new C2S_BattleChangeInfo());
             Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.CS_ReqChangeCard(new System.Collections.Generic.List<CardDataVo>(), cb)));
@@ -90,6 +93,33 @@ namespace TCG.Tests
             EventManager.UnRegisterEvent(GameEvent.EventType.STAIR_IN_BATTLE, onStair);
             Assert.Equal(star + 1, rival.star);
             Assert.Equal(1, Globals.Instance.m_userData.m_stair);
+        }
+        // Emotes: the six choices carry their labels; the line clicked shows in the player's bubble,
+        // and the line the other side chooses shows in the bubble over the other side.
+        [Fact]
+        public void ChosenLinesShowInTheBubbles()
+        {
+            const string MAIN = "UI Root/LayoutBattleMainUI/", CHOICE = MAIN + "HeroIcon/SelfSpine/TemplatePVPTalkAreaUI/MainWidget/02/TemplateTalkUI(Clone)/MainWidget/";
+            const string BUBBLE = MAIN + "TemplateTalkAreaUI/MainWidget/{0}/TemplateTalkUI(Clone)/MainWidget/TalkLab";
+            TestGame.LogIn();
+            PveBattleTests.MainScene();
+            // The deck's hero, as the deck choice keeps it for the matching screen.
+            ModuleGIMainMenu.Instance.m_nChoseCardGroupID = 1;
+            Match("say-rival");
+            TestGame.Run(() => UIScreen.Click(MAIN + "HeroIcon/SelfSpine/Mask/Icon/ClickIcon"));
+            Assert.Equal("Well played", UIScreen.Find(CHOICE + "TalkLab").GetComponent<UILabel>().text);
+            Assert.True(UIScreen.Click(CHOICE + "TalkFram"));
+            Assert.Equal("Well played!", UIScreen.Find(string.Format(BUBBLE, 20)).GetComponent<UILabel>().text);
+
+            ms_rivalBattle.Send((int)C2S.C2S_BATTLE_SAY, 0, new S2C_CommonIdInfo { id = 0 });
+            TestGame.Run(() => UIScreen.Find(string.Format(BUBBLE, 21)) != null);
+            Assert.Equal("Hello, friend.", UIScreen.Find(string.Format(BUBBLE, 21)).GetComponent<UILabel>().text);
+            NetSender.Instance.C2S_BATTLE_FAIL();
+            TestGame.Run(() => TestGame.ms_gate.Battle.RoomOf(BattleData.Instance.m_heroData.m_nNetId) == null);
+            Object.DestroyImmediate(GameObject.Find("BattleMain"));
+            Object.DestroyImmediate(GameObject.Find("/UI Root/LayoutBattleMainUI"));
+            ModuleGIMainMenu.Instance.m_nChoseCardGroupID = 0;
+            Singleton<SceneManager>.Instance.ChangeScene(SceneManager.SCENE_TYPE.SCENE_TYPE_NONE);
         }
         // J21: the ladder battle is listed with both names and its record replays from its start.
         [Fact]
