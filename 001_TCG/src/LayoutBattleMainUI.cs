@@ -889,6 +889,12 @@ public class LayoutBattleMainUI : UIBase {
                 m_isHideIcon = true;
             }
         } 
+        else
+        {
+            // A reconnect comes into a round already started: its number shows at once.
+            roundNum.text = ROUNDLABFRONT + BattleData.Instance.m_nBigRound.ToString() + ROUNDLABBEHIND;
+            bottomRoundNum.text = BattleData.Instance.m_nBigRound.ToString();
+        }
         // The enemy animator is enabled only long enough to set its Type parameter, then disabled
         // until the icons play.
         m_aniEnemySpine.enabled = true;

@@ -59,6 +59,68 @@ namespace TCG.Tests
             NetSender.Instance.CS_ReqPlayEnd(round);
         }
 
+        // Leaves the battle and logs in again as a client started again: the gate sends the room still
+        // open and the client joins it (the battle start of the reconnect).
+        static void Rejoin()
+        {
+            bool started = false;
+            System.Action<object[]> onStart = args => started = true;
+            EventManager.RegisterEvent(GameEvent.EventType.BATTLE_START, onStart);
+            NetManager.Instance.CloseBattleSer();
+            Globals.Instance.m_userData.m_bIsLoginEnd = false;
+            TestGame.LogIn();
+            TestGame.Run(() => started);
+            EventManager.UnRegisterEvent(GameEvent.EventType.BATTLE_START, onStart);
+            Assert.True(BattleData.Instance.m_bIsReConnect);
+        }
+
+        // Gives the battle up and waits until its room is gone.
+        static void Surrender()
+        {
+            NetSender.Instance.C2S_BATTLE_FAIL();
+            TestGame.Run(() => TestGame.ms_gate.Battle.RoomOf(Globals.Instance.m_userData.m_nUserID) == null);
+        }
+
+        [Fact]
+        public void CardPlacedBeforeLeavingComesBackOnceAsItsPlacement()
+        {
+            StartStage(101, 20);
+            int card = BattleData.Instance.m_heroData.m_listHandCards[0].m_nCardIndex;
+            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.CS_ReqEmbattle(1, card, 1, 0, 0, 0, cb)));
+            Rejoin();
+            Assert.Empty(BattleData.Instance.m_queBattleIniHeroMonData);
+            Assert.Equal(card, Assert.Single(BattleData.Instance.m_listReCoCardEmbattleRecord).layoutCard.cardIndex);
+            Surrender();
+        }
+
+        [Fact]
+        public void LeftDuringTheRoundsPlayRejoinsAtTheNextRound()
+        {
+            StartStage(101, 20);
+            NetSender.Instance.CS_ReqEmbattleEnd(1);
+            TestGame.Run(() => BattleData.Instance.m_queBattleEventShow.Count > 0);
+            Rejoin();
+            Assert.Equal(2, BattleData.Instance.m_nBigRound);
+            Assert.Equal(GameDefine.BATTLE_STATUS.BAT_STA_EMBATTLE, BattleData.Instance.m_battleStatus);
+            Surrender();
+        }
+
+        [Fact]
+        public void RejoinedBattleScreenShowsTheRound()
+        {
+            StartStage(101, 20);
+            if (StaticData.ms_cardConfigDic.Count == 0)
+            {
+                Globals.Instance.StartCoroutine(StaticData.Initialize());
+                TestGame.Run(() => StaticData.ms_cardConfigDic.Count > 0);
+            }
+            Rejoin();
+            UnityEngine.GameObject round = null;
+            TestGame.Run(() => (round = UnityEngine.GameObject.Find("/UI Root/LayoutBattleMainUI/Center/Center/RoundNumBg/RoundNum")) != null);
+            Assert.Equal("Round 1", round.GetComponent<UILabel>().text);
+            Surrender();
+        }
+
         [Fact]
         public void StageBattleIsWonRewardedAndSwept()
         {
