@@ -72,6 +72,8 @@ namespace TCG.Tests
             TestGame.Run(() => started);
             EventManager.UnRegisterEvent(GameEvent.EventType.BATTLE_START, onStart);
             Assert.True(BattleData.Instance.m_bIsReConnect);
+            // The battle start takes the client to the loading screen; it goes before it loads the battle scene.
+            Singleton<SceneManager>.Instance.ChangeScene(SceneManager.SCENE_TYPE.SCENE_TYPE_NONE);
         }
 
         // Gives the battle up and waits until its room is gone.
@@ -115,9 +117,9 @@ namespace TCG.Tests
                 TestGame.Run(() => StaticData.ms_cardConfigDic.Count > 0);
             }
             Rejoin();
-            UnityEngine.GameObject round = null;
-            TestGame.Run(() => (round = UnityEngine.GameObject.Find("/UI Root/LayoutBattleMainUI/Center/Center/RoundNumBg/RoundNum")) != null);
-            Assert.Equal("Round 1", round.GetComponent<UILabel>().text);
+            UnityEngine.Component screen = Singleton<UIManager>.Instance.CreatUI(UIDefine.LAYOUT_TYPE.LayoutBattleMainUI);
+            Assert.Equal("Round 1", screen.transform.Find("Center/Center/RoundNumBg/RoundNum").GetComponent<UILabel>().text);
+            UnityEngine.Object.DestroyImmediate(screen.gameObject);
             Surrender();
         }
 
