@@ -889,9 +889,9 @@ public class LayoutBattleMainUI : UIBase {
                 m_isHideIcon = true;
             }
         } 
-        else
+        else if (BattleData.Instance.m_nBigRound >= 1)
         {
-            // A reconnect comes into a round already started: its number shows at once.
+            // A reconnect into a round already started shows its number at once.
             roundNum.text = ROUNDLABFRONT + BattleData.Instance.m_nBigRound.ToString() + ROUNDLABBEHIND;
             bottomRoundNum.text = BattleData.Instance.m_nBigRound.ToString();
         }
