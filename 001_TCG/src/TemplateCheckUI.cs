@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Asks the player to pay for a purchase before it is sent: more attempts of an elite stage (paid
-/// in gold) or a refresh of the team shop (paid in team points). OK sends the purchase, Cancel only
+/// in diamonds) or a refresh of the team shop (paid in team points). OK sends the purchase, Cancel only
 /// closes; both close the window, which lets ModuleGIMainMenu open the next one.
 /// </summary>
 public class TemplateCheckUI : TemplateBase

@@ -1,5 +1,5 @@
 // The stand-in game server: a player's PvE progress (stars per stage won, the awards claimed, the
-// last battle's reward waiting for C2S_BALANCE).
+// last battle's reward waiting for C2S_BALANCE, the elite stages' attempts).
 using System.Collections.Generic;
 
 namespace GameServer
@@ -11,5 +11,7 @@ namespace GameServer
         // The stages whose award was claimed (C2S_STAGE_REWARD).
         public readonly HashSet<int> stageRewarded = new HashSet<int>();
         public tcgNetwork.S2C_StageBattleEndReward pveReward;
+        // An elite stage's attempts left (none kept: all of them) and attempts bought, by stageId.
+        public readonly Dictionary<int, int> eliteLeft = new Dictionary<int, int>(), eliteBought = new Dictionary<int, int>();
     }
 }

@@ -3,6 +3,7 @@
 // (its StageRewardConfig rows, one of each item), which C2S_BALANCE sends. C2S_SWEEP gives a won
 // stage's drops again; C2S_STAGE_REWARD gives a won stage's award once (BattleEntryConfig
 // Reward1/2). Goods: 1 gold, 2 diamonds, else an item. The progress is pushed at login and after each.
+// An elite stage (Type 2) takes one of its attempts a battle; C2S_BUY_ELITE_COUNT buys them back.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
@@ -14,6 +15,7 @@ namespace GameServer
 {
     public partial class GateServer
     {
+        public const int ERR_ELITE_LIMIT = 907;
         BattleServer m_battle;
 
         public BattleServer Battle
@@ -48,7 +50,54 @@ namespace GameServer
             s.Send(S2C.S2C_STAGE_STAR_INFO, stars);
             S2C_StageCountInfo counts = new S2C_StageCountInfo();
             counts.bInit = 1;
+            counts.stageCountList = ServerData.Rows("BattleEntryConfig").Where(r => ServerData.Int(r, "Type") == (int)CHAPTER_TYPE.Difficult)
+                .Select(r => EliteCount(s.Player, ServerData.Int(r, "ID"))).ToList();
             s.Send(S2C.S2C_STAGE_COUNT_INFO, counts);
+        }
+
+        // An elite stage's attempts: data.json's battle.eliteAttempts, less its battles since the last purchase.
+        static StageCount EliteCount(Player p, int stageId)
+        {
+            StageCount c = new StageCount();
+            c.stageId = stageId;
+            c.maxCount = ServerData.Int(ServerData.Data.GetProperty("battle"), "eliteAttempts");
+            int n;
+            c.remainCount = p.eliteLeft.TryGetValue(stageId, out n) ? n : c.maxCount;
+            p.eliteBought.TryGetValue(stageId, out n);
+            c.buyCount = n;
+            return c;
+        }
+
+        void PushEliteCount(Session s, int stageId)
+        {
+            S2C_StageCountInfo counts = new S2C_StageCountInfo();
+            counts.stageCountList = new List<StageCount> { EliteCount(s.Player, stageId) };
+            s.Send(S2C.S2C_STAGE_COUNT_INFO, counts);
+        }
+
+        // Buys an elite stage's attempts back: the price is the BuyEliteStageConfig row of the purchase's
+        // number (its Cost in diamonds), as many purchases as the VIP level's Stage_Refresh.
+        [Request(C2S.C2S_BUY_ELITE_COUNT)]
+        int BuyEliteCount(Session s, byte[] payload)
+        {
+            Player p = s.Player;
+            int stageId = new S2C_CommonIdInfo(payload).id;
+            JsonElement? entry = ServerData.Row("BattleEntryConfig", stageId);
+            if (entry == null || ServerData.Int(entry.Value, "Type") != (int)CHAPTER_TYPE.Difficult)
+                return ERR_UNKNOWN;
+            StageCount c = EliteCount(p, stageId);
+            JsonElement vip = ServerData.Rows("VIPConfig").Where(r => ServerData.Int(r, "VipPoint") <= p.vipPoint).OrderBy(r => ServerData.Int(r, "ID")).Last();
+            JsonElement? price = ServerData.Row("BuyEliteStageConfig", c.buyCount + 1);
+            if (price == null || c.buyCount >= ServerData.Int(vip, "Stage_Refresh"))
+                return ERR_ELITE_LIMIT;
+            if (p.rmb < ServerData.Int(price.Value, "Cost"))
+                return ERR_NOT_ENOUGH;
+            p.rmb -= ServerData.Int(price.Value, "Cost");
+            p.eliteBought[stageId] = c.buyCount + 1;
+            p.eliteLeft[stageId] = c.maxCount;
+            s.Send(S2C.S2C_LOGIN_CHAR_INFO, CharInfo(p));
+            PushEliteCount(s, stageId);
+            return 0;
         }
 
         [Request(C2S.C2S_START_PVE)]
@@ -67,8 +116,14 @@ namespace GameServer
                 cards = deck.cardList.SelectMany(c => Enumerable.Repeat(c.cardId, c.num));
             else
                 return ERR_UNKNOWN;
-            if (ServerData.Int(entry.Value, "UnlockLv") > p.lv || ServerData.Int(entry.Value, "StageNumber") > Elite(p) + 1)
+            bool elite = ServerData.Int(entry.Value, "Type") == (int)CHAPTER_TYPE.Difficult;
+            if (ServerData.Int(entry.Value, "UnlockLv") > p.lv || ServerData.Int(entry.Value, "StageNumber") > Elite(p) + 1 || elite && EliteCount(p, req.stageId).remainCount <= 0)
                 return ERR_FAILED;
+            if (elite)
+            {
+                p.eliteLeft[req.stageId] = EliteCount(p, req.stageId).remainCount - 1;
+                PushEliteCount(s, req.stageId);
+            }
             BattleServer.Side boss = BattleServer.NewSide(req.stageId, ServerData.Str(stage.Value, "BossName"), 0, DeckCards(ServerData.Int(stage.Value, "BossDeck")));
             boss.stage = true;
             BattleServer.Room room = Battle.Open((int)BATTLE_TYPE.BATTLE_PVE, req.stageId, BattleServer.NewSide(p.uid, p.name, 0, cards), boss);

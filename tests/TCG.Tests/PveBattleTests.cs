@@ -124,6 +124,47 @@ namespace TCG.Tests
         }
 
         [Fact]
+        public void EliteStageBattleTakesAnAttemptThatDiamondsBuyBack()
+        {
+            const int ELITE = 20103;
+            StartStage(101, 20);
+            Surrender();
+            GameServer.Player p = TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID);
+            p.stageStars[STAGE] = 1;
+            p.eliteLeft[ELITE] = 1;
+            p.eliteBought.Remove(ELITE);
+            p.rmb = 0;
+            TestGame.LogIn();
+            Assert.Equal(1, ModuleGIMainMenu.Instance.m_pveData.m_dicStageCount[ELITE].m_nRemainCount);
+            BattleData.Instance.ReInit();
+            NetManager.Instance.CloseBattleSer();
+            NetSender.Instance.CS_ReqPVE(1, ELITE);
+            TestGame.Run(() => BattleData.Instance.m_battleStatus == GameDefine.BATTLE_STATUS.BAT_STA_INTO);
+            Assert.Equal(0, ModuleGIMainMenu.Instance.m_pveData.m_dicStageCount[ELITE].m_nRemainCount);
+            Surrender();
+
+            // The first purchase costs its BuyEliteStageConfig row's 20 diamonds; VIP 0 allows one a day.
+            System.Func<int> buy = () =>
+            {
+                int? code = null;
+                System.Action<object[]> onConfirm = args => { if ((Packet.PacketTypeC2S)args[0] == Packet.PacketTypeC2S.C2S_BUY_ELITE_COUNT) code = (int)args[1]; };
+                EventManager.RegisterEvent(GameEvent.EventType.NETWORK_CONFIRM, onConfirm);
+                NetSender.Instance.C2S_BUY_ELITE_COUNT(ELITE);
+                TestGame.Run(() => code.HasValue);
+                EventManager.UnRegisterEvent(GameEvent.EventType.NETWORK_CONFIRM, onConfirm);
+                return code.Value;
+            };
+            Assert.Equal(GameServer.GateServer.ERR_NOT_ENOUGH, buy());
+            p.rmb = 30;
+            Assert.Equal(0, buy());
+            Assert.Equal(new[] { 3, 1, 10 }, new[] { ModuleGIMainMenu.Instance.m_pveData.m_dicStageCount[ELITE].m_nRemainCount,
+                ModuleGIMainMenu.Instance.m_pveData.m_dicStageCount[ELITE].m_nBuyCount, Globals.Instance.m_userData.m_nRmb });
+            p.rmb = 100;
+            Assert.Equal(GameServer.GateServer.ERR_ELITE_LIMIT, buy());
+            p.stageStars.Remove(STAGE);
+        }
+
+        [Fact]
         public void StageBattleIsWonRewardedAndSwept()
         {
             StartStage(101, 10, 102, 10);
