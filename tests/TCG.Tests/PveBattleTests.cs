@@ -86,6 +86,111 @@ namespace TCG.Tests
             NetSender.Instance.CS_ReqPlayEnd(round);
         }
 
+        // Leaves the battle and logs in again as a client started again: the gate sends the room still
+        // open and the client joins it (the battle start of the reconnect).
+        static void Rejoin()
+        {
+            bool started = false;
+            System.Action<object[]> onStart = args => started = true;
+            EventManager.RegisterEvent(GameEvent.EventType.BATTLE_START, onStart);
+            NetManager.Instance.CloseBattleSer();
+            Globals.Instance.m_userData.m_bIsLoginEnd = false;
+            TestGame.LogIn();
+            TestGame.Run(() => started);
+            EventManager.UnRegisterEvent(GameEvent.EventType.BATTLE_START, onStart);
+            Assert.True(BattleData.Instance.m_bIsReConnect);
+            // The battle start takes the client to the loading screen; it goes before it loads the battle scene.
+            Singleton<SceneManager>.Instance.ChangeScene(SceneManager.SCENE_TYPE.SCENE_TYPE_NONE);
+        }
+
+        // Gives the battle up and waits until its room is gone.
+        static void Surrender()
+        {
+            NetSender.Instance.C2S_BATTLE_FAIL();
+            TestGame.Run(() => TestGame.ms_gate.Battle.RoomOf(Globals.Instance.m_userData.m_nUserID) == null);
+        }
+
+        [Fact]
+        public void CardPlacedBeforeLeavingComesBackOnceAsItsPlacement()
+        {
+            StartStage(STAGE, 101, 20);
+            int card = BattleData.Instance.m_heroData.m_listHandCards[0].m_nCardIndex;
+            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.CS_ReqEmbattle(1, card, 1, 0, 0, 0, cb)));
+            Rejoin();
+            Assert.Empty(BattleData.Instance.m_queBattleIniHeroMonData);
+            Assert.Equal(card, Assert.Single(BattleData.Instance.m_listReCoCardEmbattleRecord).layoutCard.cardIndex);
+            Surrender();
+        }
+
+        [Fact]
+        public void LeftDuringTheRoundsPlayRejoinsAtTheNextRound()
+        {
+            StartStage(STAGE, 101, 20);
+            NetSender.Instance.CS_ReqEmbattleEnd(1);
+            TestGame.Run(() => BattleData.Instance.m_queBattleEventShow.Count > 0);
+            Rejoin();
+            Assert.Equal(2, BattleData.Instance.m_nBigRound);
+            Assert.Equal(GameDefine.BATTLE_STATUS.BAT_STA_EMBATTLE, BattleData.Instance.m_battleStatus);
+            Surrender();
+        }
+
+        [Fact]
+        public void RejoinedBattleScreenShowsTheRound()
+        {
+            StartStage(STAGE, 101, 20);
+            if (StaticData.ms_cardConfigDic.Count == 0)
+            {
+                Globals.Instance.StartCoroutine(StaticData.Initialize());
+                TestGame.Run(() => StaticData.ms_cardConfigDic.Count > 0);
+            }
+            Rejoin();
+            UnityEngine.Component screen = Singleton<UIManager>.Instance.CreatUI(UIDefine.LAYOUT_TYPE.LayoutBattleMainUI);
+            Assert.Equal("Round 1", screen.transform.Find("Center/Center/RoundNumBg/RoundNum").GetComponent<UILabel>().text);
+            UnityEngine.Object.DestroyImmediate(screen.gameObject);
+            Surrender();
+        }
+
+        [Fact]
+        public void EliteStageBattleTakesAnAttemptThatDiamondsBuyBack()
+        {
+            const int ELITE = 20103;
+            StartStage(STAGE, 101, 20);
+            Surrender();
+            GameServer.Player p = TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID);
+            p.stageStars[STAGE] = 1;
+            p.eliteLeft[ELITE] = 1;
+            p.eliteBought.Remove(ELITE);
+            p.rmb = 0;
+            TestGame.LogIn();
+            Assert.Equal(1, ModuleGIMainMenu.Instance.m_pveData.m_dicStageCount[ELITE].m_nRemainCount);
+            BattleData.Instance.ReInit();
+            NetManager.Instance.CloseBattleSer();
+            NetSender.Instance.CS_ReqPVE(1, ELITE);
+            TestGame.Run(() => BattleData.Instance.m_battleStatus == GameDefine.BATTLE_STATUS.BAT_STA_INTO);
+            Assert.Equal(0, ModuleGIMainMenu.Instance.m_pveData.m_dicStageCount[ELITE].m_nRemainCount);
+            Surrender();
+
+            // The first purchase costs its BuyEliteStageConfig row's 20 diamonds; VIP 0 allows one a day.
+            System.Func<int> buy = () =>
+            {
+                int? code = null;
+                System.Action<object[]> onConfirm = args => { if ((Packet.PacketTypeC2S)args[0] == Packet.PacketTypeC2S.C2S_BUY_ELITE_COUNT) code = (int)args[1]; };
+                EventManager.RegisterEvent(GameEvent.EventType.NETWORK_CONFIRM, onConfirm);
+                NetSender.Instance.C2S_BUY_ELITE_COUNT(ELITE);
+                TestGame.Run(() => code.HasValue);
+                EventManager.UnRegisterEvent(GameEvent.EventType.NETWORK_CONFIRM, onConfirm);
+                return code.Value;
+            };
+            Assert.Equal(GameServer.GateServer.ERR_NOT_ENOUGH, buy());
+            p.rmb = 30;
+            Assert.Equal(0, buy());
+            Assert.Equal(new[] { 3, 1, 10 }, new[] { ModuleGIMainMenu.Instance.m_pveData.m_dicStageCount[ELITE].m_nRemainCount,
+                ModuleGIMainMenu.Instance.m_pveData.m_dicStageCount[ELITE].m_nBuyCount, Globals.Instance.m_userData.m_nRmb });
+            p.rmb = 100;
+            Assert.Equal(GameServer.GateServer.ERR_ELITE_LIMIT, buy());
+            p.stageStars.Remove(STAGE);
+        }
+
         // The opening hand shown: a click marks a card for the swap (its mark shows), a second click
         // unmarks it; "Done" sends the marked card, which the server swaps for one of the deck.
         [Fact]
