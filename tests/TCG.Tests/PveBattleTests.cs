@@ -129,6 +129,7 @@ namespace TCG.Tests
             NetSender.Instance.CS_ReqEmbattleEnd(1);
             TestGame.Run(() => BattleData.Instance.m_queBattleEventShow.Count > 0);
             Rejoin();
+            TestGame.Run(() => BattleData.Instance.m_nBigRound == 2);
             Assert.Equal(2, BattleData.Instance.m_nBigRound);
             Assert.Equal(GameDefine.BATTLE_STATUS.BAT_STA_EMBATTLE, BattleData.Instance.m_battleStatus);
             Surrender();
@@ -138,15 +139,11 @@ namespace TCG.Tests
         public void RejoinedBattleScreenShowsTheRound()
         {
             StartStage(STAGE, 101, 20);
-            if (StaticData.ms_cardConfigDic.Count == 0)
-            {
-                Globals.Instance.StartCoroutine(StaticData.Initialize());
-                TestGame.Run(() => StaticData.ms_cardConfigDic.Count > 0);
-            }
             Rejoin();
+            // The battle scene's screen, opened once the rejoined battle has loaded.
+            Singleton<UIManager>.Instance.DestroyUI(UIDefine.LAYOUT_TYPE.LayoutBattleMainUI);
             UnityEngine.Component screen = Singleton<UIManager>.Instance.CreatUI(UIDefine.LAYOUT_TYPE.LayoutBattleMainUI);
             Assert.Equal("Round 1", screen.transform.Find("Center/Center/RoundNumBg/RoundNum").GetComponent<UILabel>().text);
-            UnityEngine.Object.DestroyImmediate(screen.gameObject);
             Surrender();
         }
 
@@ -211,6 +208,7 @@ namespace TCG.Tests
             Assert.Single(BattleData.Instance.m_listChangeNewCards);
             Assert.Null(UIScreen.Find(CardObj(kick)));
             Assert.NotNull(UIScreen.Find(CardObj(keep)));
+            Surrender();
         }
 
         // A card placed in a stage's round can be taken back: the undo button shows.
@@ -225,6 +223,7 @@ namespace TCG.Tests
             Assert.True(UIScreen.Click("BattleGrid/Grid1"));
             TestGame.Run(() => UIScreen.Find("UI Root/LayoutBattleMainUI/Center-Left/StartRollBack") != null);
             Assert.NotNull(UIScreen.Find("UI Root/LayoutBattleMainUI/Center-Left/StartRollBack"));
+            Surrender();
         }
 
         // Plays rounds until the battle ends; its result.
