@@ -11,13 +11,20 @@ public static class EventManager
     private static readonly Dictionary<GameEvent.EventType, List<Action<object[]>>> m_dicHandler = new Dictionary<GameEvent.EventType, List<Action<object[]>>>();
 
     /// <summary>
-    /// With bCheckRepeat a handler already registered for the event is not added a second time.
-    /// Delegates compare by target and method, so a new delegate over the same method counts as
-    /// the same handler. Disposing the returned registration unregisters the handler, so a view
-    /// can tie it to its lifetime with AddTo.
+    /// A handler already registered for the event is not added a second time. Delegates compare
+    /// by target and method, so a new delegate over the same method counts as the same handler.
+    /// With bOnce the handler runs for the next event only and is then removed. Disposing the
+    /// returned registration unregisters the handler, so a view can tie it to its lifetime with
+    /// AddTo.
     /// </summary>
-    public static Registration RegisterEvent(GameEvent.EventType type, Action<object[]> handler, bool bCheckRepeat = true)
+    public static Registration RegisterEvent(GameEvent.EventType type, Action<object[]> handler, bool bOnce = false)
     {
+        if (bOnce && handler != null)
+        {
+            Action<object[]> once = handler, wrapper = null;
+            wrapper = args => { UnRegisterEvent(type, wrapper); once(args); };
+            handler = wrapper;
+        }
         Registration registration = new Registration(type, handler);
         if (handler == null)
             return registration;
@@ -28,7 +35,7 @@ public static class EventManager
             list = new List<Action<object[]>>();
             m_dicHandler[type] = list;
         }
-        if (bCheckRepeat && list.Contains(handler))
+        if (list.Contains(handler))
             return registration;
 
         list.Add(handler);

@@ -57,8 +57,14 @@ public class TemplateConfirm : TemplateBase
 
         bool bOnlyOK = IsOnlyOK();
         m_objCancelBtn.SetActive(!bOnlyOK);
+    }
 
-        if (confirmData.option == (int)UIDefine.CONFIRM_OPTION.TOP_DEPTH)
+    /// <summary>
+    /// UIManager shows the dialog after SetData; once shown, a top-depth entry sorts it on top.
+    /// </summary>
+    public override void ReInit()
+    {
+        if (m_confirmData.option == (int)UIDefine.CONFIRM_OPTION.TOP_DEPTH)
         {
             SetDepth((int)UIDefine.UI_DEPTH.CONFIRM, true);
         }

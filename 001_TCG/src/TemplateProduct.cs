@@ -3,7 +3,7 @@ using TCG;
 
 /// <summary>
 /// One gold product of the purchase screen: the gold it gives and its price in premium currency.
-/// LayoutPurchase injects its GoldPurchaseModule; a click buys it.
+/// LayoutPurchase injects its GoldPurchaseModule; a click opens its detail, which buys it.
 /// </summary>
 public class TemplateProduct : TemplateBase
 {
@@ -39,6 +39,13 @@ public class TemplateProduct : TemplateBase
         {
             args.target.text = goldPurchaseModule.RMB.Value.ToString();
         });
-        RespondButtonClick("Fram", go => goldPurchaseModule.Purchase());
+        RespondButtonClick("Fram", go =>
+        {
+            TemplateProductDetail detail = TemplateProductDetail.Create();
+            detail.transform.parent = GameObject.Find("/UI Root").transform;
+            detail.transform.localScale = Vector3.one;
+            detail.transform.localPosition = Vector3.zero;
+            detail.Init(goldPurchaseModule);
+        });
     }
 }

@@ -84,16 +84,25 @@ public class UICamera : MonoBehaviour
     // The object under the touch while a drag goes on.
     public static GameObject hoveredObject;
 
-    // A drag of from onto to: press, drag start, a move over to, the drop on to, drag end, release.
-    internal static void Drag(GameObject from, GameObject to)
+    // A drag of from onto the object findTo gives once the drag has moved (an area that shows on a
+    // drag's first move is a drop target too): press, drag start, a first move, the move over to
+    // (OnDragOver to it), the drop on to, drag end, release. False when there is no such object.
+    internal static bool Drag(GameObject from, System.Func<GameObject> findTo)
     {
         Notify(from, "OnPress", true);
         Notify(from, "OnDragStart", null);
-        hoveredObject = to;
         Notify(from, "OnDrag", Vector2.zero);
-        Notify(to, "OnDrop", from);
+        GameObject to = findTo();
+        if (to != null)
+        {
+            hoveredObject = to;
+            Notify(to, "OnDragOver", from);
+            Notify(from, "OnDrag", Vector2.zero);
+            Notify(to, "OnDrop", from);
+        }
         Notify(from, "OnDragEnd", null);
         Notify(from, "OnPress", false);
         hoveredObject = null;
+        return to != null;
     }
 }

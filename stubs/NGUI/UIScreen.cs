@@ -143,12 +143,11 @@ public static class UIScreen
         return true;
     }
 
-    // Drags the object at from onto the object at to (see UICamera.Drag); false when either is not there.
+    // Drags the object at from onto the object at to, found once the drag has moved (see
+    // UICamera.Drag); false when either is not there.
     public static bool Drag(string from, string to)
     {
-        GameObject a = Find(from), b = Find(to);
-        if (a == null || b == null) return false;
-        UICamera.Drag(a, b);
-        return true;
+        GameObject a = Find(from);
+        return a != null && UICamera.Drag(a, () => Find(to));
     }
 }

@@ -29,12 +29,13 @@ public class UIToggle : UIWidgetContainer
     void OnEnable() { list.Add(this); }
     void OnDisable() { list.Remove(this); }
 
-    // The starting state is applied once; an active one reports it through onChange.
+    // The starting state is applied once and reported through onChange, on or off.
     void Start()
     {
         if (mStarted) return;
         mStarted = true;
-        Set(startsActive, startsActive);
+        mIsActive = !startsActive;
+        Set(startsActive, true);
     }
 
     void OnClick()

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using UnityEngine;
 using Xunit;
 
 namespace TCG.Tests
@@ -54,6 +55,88 @@ namespace TCG.Tests
 
             Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_GROUP_CARD_DELETE(9, cb)));
             Assert.Null(Deck(9));
+        }
+
+        const string ARRAY = "UI Root/LayoutArrayCard/", INFO = ARRAY + "TemplateGroupCardUI/TemplateDeckInfo/";
+        const string ROWS = INFO + "CardInGroupList/ScrollViewCard/GridCard/TemplateCardInGroup";
+
+        // The deck screen as the main menu's Deck button opens it, on a UI root whose camera takes
+        // the drags.
+        static void OpenDeckScreen()
+        {
+            LogInWithTables();
+            GameObject root = GameObject.Find("/UI Root") ?? new GameObject("UI Root");
+            if (UICamera.list.Count == 0)
+            {
+                GameObject cam = new GameObject("Camera0");
+                cam.transform.parent = root.transform;
+                cam.AddComponent<Camera>();
+                cam.AddComponent<UICamera>();
+            }
+            Singleton<UIManager>.Instance.OpenLayout(UIDefine.LAYOUT_TYPE.LayoutArrayCard, true);
+            TestGame.Run(() => UIScreen.Find(ARRAY + "TemplateAllCardViewUI/DecksBtn") != null);
+        }
+
+        // A saved deck opened from the deck list, as its row's click opens it.
+        static void OpenSavedDeck(int index)
+        {
+            OpenDeckScreen();
+            string deck = ARRAY + "TemplateAllCardViewUI/MainWidget/ScrollViewGroup/Table/GridGroup/groupCardHero_" + index + "/Group";
+            TestGame.Run(() => UIScreen.Find(deck) != null);
+            Assert.True(UIScreen.Click(deck));
+            TestGame.Run(() => UIScreen.Find(INFO + "FinishBtn") != null);
+        }
+
+        static void CloseDeckScreen()
+        {
+            Singleton<UIManager>.Instance.DestroyUI(UIDefine.LAYOUT_TYPE.LayoutArrayCard);
+            TestGame.Run(() => UIScreen.Find(ARRAY) == null);
+        }
+
+        // New deck, a hero, then a collection card dragged onto the deck.
+        [Fact]
+        public void CardDraggedOntoANewDeckJoinsIt()
+        {
+            OpenDeckScreen();
+            Assert.True(UIScreen.Click(ARRAY + "TemplateAllCardViewUI/MainWidget/ScrollViewGroup/Table/NewBtn"));
+            string hero = ARRAY + "TemplateChoseBuildHeroGroup(Clone)/MainWidget/Scroll View/Grid/1";
+            TestGame.Run(() => UIScreen.Find(hero) != null);
+            Assert.True(UIScreen.Click(hero));
+            string card = ARRAY + "TemplateGroupCardUI/CardBgList/Grid/pageCard/Grid/101";
+            TestGame.Run(() => UIScreen.Find(card) != null);
+
+            Assert.True(UIScreen.Drag(card, INFO));
+            Assert.Equal(1, DataRepository.GlobalRepo.FetchDataModule<DeckDetailData>().GetCardNum());
+            CloseDeckScreen();
+        }
+
+        // A saved deck opened for editing shows a row per card and its count.
+        [Fact]
+        public void OpenedDeckListsItsCards()
+        {
+            LogInWithTables();
+            Assert.Equal(0, SaveDeck(8, 2));
+            OpenSavedDeck(8);
+
+            string screen = UIScreen.Print();
+            Assert.Contains(ROWS + "0/CardNum: label \"2\"", screen);
+            Assert.Contains(INFO + "DeckNum/num: label \"2/50\"", screen);
+            CloseDeckScreen();
+            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_GROUP_CARD_DELETE(8, cb)));
+        }
+
+        // A deck's row dragged onto the drag-out area that shows once the drag starts.
+        [Fact]
+        public void RowDraggedOutOfTheDeckLeavesIt()
+        {
+            LogInWithTables();
+            Assert.Equal(0, SaveDeck(6, 2));
+            OpenSavedDeck(6);
+
+            Assert.True(UIScreen.Drag(ROWS + "0", ARRAY + "DragCardPanel/DragWidget"));
+            Assert.Equal(1, DataRepository.GlobalRepo.FetchDataModule<DeckDetailData>().GetCardNum());
+            CloseDeckScreen();
+            Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_GROUP_CARD_DELETE(6, cb)));
         }
 
         [Fact]
