@@ -58,6 +58,29 @@ namespace TCG.Tests
             Assert.Equal("cancel2,ok3,", answered);
         }
 
+        // The confirm box is shown before its depth sort starts, so no coroutine of it is refused.
+        [Fact]
+        public void ConfirmBoxSortsItsDepthOnceShown()
+        {
+            UIManager ui = FreshUI();
+            System.IO.TextWriter err = System.Console.Error;
+            System.IO.StringWriter log = new System.IO.StringWriter();
+            System.Console.SetError(System.IO.TextWriter.Synchronized(log));
+            try
+            {
+                ui.CreateConfirm(UIDefine.CONFIRM_TYPE.ONLYOK, "shown");
+                ui.Update();
+            }
+            finally
+            {
+                System.Console.SetError(err);
+            }
+
+            Assert.Contains(CONFIRM + "/MainWidget/FramWidget/Content: label \"shown\"", UIScreen.Print());
+            Assert.DoesNotContain("Coroutine couldn't be started", log.ToString());
+            Assert.True(UIScreen.Click(CONFIRM + "/MainWidget/OKBtn"));
+        }
+
         [Fact]
         public void ErrorConfirmHasOnlyTheOKButton()
         {

@@ -106,6 +106,101 @@ namespace TCG.Tests
             player.rmb = rmb - offer.RMB.Value;
         }
 
+        const string SHOP = "UI Root/LayoutShopUI/", PACKS = SHOP + "MainWidget/Content/TemplateShopSection(Clone)/Grid/TemplateCardBagUI_";
+        const string RESULT = SHOP + "TemplateDrawBagUI(Clone)/MainWidget/";
+
+        // The shop as the main menu opens it, with its pack list built from the tables; the
+        // player holds gold, diamonds and crafting dust enough for the draws.
+        static void OpenShop()
+        {
+            LogInWithTables();
+            Assert.Equal(0, TestGame.LogIn()); // again, so the login's pack list is built with the tables
+            GameServer.Player player = TestGame.ms_gate.Players.ByUid(User.m_nUserID);
+            User.m_nGold = player.gold = 5000;
+            player.items[710002] = 500;
+            Globals.Instance.m_Items.setItemNum(710002, 500);
+            if (UnityEngine.GameObject.Find("/UI Root") == null)
+                new UnityEngine.GameObject("Camera0").AddComponent<UnityEngine.Camera>().transform.parent = new UnityEngine.GameObject("UI Root").transform;
+            Singleton<UIManager>.Instance.OpenLayout(UIDefine.LAYOUT_TYPE.LayoutShopUI, true);
+            TestGame.Run(() => UIScreen.Find(PACKS + "1") != null);
+        }
+
+        static void CloseShop()
+        {
+            Singleton<UIManager>.Instance.DestroyUI(UIDefine.LAYOUT_TYPE.LayoutShopUI);
+            TestGame.Run(() => UIScreen.Find(SHOP) == null);
+        }
+
+        // A single draw, back, then a ten draw: the ten draw's result offers ten more.
+        [Fact]
+        public void TenDrawAfterASingleDrawOffersItsOwnRepeat()
+        {
+            OpenShop();
+            Assert.True(UIScreen.Click(PACKS + "1/MainWidget/DrawOneBtnPanel/DrawOneBtn"));
+            TestGame.Run(() => UIScreen.Print().Contains(SHOP + "BackBtnPanel/BackBtn: sprite - | click") && UIScreen.Find(RESULT) != null);
+            Assert.True(UIScreen.Click(SHOP + "BackBtnPanel/BackBtn"));
+            TestGame.Run(() => UIScreen.Find(RESULT) == null);
+            Assert.True(UIScreen.Click(PACKS + "1/MainWidget/DrawTenBtn"));
+            TestGame.Run(() => UIScreen.Find(RESULT + "DrawTenWidget/10/Card") != null);
+
+            Assert.Contains(RESULT + "DrawTenBtn/NeedNum: label \"900\"", UIScreen.Print());
+            CloseShop();
+        }
+
+        // The soul pack's button draws ten cards at its price in crafting dust.
+        [Fact]
+        public void SoulDrawTakesCraftingDust()
+        {
+            OpenShop();
+            Assert.True(UIScreen.Click(PACKS + "2/MainWidget/DrawSoulBtn"));
+            TestGame.Run(() => UIScreen.Find(RESULT + "DrawTenWidget/10/Card") != null && Globals.Instance.m_Items.getItemNum(710002) != 500);
+
+            Assert.NotNull(UIScreen.Find(RESULT + "DrawTenWidget/10/Card"));
+            Assert.Equal(400, Globals.Instance.m_Items.getItemNum(710002));
+            CloseShop();
+        }
+
+        // The shop opens on its card pack tab: the other tabs' sections stay hidden.
+        [Fact]
+        public void OnlyTheOnTabsSectionShows()
+        {
+            OpenShop();
+            TestGame.Run(() => false);
+
+            Assert.DoesNotContain("Dragon Bundle", UIScreen.Print());
+            CloseShop();
+        }
+
+        // The gold product opens its detail, whose buy button tells of too few diamonds.
+        [Fact]
+        public void GoldDetailTellsOfTooFewDiamonds()
+        {
+            LogInWithTables();
+            GameServer.Player player = TestGame.ms_gate.Players.ByUid(User.m_nUserID);
+            int rmb = User.m_nRmb;
+            User.m_nRmb = player.rmb = 0;
+            if (UnityEngine.GameObject.Find("/UI Root") == null)
+                new UnityEngine.GameObject("UI Root");
+            // A confirm box left by an earlier request is dropped, so that the detail's shows.
+            UnityEngine.GameObject old = UnityEngine.GameObject.Find("TemplateConfirmUI(Clone)");
+            if (old != null)
+                UnityEngine.Object.DestroyImmediate(old);
+            Singleton<UIManager>.Instance.Clear(true);
+            Singleton<UIManager>.Instance.QuickEntrance(UIDefine.LAYOUT_TYPE.LayoutPurchase, 1);
+            const string PRODUCT = "UI Root/LayoutPurchase/MainWidget/ContentGold/Scroll View/Grid/TemplateProduct(Clone)/Fram";
+            const string BUY = "UI Root/TemplateProductDetail(Clone)/MainWidget/BtnGridNormal/BuyByRMB";
+            TestGame.Run(() => UIScreen.Find(PRODUCT) != null);
+            Assert.True(UIScreen.Click(PRODUCT));
+            TestGame.Run(() => UIScreen.Find(BUY) != null);
+            Assert.True(UIScreen.Click(BUY));
+            TestGame.Run(() => UIScreen.Find("UI Root/TemplateConfirmUI(Clone)") != null);
+
+            Assert.Contains("Not enough diamonds. Buy some?", UIScreen.Print());
+            Assert.True(UIScreen.Click("UI Root/TemplateConfirmUI(Clone)/MainWidget/CancelBtn"));
+            Singleton<UIManager>.Instance.DestroyUI(UIDefine.LAYOUT_TYPE.LayoutPurchase);
+            User.m_nRmb = player.rmb = rmb;
+        }
+
         // The draw's result closes with the shop's back button, which then works again.
         [Fact]
         public void BackClosesTheDrawResult()
