@@ -139,9 +139,11 @@ namespace TCG.Tests
             Assert.True(UIScreen.Click(PACKS + "1/MainWidget/DrawOneBtnPanel/DrawOneBtn"));
             TestGame.Run(() => UIScreen.Print().Contains(SHOP + "BackBtnPanel/BackBtn: sprite - | click") && UIScreen.Find(RESULT) != null);
             Assert.True(UIScreen.Click(SHOP + "BackBtnPanel/BackBtn"));
-            TestGame.Run(() => UIScreen.Find(RESULT) == null);
+            TestGame.Run(() => UIScreen.Print().Contains(SHOP + "BackBtnPanel/BackBtn: sprite - | click") && UIScreen.Find(RESULT) == null);
             Assert.True(UIScreen.Click(PACKS + "1/MainWidget/DrawTenBtn"));
             TestGame.Run(() => UIScreen.Find(RESULT + "DrawTenWidget/10/Card") != null);
+            float shown = UnityEngine.Time.time;
+            TestGame.Run(() => UnityEngine.Time.time > shown + 1);
 
             Assert.Contains(RESULT + "DrawTenBtn/NeedNum: label \"900\"", UIScreen.Print());
             CloseShop();
@@ -165,7 +167,8 @@ namespace TCG.Tests
         public void OnlyTheOnTabsSectionShows()
         {
             OpenShop();
-            TestGame.Run(() => false);
+            float opened = UnityEngine.Time.time;
+            TestGame.Run(() => UnityEngine.Time.time > opened + 1);
 
             Assert.DoesNotContain("Dragon Bundle", UIScreen.Print());
             CloseShop();
