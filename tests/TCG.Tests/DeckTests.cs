@@ -65,6 +65,12 @@ namespace TCG.Tests
         static void OpenDeckScreen()
         {
             LogInWithTables();
+            // The battle tests' decks have no hero, which no deck list shows; the login then reads
+            // the decks left with the tables.
+            GameServer.Player player = TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID);
+            foreach (int index in player.decks.Keys.Where(i => !StaticData.ms_heroDic.ContainsKey(player.decks[i].jobId)).ToList())
+                player.decks.Remove(index);
+            Assert.Equal(0, TestGame.LogIn());
             GameObject root = GameObject.Find("/UI Root") ?? new GameObject("UI Root");
             if (UICamera.list.Count == 0)
             {

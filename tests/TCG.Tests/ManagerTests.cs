@@ -83,24 +83,22 @@ namespace TCG.Tests
         }
 
         [Fact]
-        public void RepeatedRegistrationCallsOnceUnlessRepeatsAreAllowed()
+        public void RepeatedRegistrationCallsOnceAndAOneShotOnlyForTheNextEvent()
         {
             Counter once = new Counter();
             EventManager.RegisterEvent(GameEvent.EventType.BATTLE_HIDE_GRID, once.On);
             EventManager.RegisterEvent(GameEvent.EventType.BATTLE_HIDE_GRID, once.On);
-            Counter twice = new Counter();
-            EventManager.RegisterEvent(GameEvent.EventType.BATTLE_HIDE_GRID, twice.On, false);
-            EventManager.RegisterEvent(GameEvent.EventType.BATTLE_HIDE_GRID, twice.On, false);
+            Counter shot = new Counter();
+            EventManager.RegisterEvent(GameEvent.EventType.BATTLE_HIDE_GRID, shot.On, true);
 
             EventManager.SendEvent(GameEvent.EventType.BATTLE_HIDE_GRID);
+            EventManager.SendEvent(GameEvent.EventType.BATTLE_HIDE_GRID);
 
-            Assert.Equal(1, once.count);
-            Assert.Equal(2, twice.count);
+            Assert.Equal(2, once.count);
+            Assert.Equal(1, shot.count);
             // No arguments reach the handler as an empty array.
             Assert.Empty(once.received[0]);
             EventManager.UnRegisterEvent(GameEvent.EventType.BATTLE_HIDE_GRID, once.On);
-            EventManager.UnRegisterEvent(GameEvent.EventType.BATTLE_HIDE_GRID, twice.On);
-            EventManager.UnRegisterEvent(GameEvent.EventType.BATTLE_HIDE_GRID, twice.On);
         }
 
         [Fact]
