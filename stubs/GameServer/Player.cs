@@ -1,5 +1,5 @@
 // The stand-in game server: one in-memory player: what the char-info push tells the client, and
-// what the player owns and has stored. Each job's file adds its own part (partial).
+// what the player owns and has stored. Each area's file adds its own part (partial).
 using System.Collections.Generic;
 
 namespace GameServer

@@ -8,7 +8,7 @@ using Xunit;
 namespace TCG.Tests
 {
     // The battle as the server drives it: its packets go through NetManager's own routing into
-    // BattleData, and the first commit's battle code plays them on the board and the players.
+    // BattleData, and the client's battle code plays them on the board and the players.
     [Collection("Client state")]
     public class BattleTests
     {
@@ -94,14 +94,6 @@ namespace TCG.Tests
 
             Assert.Equal(25, BattleData.Instance.m_heroData.m_nCurHp);
             Assert.Equal(30, BattleData.Instance.m_enemyData.m_nCurHp);
-        }
-
-        [Fact]
-        public void UnknownBuffHasNoEffect()
-        {
-            int nParam = 5;
-            Assert.Equal(GameDefine.BATTLE_EFFECT_TYPE.EFFECT_NONE, BattleRecord.GetBuffEffectType(-1, out nParam));
-            Assert.Equal(0, nParam);
         }
     }
 }

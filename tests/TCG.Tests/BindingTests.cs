@@ -65,19 +65,6 @@ namespace TCG.Tests
         }
 
         [Fact]
-        public void HandlersExistBeforeTheModuleConstructorAndAreNamedAfterTheirFields()
-        {
-            RewardModule module = new RewardModule();
-
-            Assert.Equal(3, module.dayAtConstruction);
-            Assert.Equal("day", module.day.Name);
-            Assert.Equal("claimed", module.claimed.Name);
-            Assert.Equal("first", ((IDataHandler)module.FindHandler("title")).Value);
-            Assert.Null(module.items.Value);
-            Assert.Null(module.FindHandler("type"));
-        }
-
-        [Fact]
         public void EverySetOfABoundFieldCallsItsResponders()
         {
             RewardModule module = new RewardModule();

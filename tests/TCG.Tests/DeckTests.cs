@@ -6,7 +6,7 @@ using Xunit;
 
 namespace TCG.Tests
 {
-    // Decks, crafting and the deck store (J9-J11) through NetSender against the stand-in server.
+    // Decks, crafting and the deck store through NetSender against the stand-in server.
     [Collection("Client state")]
     public class DeckTests
     {

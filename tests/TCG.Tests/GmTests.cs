@@ -3,7 +3,7 @@ using Xunit;
 
 namespace TCG.Tests
 {
-    // J35: the GM panel's command typed and sent to a debug server, which gives the item.
+    // The GM panel's command typed and sent to a debug server, which gives the item.
     [Collection("Client state")]
     public class GmTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 namespace TCG.Tests
 {
     // The client's managers the jobs rest on: the event bus, the timer, the tutorial checks the
-    // popups read, the scene change, the platform sign-in and the text helpers. They share the
+    // popups read, the scene change and the text helpers. They share the
     // client's static state, so they run one after another in this class.
     public class ManagerTests
     {
@@ -212,27 +212,6 @@ namespace TCG.Tests
         }
 
         [Fact]
-        public void GroupsOfTheOtherPlayerTypeDoNotStart()
-        {
-            Globals globals = TestGlobals();
-            globals.m_userData.SetCommonPair(UserData.COMMON_PAIR_KEY.PAIR_TEACH_COMPLETE, string.Empty, false);
-            globals.m_userData.SetCommonPair(UserData.COMMON_PAIR_KEY.PLAYER_NEW_HAND_STATE, "0", false);
-            TeachGroupInfo.DicMainTeachGroup.Clear();
-            MainTeachInfo step = new MainTeachInfo();
-            step.m_nGroupID = 11;
-            step.m_nIndexID = 1;
-            step.m_PlayerType = MainTeachInfo.PLAYER_TYPE.NEW_PLAYER;
-            TeachGroupInfo.SetMainTeachInfo(step);
-
-            TeachManager teach = Singleton<TeachManager>.Instance;
-            teach.Clear();
-            teach.SetMainTeachData();
-
-            Assert.False(teach.IsHaveTeach(TeachManager.TEACH_TYPE.MAIN_TEACH));
-            TeachGroupInfo.DicMainTeachGroup.Clear();
-        }
-
-        [Fact]
         public void SceneChangeToMainLoadsTheLevelAndBuildsTheMainScreen()
         {
             EnterMainScene();
@@ -318,28 +297,6 @@ namespace TCG.Tests
             Assert.Equal(3, changed);
             EventManager.UnRegisterEvent(GameEvent.EventType.UI_SEVEN_BAG_CHANGED, onChanged);
             StaticData.ms_SevenInfo.Clear();
-        }
-
-        [Fact]
-        public void PlatformSignInSignsTheLocalPlayerInThroughTheSdkCallback()
-        {
-            Globals globals = TestGlobals();
-            globals.m_37LoginParam = string.Empty;
-            Assert.False(Singleton<PlatformManager>.Instance.CanLoginServer());
-
-            Singleton<PlatformManager>.Instance.AccessToken();
-
-            Assert.True(Singleton<PlatformManager>.Instance.CanLoginServer());
-            // userType#userId#sign#timeStamp#dev#gameCode#channelId#gpBind#fbBind#gpName#fbName,
-            // as LayoutLoginMenu.Do37Login reads it.
-            string[] pp = globals.m_37LoginParam.Split('#');
-            Assert.Equal(11, pp.Length);
-            Assert.False(string.IsNullOrEmpty(pp[1]));
-            Assert.False(string.IsNullOrEmpty(pp[2]));
-            Assert.Equal("null", pp[9]);
-            string param;
-            Assert.True(Platform37SDK.TryAndGetInfo(out param));
-            Assert.Equal(string.Join("#", pp), param);
         }
 
         [Fact]

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace TCG.Tests
 {
-    // Requests go out through NetSender, NetManager and the PacketManager of the first commit to a
+    // Requests go out through NetSender, NetManager and the client's PacketManager to a
     // local socket that plays the game server; its replies come back through the same receive loop
     // and NetManager's routing.
     [Collection("Client state")]

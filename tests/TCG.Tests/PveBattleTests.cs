@@ -4,7 +4,7 @@ using Xunit;
 
 namespace TCG.Tests
 {
-    // J16 and J19: a PvE stage battle as the client plays it against the stand-in gate and battle
+    // A PvE stage battle as the client plays it against the stand-in gate and battle
     // server: the start through the gate and the battle socket, the mulligan, the rounds, the result;
     // a heroine's unlock stage won.
     [Collection("Client state")]

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace TCG.Tests
 {
-    // J16: a stage opens its ready panel, whose sweep of a 3-star stage shows the stage's reward.
+    // A stage opens its ready panel, whose sweep of a 3-star stage shows the stage's reward.
     [Collection("Client state")]
     public class PveReadyTests
     {

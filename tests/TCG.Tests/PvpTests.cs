@@ -8,7 +8,7 @@ using C2S = Packet.PacketTypeC2S;
 
 namespace TCG.Tests
 {
-    // J17: the ladder between the client and a second player logged in to the gate on his own socket.
+    // The ladder between the client and a second player logged in to the gate on his own socket.
     [Collection("Client state")]
     public class PvpTests
     {
@@ -121,7 +121,7 @@ namespace TCG.Tests
             ModuleGIMainMenu.Instance.m_nChoseCardGroupID = 0;
             Singleton<SceneManager>.Instance.ChangeScene(SceneManager.SCENE_TYPE.SCENE_TYPE_NONE);
         }
-        // J21: the ladder battle is listed with both names and its record replays from its start.
+        // The ladder battle is listed with both names and its record replays from its start.
         [Fact]
         public void LadderBattleIsListedAndItsRecordFetched()
         {
@@ -146,7 +146,7 @@ namespace TCG.Tests
             Assert.True(record.bytes.Length >= 200);
             Assert.Equal(Packet.PacketTypeS2C.S2C_BATTLE_START, (Packet.PacketTypeS2C)record.bytes[2]);
         }
-        // J20: the client leaves a ladder battle and logs in again: the gate sends the room still open
+        // The client leaves a ladder battle and logs in again: the gate sends the room still open
         // before the login's end, the client joins it again and the board comes back as it stood.
         [Fact]
         public void LeftLadderBattleIsRejoinedAtLogin()
@@ -172,7 +172,7 @@ namespace TCG.Tests
             NetSender.Instance.C2S_BATTLE_FAIL();
             TestGame.Run(() => TestGame.ms_gate.Battle.RoomOf(me.m_nNetId) == null);
         }
-        // J18: an arena run paid (too few tickets first), drafted until its deck is full, given up, rewarded.
+        // An arena run paid (too few tickets first), drafted until its deck is full, given up, rewarded.
         [Fact]
         public void ArenaRunIsDraftedGivenUpAndRewarded()
         {

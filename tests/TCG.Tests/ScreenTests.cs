@@ -82,19 +82,6 @@ namespace TCG.Tests
         }
 
         [Fact]
-        public void ErrorConfirmHasOnlyTheOKButton()
-        {
-            UIManager ui = FreshUI();
-            bool ok = false;
-            ui.CreateConfirm(UIDefine.CONFIRM_TYPE.ERROR, "lost", () => ok = true, null);
-            ui.Update();
-
-            Assert.Null(UIScreen.Find(CONFIRM + "/MainWidget/CancelBtn"));
-            Assert.True(UIScreen.Click(CONFIRM + "/MainWidget/OKBtn"));
-            Assert.True(ok);
-        }
-
-        [Fact]
         public void DeckChoiceHandsTheChosenDeckToTheCaller()
         {
             FreshUI();

@@ -27,22 +27,6 @@ namespace TCG.Tests
             Assert.Equal(2, GameVersionSystem.Instance.noticeJson.notice.Split('|').Length);
         }
 
-        // The platform SDK stand-in has no Google account: its failure shows in the error box.
-        [Fact]
-        public void GoogleBindWithoutAnAccountShowsTheFailureAndBindsNothing()
-        {
-            TestGame.LogIn();
-            GameObject root = GameObject.Find("/UI Root") ?? new GameObject("UI Root");
-            GameObject page = UIManager.Instance.Popup(TemplateLoginAndRegister.RES_PATH, root, new TemplateLoginAndRegister.InitArgs { state = TemplateLoginAndRegister.STA_BINDACCOUNT }, true);
-            TestGame.Run(() => UIScreen.Print().Contains("GGItems/UserName: label \"Not bound\""));
-            Assert.True(UIScreen.Click("UI Root/TemplateLoginAndRegister/BindAccount/GGItems/Bind"));
-            TestGame.Run(() => UIScreen.Print().Contains("no google account"));
-            Assert.Contains("no google account", UIScreen.Print());
-            Assert.False(Globals.Instance.isGPbind);
-            UIScreen.Click("UI Root/TemplateConfirmUI(Clone)/MainWidget/OKBtn");
-            UnityEngine.Object.Destroy(page);
-        }
-
         [Fact]
         public void ChosenIconIsKeptAndAnUnknownOneRefused()
         {

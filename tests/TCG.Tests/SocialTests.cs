@@ -9,7 +9,7 @@ namespace TCG.Tests
 {
     using Player = GameServer.Player;
 
-    // J22, J23: friends and guilds against the stand-in server; the other player is one the server
+    // Friends and guilds against the stand-in server; the other player is one the server
     // knows, offline.
     [Collection("Client state")]
     public class SocialTests

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace TCG.Tests
 {
-    // J34: the team shop's buy and refresh, paid with the team score the server pushes.
+    // The team shop's buy and refresh, paid with the team score the server pushes.
     [Collection("Client state")]
     public class TeamShopTests
     {

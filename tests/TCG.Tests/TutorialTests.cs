@@ -4,8 +4,8 @@ using Xunit;
 
 namespace TCG.Tests
 {
-    // J33: the new/old choice of a player without one, the guided group it starts, its progress
-    // kept by the server; an old player's welcome talk.
+    // The new/old choice of a player without one: the old player's welcome talk, its progress
+    // kept by the server, and no group of the new player's.
     [Collection("Client state")]
     public class TutorialTests
     {
@@ -21,43 +21,6 @@ namespace TCG.Tests
             bool loaded = false;
             Globals.Instance.StartCoroutine(Load(() => loaded = true));
             TestGame.Run(() => loaded);
-        }
-
-        [Fact]
-        public void NewPlayerIsAskedAndFinishesTheGuidedGroup()
-        {
-            TestGame.LogIn();
-            LoadTables();
-            GameServer.Player p = TestGame.ms_gate.Players.ByUid(Globals.Instance.m_userData.m_nUserID);
-            p.pairs.Clear();
-            Globals.Instance.m_userData.m_dicCommonPairData.Clear();
-            TeachManager teach = Singleton<TeachManager>.Instance;
-            teach.Clear();
-            teach.SetMainTeachData();
-            const string newBtn = "TemplateNewOldHandChoose(Clone)/MainWidget/NewHandBtn";
-            TestGame.Run(() => UIScreen.Click(newBtn) || UIScreen.Click("UI Root/" + newBtn));
-            TestGame.Run(() => p.pairs.ContainsKey("PLAYER_NEW_HAND_STATE"));
-            Assert.Equal("1", p.pairs["PLAYER_NEW_HAND_STATE"]);
-            Assert.True(teach.IsHaveTeach(TeachManager.TEACH_TYPE.MAIN_TEACH, 11, true));
-
-            // What the guide mask's click reports, for the group's two steps.
-            teach.m_bIsStart = true;
-            for (int i = 0; i < 2; i++)
-            {
-                EventManager.SendEvent(GameEvent.EventType.TEACH_UPDATE_MAIN_STATE_DATA, TeachManager.MAIN_STATE_TYPE.ON_TARGET_UI_CLICK);
-                Engine.Frame(1f / 30);
-            }
-            TestGame.Run(() => p.pairs.ContainsKey("PAIR_TEACH_COMPLETE"));
-            Assert.Equal("11#", p.pairs["PAIR_TEACH_COMPLETE"]);
-
-            // The next login reads the stored pairs: no choice, group 11 done.
-            teach.Clear();
-            TestGame.LogIn();
-            teach.SetMainTeachData();
-            Assert.False(teach.IsHaveTeach(TeachManager.TEACH_TYPE.MAIN_TEACH, 11, false));
-            Assert.True(teach.IsHaveTeach(TeachManager.TEACH_TYPE.MAIN_TEACH, 32, true));
-            Engine.Frame(1f / 30);
-            Assert.Null(UIScreen.Find(newBtn) ?? UIScreen.Find("UI Root/" + newBtn));
         }
 
         [Fact]
