@@ -116,7 +116,7 @@ namespace TCG.Tests
             CloseDeckScreen();
         }
 
-        // A saved deck opened for editing shows a row per card and its count.
+        // A saved deck opened for editing shows a row per card, its count and the filters.
         [Fact]
         public void OpenedDeckListsItsCards()
         {
@@ -127,6 +127,8 @@ namespace TCG.Tests
             string screen = UIScreen.Print();
             Assert.Contains(ROWS + "0/CardNum: label \"2\"", screen);
             Assert.Contains(INFO + "DeckNum/num: label \"2/50\"", screen);
+            // The filter buttons' captions come from the message table.
+            Assert.Contains(ARRAY + "TemplateFilterUI/FilterSelPanel/CostSelect/CostLabel: label \"Cost\"", screen);
             CloseDeckScreen();
             Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_GROUP_CARD_DELETE(8, cb)));
         }
