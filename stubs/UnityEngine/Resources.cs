@@ -4,7 +4,7 @@
 // file loads as a TextAsset; art types load as blank objects; a view (.view, see View) loads as the
 // prefab it writes, an animator controller (.controller, see RuntimeAnimatorController) as its data;
 // a GameObject (prefab) path with no file loads as a placeholder that carries the MonoBehaviour named
-// like the path's last segment.
+// like the path's last segment, and a MonoBehaviour (an atlas) as that component of a placeholder.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -77,6 +77,8 @@ namespace UnityEngine
             }
             if (type == typeof(TextAsset)) return null;
             if (type == typeof(GameObject) || type == typeof(Object)) return Placeholder(name);
+            // A prefab loaded as one of its components (an atlas): the blank prefab's component.
+            if (typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract) return Placeholder(name).AddComponent(type);
             if (type.IsAbstract || !typeof(Object).IsAssignableFrom(type) || typeof(Component).IsAssignableFrom(type)
                 || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) return null;
             Object blank = (Object)Activator.CreateInstance(type, true);
