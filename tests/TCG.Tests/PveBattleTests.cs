@@ -86,23 +86,6 @@ namespace TCG.Tests
             NetSender.Instance.CS_ReqPlayEnd(round);
         }
 
-        // Leaves the battle and logs in again as a client started again: the gate sends the room still
-        // open and the client joins it (the battle start of the reconnect).
-        static void Rejoin()
-        {
-            bool started = false;
-            System.Action<object[]> onStart = args => started = true;
-            EventManager.RegisterEvent(GameEvent.EventType.BATTLE_START, onStart);
-            NetManager.Instance.CloseBattleSer();
-            Globals.Instance.m_userData.m_bIsLoginEnd = false;
-            TestGame.LogIn();
-            TestGame.Run(() => started);
-            EventManager.UnRegisterEvent(GameEvent.EventType.BATTLE_START, onStart);
-            Assert.True(BattleData.Instance.m_bIsReConnect);
-            // The battle start takes the client to the loading screen; it goes before it loads the battle scene.
-            Singleton<SceneManager>.Instance.ChangeScene(SceneManager.SCENE_TYPE.SCENE_TYPE_NONE);
-        }
-
         // Gives the battle up and waits until its room is gone.
         static void Surrender()
         {
@@ -116,7 +99,7 @@ namespace TCG.Tests
             StartStage(STAGE, 101, 20);
             int card = BattleData.Instance.m_heroData.m_listHandCards[0].m_nCardIndex;
             Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.CS_ReqEmbattle(1, card, 1, 0, 0, 0, cb)));
-            Rejoin();
+            TestGame.Rejoin();
             Assert.Empty(BattleData.Instance.m_queBattleIniHeroMonData);
             Assert.Equal(card, Assert.Single(BattleData.Instance.m_listReCoCardEmbattleRecord).layoutCard.cardIndex);
             Surrender();
@@ -128,7 +111,7 @@ namespace TCG.Tests
             StartStage(STAGE, 101, 20);
             NetSender.Instance.CS_ReqEmbattleEnd(1);
             TestGame.Run(() => BattleData.Instance.m_queBattleEventShow.Count > 0);
-            Rejoin();
+            TestGame.Rejoin();
             TestGame.Run(() => BattleData.Instance.m_nBigRound == 2);
             Assert.Equal(2, BattleData.Instance.m_nBigRound);
             Assert.Equal(GameDefine.BATTLE_STATUS.BAT_STA_EMBATTLE, BattleData.Instance.m_battleStatus);
@@ -139,7 +122,7 @@ namespace TCG.Tests
         public void RejoinedBattleScreenShowsTheRound()
         {
             StartStage(STAGE, 101, 20);
-            Rejoin();
+            TestGame.Rejoin();
             // The battle scene's screen, opened once the rejoined battle has loaded.
             Singleton<UIManager>.Instance.DestroyUI(UIDefine.LAYOUT_TYPE.LayoutBattleMainUI);
             UnityEngine.Component screen = Singleton<UIManager>.Instance.CreatUI(UIDefine.LAYOUT_TYPE.LayoutBattleMainUI);

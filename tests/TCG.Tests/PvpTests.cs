@@ -154,18 +154,7 @@ namespace TCG.Tests
             Match("reconnect-rival");
             CliBatPlayerData me = BattleData.Instance.m_heroData;
             int hand = me.m_listHandCards.Count, hp = me.m_nCurHp;
-            bool started = false;
-            System.Action<object[]> onStart = args => started = true;
-            EventManager.RegisterEvent(GameEvent.EventType.BATTLE_START, onStart);
-            NetManager.Instance.CloseBattleSer();
-            // As a client started again: not logged in yet.
-            Globals.Instance.m_userData.m_bIsLoginEnd = false;
-            TestGame.LogIn();
-            TestGame.Run(() => started);
-            EventManager.UnRegisterEvent(GameEvent.EventType.BATTLE_START, onStart);
-            Assert.True(BattleData.Instance.m_bIsReConnect);
-            // The battle start takes the client to the loading screen; it goes before it loads the battle scene.
-            Singleton<SceneManager>.Instance.ChangeScene(SceneManager.SCENE_TYPE.SCENE_TYPE_NONE);
+            TestGame.Rejoin();
             Assert.Equal(1, BattleData.Instance.m_nBigRound);
             Assert.Equal(GameDefine.BATTLE_STATUS.BAT_STA_EMBATTLE, BattleData.Instance.m_battleStatus);
             Assert.Equal(new[] { hand, hp }, new[] { BattleData.Instance.m_heroData.m_listHandCards.Count, BattleData.Instance.m_heroData.m_nCurHp });

@@ -48,6 +48,23 @@ namespace TCG.Tests
             }
         }
 
+        // Leaves the battle and logs in again as a client started again: the gate sends the room still
+        // open and the client joins it (the battle start of the reconnect).
+        public static void Rejoin()
+        {
+            bool started = false;
+            System.Action<object[]> onStart = args => started = true;
+            EventManager.RegisterEvent(GameEvent.EventType.BATTLE_START, onStart);
+            NetManager.Instance.CloseBattleSer();
+            Globals.Instance.m_userData.m_bIsLoginEnd = false;
+            LogIn();
+            Run(() => started);
+            EventManager.UnRegisterEvent(GameEvent.EventType.BATTLE_START, onStart);
+            Assert.True(BattleData.Instance.m_bIsReConnect);
+            // The battle start takes the client to the loading screen; it goes before it loads the battle scene.
+            Singleton<SceneManager>.Instance.ChangeScene(SceneManager.SCENE_TYPE.SCENE_TYPE_NONE);
+        }
+
         static void Client()
         {
             if (Globals.Instance == null)
