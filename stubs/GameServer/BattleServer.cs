@@ -21,6 +21,8 @@ namespace GameServer
     {
         readonly TcpListener m_listener;
         readonly ConcurrentDictionary<string, Room> m_rooms = new ConcurrentDictionary<string, Room>();
+        // Each player's connection of his last ended battle, until his next battle opens.
+        readonly ConcurrentDictionary<int, PacketConnection> m_ended = new ConcurrentDictionary<int, PacketConnection>();
         // Called once a room's battle has ended (its Winner set): the room and the winner's stars.
         public Action<Room, int> OnEnd;
 
@@ -54,11 +56,16 @@ namespace GameServer
         }
 
         // Opens a room of that battle type for two sides (a stage's side has uid = stageId, no client).
+        // A side's connection of its last ended battle is reset first: the client sees its battle
+        // link go (a drop seen on the battle screen would be a lost connection) and connects again.
         public Room Open(int type, int stageId, Side a, Side b)
         {
             Room room = new Room { Key = Guid.NewGuid().ToString("N"), Type = type, StageId = stageId, Sides = new[] { a, b } };
             foreach (Side s in room.Sides)
             {
+                PacketConnection ended;
+                if (m_ended.TryRemove(s.uid, out ended))
+                    ended.Reset();
                 JsonElement rules = ServerData.Data.GetProperty("battle");
                 s.hp = s.maxHp = ServerData.Int(rules, "hp");
                 s.library = s.library.OrderBy(c => Guid.NewGuid()).ToList();
@@ -426,6 +433,9 @@ namespace GameServer
             end.star = won.hp * 3 > won.maxHp * 2 ? 3 : won.hp * 3 > won.maxHp ? 2 : 1;
             foreach (Side s in room.Sides)
                 Send(room, s, S2C.S2C_BATTLE_END, request, end);
+            foreach (Side s in room.Sides)
+                if (s.Conn != null)
+                    m_ended[s.uid] = s.Conn;
             Room gone;
             m_rooms.TryRemove(room.Key, out gone);
             if (OnEnd != null)

@@ -77,6 +77,20 @@ namespace GameServer
             return true;
         }
 
+        // Closes with a reset, which the client's receive sees as a socket error (a plain close
+        // reads as no data).
+        public void Reset()
+        {
+            Socket socket = m_client.Client;
+            try
+            {
+                if (socket != null)
+                    socket.LingerState = new LingerOption(true, 0);
+            }
+            catch (ObjectDisposedException) { }
+            m_client.Close();
+        }
+
         public void Dispose()
         {
             m_client.Close();

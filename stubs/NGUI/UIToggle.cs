@@ -29,13 +29,13 @@ public class UIToggle : UIWidgetContainer
     void OnEnable() { list.Add(this); }
     void OnDisable() { list.Remove(this); }
 
-    // The starting state is applied once and reported through onChange, on or off.
+    // The starting state is applied once; an active one reports it through onChange (the
+    // objects of a toggle that starts off are hidden by its UIToggledObjects).
     void Start()
     {
         if (mStarted) return;
         mStarted = true;
-        mIsActive = !startsActive;
-        Set(startsActive, true);
+        Set(startsActive, startsActive);
     }
 
     void OnClick()

@@ -93,6 +93,39 @@ namespace TCG.Tests
             TestGame.Run(() => TestGame.ms_gate.Battle.RoomOf(Globals.Instance.m_userData.m_nUserID) == null);
         }
 
+        // Adventure as the main menu opens it: its story tab lists the stages.
+        [Fact]
+        public void AdventureOpensOnItsStageList()
+        {
+            TestGame.LogIn();
+            if (StaticData.ms_cardConfigDic.Count == 0)
+                TutorialTests.LoadTables();
+            Singleton<SceneManager>.Instance.ChangeScene(SceneManager.SCENE_TYPE.SCENE_TYPE_MAIN);
+            TestGame.Run(() => UIScreen.Click("UI Root/LayoutMainMenu/MainWidget/ButtonWidget/ButtonDownPanel/ChildFuBen/ActiveBtn"));
+            const string stage = "UI Root/LayoutBattlePVE/MainWidget/Frames/Scenario/TemplateScenario(Clone)/MainWidget/ScrollRect/ScrollView/Container/Grid/0/MainWidget/NameTxt";
+            TestGame.Run(() => UIScreen.Find(stage) != null);
+
+            Assert.Contains(stage + ": label \"Bandit Camp\"", UIScreen.Print());
+        }
+
+        // A stage ended and the client back on the main scene: the next stage's battle connects.
+        [Fact]
+        public void NextBattleAfterAnEndedOneConnects()
+        {
+            StartStage(STAGE, 101, 20);
+            Surrender();
+            MainScene();
+            bool connected = false;
+            System.Action<object[]> onConnect = args => connected = true;
+            EventManager.RegisterEvent(GameEvent.EventType.NETWORK_CONNECT_BATTLE_OK, onConnect);
+            NetSender.Instance.CS_ReqPVE(1, STAGE);
+            TestGame.Run(() => connected);
+            EventManager.UnRegisterEvent(GameEvent.EventType.NETWORK_CONNECT_BATTLE_OK, onConnect);
+
+            Assert.True(connected);
+            Surrender();
+        }
+
         [Fact]
         public void CardPlacedBeforeLeavingComesBackOnceAsItsPlacement()
         {

@@ -162,7 +162,8 @@ namespace TCG.Tests
             CloseShop();
         }
 
-        // The shop opens on its card pack tab: the other tabs' sections stay hidden.
+        // The shop opens on its card pack tab: the other tabs' sections stay hidden; a tab chosen
+        // turns the others off and shows its own section alone.
         [Fact]
         public void OnlyTheOnTabsSectionShows()
         {
@@ -171,6 +172,9 @@ namespace TCG.Tests
             TestGame.Run(() => UnityEngine.Time.time > opened + 1);
 
             Assert.DoesNotContain("Dragon Bundle", UIScreen.Print());
+            Assert.True(UIScreen.Click(SHOP + "MainWidget/ShopTitleWidget/BtnGrid/TemplateShopTab(Clone)[2]"));
+            Assert.Contains("Dragon Bundle", UIScreen.Print());
+            Assert.Null(UIScreen.Find(PACKS + "1"));
             CloseShop();
         }
 
