@@ -120,17 +120,14 @@ public class ActivityMgr
             var tmp = subActivityDatas.Find(activity => (activity.Activity.ID.Equals(ID)));
             if (tmp != null)
             {
-                // The incoming value overwrites Activity.Var, which MaxNum falls back to when no
-                // explicit maximum was parsed.
-                tmp.Activity.Var = Value;
+                // The incoming value is the current progress and is stored in Num.
+                tmp.Num = Value;
                 switch (tmp.Activity.ActivityType)
                 {
                     case (int)ActivityInfo.TypeOfAcitivity.LimitShopActivity: //当前的累积活动，领取完成后直接删除
                         {
-                            // A limit-shop entry is dropped once Var equals MaxNum; with no
-                            // explicit maximum MaxNum reads Var itself, so the entry is removed on
-                            // any update.
-                            if (tmp.Activity.Var == tmp.MaxNum)
+                            // A limit-shop entry is dropped once Num equals MaxNum.
+                            if (tmp.Num == tmp.MaxNum)
                             {
                                 subActivityDatas.Remove(tmp);
                             }
@@ -425,9 +422,8 @@ public class ActivityMgr
 				PostActivities.ForEach (data => { 
 					firstUpdateTime = (data.StartDateTime > TimeMgr.CurrentDateTime && data.StartDateTime < firstUpdateTime)?data.StartDateTime:firstUpdateTime;});
                 System.TimeSpan t = DateTime.MaxValue - firstUpdateTime;
-				// Only TimeSpan.Seconds (0 to 59) is tested, not the total span, so the result
-				// depends on the seconds component of the gap to MaxValue.
-				return t.Seconds <= 5 ? firstUpdateTime : DateTime.MaxValue ;
+				// The total span to MaxValue is tested, so only a real date is returned.
+				return t.TotalSeconds > 5 ? firstUpdateTime : DateTime.MaxValue ;
 			}
 		}
 	}//活动类数据
@@ -597,8 +593,8 @@ public class ActivityMgr
                     }
                 }
                 TimeSpan t = DateTime.MaxValue - firstUpdateTime;
-                // Uses the same seconds-only check as ActivitiesData.NextRefreshTime.
-                return t.Seconds <= 5 ? firstUpdateTime : DateTime.MaxValue;
+                // Uses the same total-span check as ActivitiesData.NextRefreshTime.
+                return t.TotalSeconds > 5 ? firstUpdateTime : DateTime.MaxValue;
             }
         }
         /// <summary>
