@@ -82,7 +82,10 @@ public class ArrowManager
 			{
 				LogMgr.Log("$$$ cardBack not found!", LogType.Log);
 			}
-			cardback.StartCoroutine(arrowTrace(arrowObj, startTrans, endTrans));
+			else
+			{
+				cardback.StartCoroutine(arrowTrace(arrowObj, startTrans, endTrans));
+			}
 		}
 		else
 		{
@@ -204,7 +207,7 @@ public class ArrowManager
 			m_listArrowData.Remove(curObjInfo);
 			
 			if (curObjInfo.m_bIsUICamera) {
-				AddUIArrow(_obj, curObjInfo.m_startTrans, bIsUIArrow);
+				AddUIArrow(curObjInfo.m_objOwn, curObjInfo.m_startTrans, bIsUIArrow);
 			} else {
 				AddArrow(curObjInfo.m_objOwn, curObjInfo.m_startTrans, curObjInfo.m_endTrans, false, true);
 			}
