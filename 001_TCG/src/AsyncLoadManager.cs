@@ -58,6 +58,11 @@ public class AsyncLoadManager : MonoBehaviour {
 		else
 		{
 			AssetBundle tmp = AssetBundle.CreateFromFile(path);
+			if (tmp == null)
+			{
+				Debug.LogError("AssetBundle could not be opened: " + path);
+				return;
+			}
 			managedAssetbundle[path] = tmp;
 			assetBundle = tmp;
 		}
