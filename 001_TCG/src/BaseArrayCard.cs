@@ -463,7 +463,7 @@ public class BaseArrayCard : TemplateBase
             LogMgr.Log("LoadCardObject fail, card id = " + m_cardInfo.nID, LogType.Error);
             return;
         }
-        if (IsInited && isBakeProto)
+        if (IsInited && isBakeProto && m_children != null)
         {
             // Reuse needs m_children, which is only built when an earlier call passed isBakeProto.
             this.ReuseCard(proto);
