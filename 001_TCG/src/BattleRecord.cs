@@ -2458,9 +2458,9 @@ public class BattleRecord : MonoBehaviour
 
             while (BattleData.Instance.m_queBattleEventShow.Count > 0)
             {
-                // Null entries in the queue are skipped a frame at a time; this loop only ends
-                // when a non-null event is dequeued.
-                while (m_curProBattleEvent == null)
+                // Null entries in the queue are skipped a frame at a time; this loop ends when a
+                // non-null event is dequeued or the queue runs out, and then nothing is played.
+                while (m_curProBattleEvent == null && BattleData.Instance.m_queBattleEventShow.Count > 0)
                 {
                     if (m_curProBattleEvent == null)
                     {
@@ -2551,14 +2551,9 @@ public class BattleRecord : MonoBehaviour
                     // together in one ProcessAttack2, which adds 2 to the counter per run.
                     if (m_curProBattleEvent.m_nknock == 1)
                     {
-                        // This loop starts one ProcessAttack2 per small event, and each run plays
-                        // small events 0 and 1 again. With two small events the pair plays twice,
-                        // and the counter reaches 4 before the wait ends.
-                        for (int i = 0; i < m_curProBattleEvent.m_listBatSmallEventInfo.Count; i++)
-                        {
-                            StartCoroutine(ProcessAttack2(m_curProBattleEvent.m_listBatSmallEventInfo[0], m_curProBattleEvent.m_listBatSmallEventInfo[1]));
-                        }
-                        while (m_nMonsAtkOverCount < m_curProBattleEvent.m_listBatSmallEventInfo.Count)
+                        // One ProcessAttack2 plays small events 0 and 1 together.
+                        StartCoroutine(ProcessAttack2(m_curProBattleEvent.m_listBatSmallEventInfo[0], m_curProBattleEvent.m_listBatSmallEventInfo[1]));
+                        while (m_nMonsAtkOverCount < 2)
                         {
                             yield return null;
                         }
@@ -3715,7 +3710,7 @@ public class BattleRecord : MonoBehaviour
                (BATTLE_FIGHT_POS)batMonData.m_nPosition,
                batMonData.m_nUserID,
                batMonData.m_nFighterId);
-            if (monsterObjData.m_bIsGiantMon == false)
+            if (monsterObjData != null && monsterObjData.m_bIsGiantMon == false)
             {
                 m_MonsterManager.KillMonObjData(monsterObjData);
             }
