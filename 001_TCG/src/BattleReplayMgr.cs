@@ -148,6 +148,7 @@ public class BattleReplayMgr
 			string[] _cardStrArray = strData2.Split(',');
 			for (int j = 0; j < _cardStrArray.Length; j ++) {
 				// Repeated IDs are counted, so "5,5,9" becomes (5,2),(9,1).
+				if (string.IsNullOrEmpty(_cardStrArray[j])) continue;
 				int curIndex = info.cardList1.FindIndex(pair => pair.ID == _cardStrArray[j]);
 				if( curIndex == -1 ) {
 					info.cardList1.Add(new CardIdAndNum(_cardStrArray[j], 1));
@@ -163,6 +164,7 @@ public class BattleReplayMgr
 			strData2 = strData2.Substring(2, strData2.Length - 4);
 			_cardStrArray = strData2.Split(',');
 			for (int j = 0; j < _cardStrArray.Length; j ++) {
+				if (string.IsNullOrEmpty(_cardStrArray[j])) continue;
 				int curIndex = info.cardList2.FindIndex(pair => pair.ID == _cardStrArray[j]);
 				if( curIndex == -1 ) {
 					info.cardList2.Add(new CardIdAndNum(_cardStrArray[j], 1));
