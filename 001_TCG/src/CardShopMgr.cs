@@ -42,7 +42,7 @@ public class CardShopInfo
 
     public int Cost_Soul_Type1 = 0;     //卡魂类型
     public int Cost_Soul_Num1 = 0;      //卡魂价格
-    public float Cost_Soul_BonusFactor = 0;
+    public float Cost_Soul_BonusFactor = 1;
     #endregion
     public int MaxDailyFreeCounts = 0;          //每日免费抽卡最大次数.每个卡组都不同
 
@@ -198,7 +198,7 @@ public class CardShopInfo
     }
     /// <summary>
     /// The soul price is scaled by the bonus factor and truncated, e.g. 100 times 1.5 gives 150.
-    /// Parse never sets the factor, so at its default of 0 the price is 0 and this is always true.
+    /// Parse never sets the factor, so at its default of 1 the price equals the soul number.
     /// </summary>
     public bool AffordSoulDraw { get { return getCurrency(Cost_Soul_Type1) >= (int)(Cost_Soul_Num1 * Cost_Soul_BonusFactor); } }
     public string SoulDrawCostStr
