@@ -123,13 +123,23 @@ public class EffectManager
 
     private void UnRegisteEffectBuilder(int index)
     {
-        // The key removed here is the root's instance id, while RegisteEffectBuilder keyed by the
-        // AnimationEventManager child's id. The two match only when that component sits on the
-        // root itself.
-        int instanceID = m_listEffectBuilder[index].m_objRoot.GetInstanceID(); 
+        // The dictionary entry is found by its builder, so it matches whatever key
+        // RegisteEffectBuilder used for the AnimationEventManager child.
+        IEffectBuilder builder = m_listEffectBuilder[index];
         m_listEffectBuilder.RemoveAt(index);
 
-        if (EffectBuilderDic.ContainsKey(instanceID))
+        int instanceID = 0;
+        bool bFound = false;
+        foreach (KeyValuePair<int, IEffectBuilder> pair in EffectBuilderDic)
+        {
+            if (pair.Value == builder)
+            {
+                instanceID = pair.Key;
+                bFound = true;
+                break;
+            }
+        }
+        if (bFound)
         {
             EffectBuilderDic.Remove(instanceID);
         }
@@ -399,8 +409,7 @@ public class EffectManager
             if (child.m_objOwn != ownObj)
                 continue;
 
-            // The builder is unregistered before Destroy, so the root id is read while the object
-            // still exists.
+            // The builder is unregistered before Destroy.
             UnRegisteEffectBuilder(i);
             child.Destroy();
             child = null;
@@ -479,8 +488,8 @@ public class EffectManager
                 continue;
             if (child.m_nID != 100003)
                 continue;
-            // Here Destroy runs before UnRegisteEffectBuilder, which then reads m_objRoot after
-            // destruction. The other delete paths use the opposite order.
+            // Here Destroy runs before UnRegisteEffectBuilder. The other delete paths use the
+            // opposite order.
             child.Destroy();
             UnRegisteEffectBuilder(i);
 
@@ -541,10 +550,9 @@ public class EffectManager
             {
                 foreach (SkeletonAnimation skeAnimation in child.m_listSkeAnimation)
                 {
-                    // The distance comes from total game time (Time.time), not per-frame delta.
-                    // Position is recomputed from the start each frame, which makes effects
-                    // created late in a session arrive almost instantly.
-                    skeAnimation.transform.position  = Vector3.MoveTowards(child.m_startPosition, child.m_endPosition, child.m_moveSpeed * Time.time);
+                    // Each frame moves the effect from its current position by speed times the
+                    // frame's delta time.
+                    skeAnimation.transform.position  = Vector3.MoveTowards(skeAnimation.transform.position, child.m_endPosition, child.m_moveSpeed * Time.deltaTime);
                     if (skeAnimation.transform.position == child.m_endPosition)
                     { 
                     }
@@ -615,6 +623,12 @@ public class EffectManager
                     // Every finished non-loop effect sends BATTLE_UPDATE_DARK with 0, once per
                     // effect, even when several finish in the same frame.
                     EventManager.SendEvent(GameEvent.EventType.BATTLE_UPDATE_DARK, new object[] { 0});
+                    int nIndex = m_listEffectBuilder.IndexOf(child);
+                    if (nIndex < 0)
+                    {
+                        continue;
+                    }
+                    i = nIndex;
                     UnRegisteEffectBuilder(i);
                     child.Destroy();
 
