@@ -160,14 +160,14 @@ public class GameDataManager : Singleton<GameDataManager>
     }
 
     /// <summary>
-    /// Unloads every cached bundle asset still alive, so references callers still hold become
-    /// invalid.
+    /// Unloads every cached bundle asset still alive other than GameObjects, which UnloadAsset
+    /// refuses, so references callers still hold become invalid.
     /// </summary>
     public void UnloadCachedAssets()
     {
         foreach (var kvp in openedAssets)
         {
-            if (kvp.Value.Target != null)
+            if (kvp.Value.Target != null && !(kvp.Value.Target is GameObject))
             {
                 Resources.UnloadAsset(kvp.Value.Target as UnityEngine.Object);
             }
