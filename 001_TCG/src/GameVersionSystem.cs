@@ -237,7 +237,7 @@ public class GameVersionSystem : Singleton<GameVersionSystem>
         }
 
         // 内部版本大于服务器最新版本，不需要热更新
-        if (LocalVersion.VersionCode >= RemoteVersion.VersionCode)
+        if (ClientVersion.VersionCode >= RemoteVersion.VersionCode)
         {
             result = false;
         }
