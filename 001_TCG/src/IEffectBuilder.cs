@@ -183,11 +183,11 @@ public abstract class IEffectBuilder
                 skeAnimation.state.SetAnimation(0, "animation", info.bIsLoop);
             }
 
-            // Tracks the skeleton whose Skeleton.Time is highest, and only that one reports the
+            // Tracks the skeleton whose animation duration is longest, and only that one reports the
             // end; its End event is what sets m_bIsAniEnd.
             if (endFrameAnimation != null)
             {
-                if (skeAnimation.Skeleton.Time > endFrameAnimation.Skeleton.Time)
+                if (GetAnimationDuration(skeAnimation) > GetAnimationDuration(endFrameAnimation))
                     endFrameAnimation = skeAnimation;
             }
             else
@@ -200,6 +200,12 @@ public abstract class IEffectBuilder
         {
             endFrameAnimation.state.End += OnEnd;
         }
+    }
+
+    private static float GetAnimationDuration(SkeletonAnimation ske)
+    {
+        Spine.TrackEntry entry = ske.state.GetCurrent(0);
+        return entry != null ? entry.Animation.Duration : 0f;
     }
 
     private void OnEvent(Spine.AnimationState state, int trackIndex, Spine.Event eve)
