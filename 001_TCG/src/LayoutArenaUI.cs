@@ -183,7 +183,7 @@ public class LayoutArenaUI : UIBase {
 		if (m_listObjCardGroup.Count == 0) {
 			return;
 		}
-		for (int _i = 0; _i < 2; _i++) {
+		for (int _i = 0; _i < m_listObjCardGroup.Count; _i++) {
 			// Finds each offered group by the name given in ChoseCard ("TemplateChoseCardGroup0"
 			// and "TemplateChoseCardGroup1"). If that naming changes, this lookup stops finding
 			// them.
