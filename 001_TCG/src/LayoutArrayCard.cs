@@ -721,7 +721,8 @@ public class LayoutArrayCard : UIBase
 
     /// <summary>
     /// Closes one overlay per back press, in the order big card, deck setup, search. It reports
-    /// whether anything was closed.
+    /// whether one was open; the big card closes through CloseShowCardView, which sends the
+    /// queued crafts first and keeps it open while a craft plays.
     /// </summary>
     private bool CloseTemplateView()
     {
@@ -732,6 +733,11 @@ public class LayoutArrayCard : UIBase
         {
             if (allWindows[i].activeSelf)
             {
+                if (allWindows[i] == ShowCardView)
+                {
+                    this.CloseShowCardView();
+                    return true;
+                }
                 allWindows[i].SetActive(false);
                 return true;
             }
@@ -1738,7 +1744,7 @@ public class LayoutArrayCard : UIBase
                 }
             }
             // 刷新出站卡组
-            for (int i = 0; i < DeckGrid.GetChildList().Count; i++)
+            for (int i = DeckGrid.GetChildList().Count - 1; i >= 0; i--)
             {
                 DestroyImmediate(DeckGrid.GetChild(i).gameObject);
             }
@@ -2800,9 +2806,9 @@ public class LayoutArrayCard : UIBase
             DeckArea.SetActive(true);
             if (!Dragcard.activeSelf)
             {
-                // This reads the cache directly, so it requires the dragged card's texture to have
-                // been rendered already, which ShowPage does for every card on the current page.
-                Dragcard.GetComponent<UITexture>().mainTexture = rebackTextureDict[cardId];
+                // Uses the cached texture when present; otherwise it is rendered and applied when
+                // ready.
+                this.CreateCardTex(Dragcard, cardId);
                 Dragcard.SetActive(true);
             }
             Dragcard.transform.localScale = new Vector3(0.586f, 0.586f, 0.586f);
@@ -3927,14 +3933,15 @@ public class LayoutArrayCard : UIBase
         }
     }
     /// <summary>
-    /// Every slot whose current item has the same type is replaced. An unknown new id returns
-    /// without changes.
+    /// Every slot whose current item has the same type is replaced; when none has, slot
+    /// equiptype takes it. An unknown new id returns without changes.
     /// </summary>
     public void ChangeEquip(int equiptype, int equipid)
     {
         EquipInfo einfo;
         StaticData.ms_equipDic.TryGetValue(equipid, out einfo);
         EquipInfo teinfo = null;
+        bool bStored = false;
         for (int i = 0; i < 4; i++)
         {
             StaticData.ms_equipDic.TryGetValue(deckDetailData.equips.Value[i], out teinfo);
@@ -3951,6 +3958,11 @@ public class LayoutArrayCard : UIBase
                 continue;
             }
             deckDetailData.equips.Value[i] = equipid;
+            bStored = true;
+        }
+        if (!bStored)
+        {
+            deckDetailData.equips.Value[equiptype] = equipid;
         }
         EquipGrid.transform.FindChild("equip" + equiptype).GetComponent<EquipComponent>().SetItemData(equipid, deckDetailData.heroId.Value);
     }
