@@ -15,9 +15,9 @@ public class LayoutBatReconnect : MonoBehaviour {
     void Update() {
 
         timer = timer + Time.deltaTime;
-        // The timer is never reset, so once five seconds pass this calls ReConnectToTitle again on
-        // every following frame.
+        // Once five seconds pass this calls ReConnectToTitle and resets the timer.
         if (timer >5) {
+            timer = 0f;
             Singleton<NetManager>.Instance.ReConnectToTitle();
         }
 
