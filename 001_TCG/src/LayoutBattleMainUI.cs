@@ -1052,15 +1052,19 @@ public class LayoutBattleMainUI : UIBase {
         spineEnemy.GetComponent<SkeletonAnimation>().AnimationName = "tk1";
 
         //自身和对方人物框中动画事件相关通知，时间需要控制
+        spineSelf.GetComponent<SkeletonAnimation>().state.Event -= SelfSpineShowEvent;
+        spineEnemy.GetComponent<SkeletonAnimation>().state.Event -= EnemySpineShowEvent;
         spineSelf.GetComponent<SkeletonAnimation>().state.Event += SelfSpineShowEvent;
         spineEnemy.GetComponent<SkeletonAnimation>().state.Event += EnemySpineShowEvent;
 
-        // The End handler is added each time ShowAllIcon runs and is never removed here, so
-        // repeated runs add further handlers.
+        // The End handler is added each time ShowAllIcon runs and clears itself after it fires
+        // once.
+        m_bIconEnd = false;
         spineSelf.GetComponent<SkeletonAnimation>().state.End += (state, trackIndex) =>
         {
             m_bIconEnd = true;
             m_aniBlackMask.enabled = false; ;
+            spineSelf.GetComponent<SkeletonAnimation>().state.ClearEndDelegate();
         };
         // SendIconEnd runs after 2 seconds and only reports the start animation end if the self
         // frame animation has already ended by then; otherwise BATSTART_PLAY_END is not sent by
