@@ -487,13 +487,14 @@ public class LayoutGuild : UIBase
                 StaticData.ms_itemInfoDic.TryGetValue(itemInfo.ItemID.Value, out itemInfo2);
                 if (itemInfo2 == null)
                 {
-                    // This skip happens after Instantiate, so the created item stays in the scene
-                    // without a parent.
+                    // This skip happens after Instantiate, so the created item is destroyed first.
+                    GameObject.Destroy(t_templateHeroBuyUI.gameObject);
                     continue;
                 }
                 //排除已有装备
                 if (itemInfo2.itemType == ItemInfo.ITEM_TYPE.EQUIP && Globals.Instance.m_Items.getItemNum(itemInfo2.nID) > 0)
                 {
+                    GameObject.Destroy(t_templateHeroBuyUI.gameObject);
                     continue;
                 }
                 //排除三命卡牌
@@ -503,6 +504,7 @@ public class LayoutGuild : UIBase
                     StaticData.ms_cardConfigDic.TryGetValue(itemInfo2.contactitem, out itemCardInfo);
                     if (Globals.Instance.m_userCardGroupData.GetCardNum(itemCardInfo.nID) == (itemCardInfo.nRare > 3 ? 1 : 3))
                     {
+                        GameObject.Destroy(t_templateHeroBuyUI.gameObject);
                         continue;
                     }
                 }
