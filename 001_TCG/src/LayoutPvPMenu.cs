@@ -185,14 +185,14 @@ public class LayoutPvPMenu : UIBase
             go.SetClickCallback(ClickQuest, a2quest);
             questGrid.AddChild(go.transform);
             go.transform.localScale = Vector3.one;
-            go.name = "a3quest";
+            go.name = "zquest";
         }
         else
         {
             var go = TemplateQuest.Create(eQuestType.NormalCompleted);
             questGrid.AddChild(go.transform);
             go.transform.localScale = Vector3.one;
-            go.name = "a3quest";
+            go.name = "zquest";
         }
         //按名称排序，主线任务显示在最后
         questGrid.sorting = UIGrid.Sorting.Alphabetic;
@@ -362,7 +362,6 @@ public class LayoutPvPMenu : UIBase
         {
             // 到达时间推送
             int sec = 0;
-            var TIME_START = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970,1,1));
 
             // Before today's opening slot the reminder targets today's start time. At any later
             // point, open or closed, it targets the same start time tomorrow.
@@ -370,17 +369,16 @@ public class LayoutPvPMenu : UIBase
             {
                 DateTime startArenaTime = new DateTime(TimeMgr.CurrentDateTime.Year, TimeMgr.CurrentDateTime.Month, TimeMgr.CurrentDateTime.Day, nStartArenaTime / 2, (nStartArenaTime % 2) * 30, 00);
 
-                // This value counts seconds from the local-time 1970 origin to the start time, and
-                // it is passed as the delay of the notification. It is not the gap between now and
-                // the start.
-                sec = (int)(startArenaTime - TIME_START).TotalSeconds;
+                // This value counts seconds from now to the start time, and it is passed as the
+                // delay of the notification.
+                sec = (int)(startArenaTime - TimeMgr.CurrentDateTime).TotalSeconds;
             }
             else
             {
                 var currentTime = new DateTime(TimeMgr.CurrentDateTime.Year, TimeMgr.CurrentDateTime.Month, TimeMgr.CurrentDateTime.Day, nStartArenaTime / 2, (nStartArenaTime % 2) * 30, 0);
                 DateTime nextDay = currentTime.AddDays(1);
 
-                sec = (int)(nextDay - TIME_START).TotalSeconds;
+                sec = (int)(nextDay - TimeMgr.CurrentDateTime).TotalSeconds;
             }
             // The reminder is scheduled only when the computed second count is positive.
             if (sec > 0)
