@@ -111,8 +111,8 @@ public partial class LayoutShopUI
     }
 
     /// <summary>
-    /// Rebuilds the whole preferential section and is ignored until SetShopGoods has run at least
-    /// once.
+    /// Rebuilds the whole preferential section and is ignored until the preferential section has
+    /// shown a good.
     /// </summary>
     private void RefreshShopList(object[] args)
     {
@@ -230,9 +230,10 @@ public partial class LayoutShopUI
                 }
                 if (showCard)
                 {
-                    // Points at the last section that got a visible item; the refresh and timeout
-                    // handlers work on this section.
-                    preferSection = shopSection;
+                    // Points at the preferential section once it gets a visible item; the refresh
+                    // and timeout handlers work on this section.
+                    if (shopSection.goodsType == EGoodsType.Preferential)
+                        preferSection = shopSection;
 
                     TCG.IUIStyle uistyleItem = info as TCG.IUIStyle;
 
