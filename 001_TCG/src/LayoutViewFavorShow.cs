@@ -245,14 +245,13 @@ private const string tempalteFavorRewardPath = "Prefab/UI/TemplateUI/GALUI/Templ
    private FavorData.FavorTalkData m_lastRandomFavorTalk = null;
 
     /// <summary>
-    /// Unsubscribes only when an onClose callback was given; without one the change handler stays
-    /// attached until OnSafeDestroy.
+    /// Unsubscribes the change handler and calls the onClose callback when one was given.
     /// </summary>
     public override void Close() {
+        Globals.Instance.m_favorInfo.OnHeroDataChanged -= OnHeroDataChanged;
         if (onClose != null)
         {
             onClose();
-            Globals.Instance.m_favorInfo.OnHeroDataChanged -= OnHeroDataChanged;              
         }
     }
     /// <summary>
@@ -344,11 +343,12 @@ private const string tempalteFavorRewardPath = "Prefab/UI/TemplateUI/GALUI/Templ
     }
     private Action onClose;
     /// <summary>
-    /// Subscribes to hero changes on every call; Close and OnSafeDestroy each remove the handler
-    /// only once.
+    /// Subscribes to hero changes, keeping a single subscription across calls; Close and
+    /// OnSafeDestroy remove it.
     /// </summary>
     public void Init(FavorData.FavorHeroData favorHeroData, Action onClose = null) {
         this.m_favorHeroData = favorHeroData;
+        Globals.Instance.m_favorInfo.OnHeroDataChanged -= OnHeroDataChanged;
         Globals.Instance.m_favorInfo.OnHeroDataChanged += OnHeroDataChanged;
 
         this.onClose = onClose;
