@@ -155,9 +155,9 @@ public class MailInfo {
             }else { //程序通用邮件处理
                
                 List<MailRewardInfo> listMRInfo = StaticData.GetDataList<MailRewardInfo>( StaticData.DataType.DT_MailReward_Config );
-                // 不检查了。空了就空了。
+                // 找不到就为空。
                 MailRewardInfo info = listMRInfo.Find( item => item.ID == showId );
-                string str = info.MESSAGE;
+                string str = info != null ? info.MESSAGE : string.Empty;
                 str = RichTextHelper.Convert( str, NameArgs, NoticeInfo.GetColorMap() );
                 return str;
             }
@@ -272,11 +272,13 @@ public class MailInfo {
         // 有数据 就更新 没数据 就设为空
         if (info.mailRewards == null || info.mailRewards.Count == 0) {
             // With no incoming rewards the existing list is emptied in place and the same object
-            // is kept.
+            // is kept; with none yet, an empty list is made.
             if (mailRewards != null) {
                 mailRewards.Clear();
-                return;
+            } else {
+                mailRewards = new List<Arg>();
             }
+            return;
         }
         // With rewards, a new list replaces the old one.
         mailRewards = new List<Arg>();
