@@ -58,6 +58,8 @@ public class LayoutQuestUI : UIBase, ILayoutQuestUI
         }
         foreach (QuestInfo.QuestInstance<QuestInfo.ChallengeQuestInfo> quest in Globals.Instance.m_questInfo.CurrentChallengeChangeQuest)
         {
+            if (quest.QuestInfo == null)
+                continue;
             bool main = quest.QuestInfo.Type == 2;
             TemplateQuest tile = TemplateQuest.Create(main ? eQuestType.NormalTask : eQuestType.DailyTask);
             tile.name = "Quest" + quest.QuestInfo.ID;

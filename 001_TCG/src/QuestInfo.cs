@@ -190,8 +190,9 @@ public class QuestInfo
                     var questInstance = Globals.Instance.m_questInfo.CurrentChallengeChangeQuest[i];
 
                     // Daily entries are matched by config ID against QuestId, so one instance per
-                    // quest id. Unknown ids are appended as new instances.
-                    if (questInstance.QuestInfo.ID == updateInfo.QuestId)
+                    // known quest id. Unknown ids, and ids with no config row, are appended as new
+                    // instances.
+                    if (questInstance.QuestInfo != null && questInstance.QuestInfo.ID == updateInfo.QuestId)
                     {
                         isExist = true;
                         existQuestInstance = questInstance;
@@ -209,7 +210,7 @@ public class QuestInfo
         {
             var removeQuest = Globals.Instance.m_questInfo.CurrentChallengeChangeQuest.Find(questInstance =>
             {
-                return questInstance.QuestInfo.ID == ID;
+                return questInstance.QuestInfo != null && questInstance.QuestInfo.ID == ID;
             });
             if (removeQuest != null)
             {
@@ -552,10 +553,11 @@ public class QuestInfo
         {
             eQuestType = QuestType.Daily;
             // Daily entries look up the challenge config table, and Time is written onto the
-            // shared config row, so every instance using that row sees it. A missing row makes
-            // this line throw.
+            // shared config row, so every instance using that row sees it. A missing row leaves
+            // Progress null and Time is not written.
             Progress = global::QuestInfo.ChallengeQuestConfigs.Find(quest => quest.ID == info.QuestId);
-            Progress.Time = info.time;
+            if (Progress != null)
+                Progress.Time = info.time;
             currentProgress = info.num;
             return this;
         }
