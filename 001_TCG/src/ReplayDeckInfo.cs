@@ -239,7 +239,7 @@ public class ReplayDeckInfo : MonoBehaviour {
             Prerender.CreateCardTex(cardId, 512, (tex) =>
             {
                 // The object may be destroyed before the render finishes; the texture is still
-                // cached.
+                // cached, or released at once when this panel is already destroyed.
                 if (obj != null)
                 {
                     obj.GetComponent<UITexture>().mainTexture = tex;
@@ -250,7 +250,11 @@ public class ReplayDeckInfo : MonoBehaviour {
                     }
                 }
 
-                if (!rebackTextureDict.ContainsKey(cardId))
+                if (rebackTextureDict == null)
+                {
+                    Prerender.ReleaseTexture(tex);
+                }
+                else if (!rebackTextureDict.ContainsKey(cardId))
                 {
                     rebackTexture.Add(tex);
                     rebackTextureDict[cardId] = tex;
@@ -276,6 +280,10 @@ public class ReplayDeckInfo : MonoBehaviour {
 
     void OnDestroy()
     {
+        foreach (Texture cachedTex in rebackTexture)
+        {
+            Prerender.ReleaseTexture(cachedTex);
+        }
         rebackTexture = null;
         rebackTextureDict.Clear();
         rebackTextureDict = null;
