@@ -255,16 +255,17 @@ public class ShopMgr
         tabIndexList.AddRange(stageUnlockList.ToArray());
 
         // 根据是否占据整行进行排序
+        List<ITabIndex> oldOrder = new List<ITabIndex>(tabIndexList);
         tabIndexList.Sort((A, tabIndex) =>
         {
             IUIStyle style1 = A as IUIStyle;
             IUIStyle style2 = tabIndex as IUIStyle;
             if (style1 == null && style2 == null)
             {
-                // The tie-break reads positions from the list while it is being sorted, so the
-                // original order is not guaranteed to survive.
-                int aIndex = tabIndexList.IndexOf(A);
-                int tabIndexIndex = tabIndexList.IndexOf(tabIndex);
+                // The tie-break reads positions from a snapshot taken before sorting, so the
+                // original order survives.
+                int aIndex = oldOrder.IndexOf(A);
+                int tabIndexIndex = oldOrder.IndexOf(tabIndex);
                 if (aIndex == tabIndexIndex)
                     return 0;
                 return aIndex < tabIndexIndex ? -1 : 1;
@@ -273,8 +274,8 @@ public class ShopMgr
             {
                 if ((style1.IsStandWholeLine && style2.IsStandWholeLine) || (!style1.IsStandWholeLine && !style2.IsStandWholeLine))
                 {
-                    int aIndex = tabIndexList.IndexOf(A);
-                    int tabIndexIndex = tabIndexList.IndexOf(tabIndex);
+                    int aIndex = oldOrder.IndexOf(A);
+                    int tabIndexIndex = oldOrder.IndexOf(tabIndex);
                     if (aIndex == tabIndexIndex)
                         return 0;
                     return aIndex < tabIndexIndex ? -1 : 1;
