@@ -202,9 +202,8 @@ public class Startup : Singleton<Startup> {
             {
                 continue;
             }
-            // Splitting on every '=' keeps only the text between the first and second '=', so a
-            // value containing '=' is cut short.
-            string[] strValues = strContents[i].Split(new char[] { '=' });
+            // Splitting on the first '=' only, so a value containing '=' is kept whole.
+            string[] strValues = strContents[i].Split(new char[] { '=' }, 2);
             if (strValues == null || strValues.Length < 2)
             {
                 continue;
