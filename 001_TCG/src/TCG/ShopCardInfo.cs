@@ -575,9 +575,11 @@ namespace TCG
                 }
                 else
                 {
-                    // The offer is buyable when either currency covers its price. A zero price
-                    // always counts as covered.
-                    return (currency.GOLD >= Gold || currency.RMB >= Rmb);
+                    // The offer is buyable when either currency it is sold in covers its price. A
+                    // zero price means the offer is not sold in that currency.
+                    return (!SupportGoldBuy && !SupportRmbBuy)
+                        || (SupportGoldBuy && currency.GOLD >= Gold)
+                        || (SupportRmbBuy && currency.RMB >= Rmb);
                 }
             }).ToReadOnlyReactiveProperty();
 

@@ -249,8 +249,11 @@ namespace TCG
       {
         return Globals.Instance.m_userData.ReactCurrency.Select((currency) =>
           {
-            // Buyable if either currency covers its price. A zero price always counts as covered.
-            return ((currency.GOLD >= MONEY) || (currency.RMB >= RMB));
+            // Buyable if a currency it is sold in covers its price. A zero price means it is not
+            // sold in that currency.
+            return (!SupportGoldBuy && !SupportRmbBuy)
+              || (SupportGoldBuy && currency.GOLD >= MONEY)
+              || (SupportRmbBuy && currency.RMB >= RMB);
           }).ToReadOnlyReactiveProperty();
       }
     }
