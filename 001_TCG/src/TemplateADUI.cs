@@ -146,7 +146,7 @@ public class TemplateADUI : TemplateBase
 
     /// <summary>
     /// A month before April read in October or later belongs to next year: "2/10" read in November
-    /// of year Y gives Y+1.
+    /// of year Y gives Y+1. A month after September read before April belongs to last year.
     /// </summary>
     private int CountYear(string month)
     {
@@ -154,6 +154,10 @@ public class TemplateADUI : TemplateBase
         if (int.Parse(month) < 4 && timenow[1] > 9)
         {
             return timenow[0] + 1;
+        }
+        if (int.Parse(month) > 9 && timenow[1] < 4)
+        {
+            return timenow[0] - 1;
         }
         return timenow[0];
     }
