@@ -232,6 +232,7 @@ public class TemplateActivitySubItem : TemplateBase
                 {
                     m_GetRewards.isEnabled = false;
                     m_ProgressLabel.gameObject.SetActive(true);
+                    m_ProgressLabel.text = string.Format(MessageManager.Instance.GetMessageInfo(2105), activity.MaxNum - activity.Num);
                 } 
                 break;
             case ActivityClassInfo.ActivityClassType.Discount:
