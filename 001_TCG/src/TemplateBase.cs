@@ -57,7 +57,7 @@ public class TemplateBase : ViewMediator
 	}
 	protected virtual void OnDisable()
 	{
-		if (this.m_templateDepthType == UIDefine.UI_DEPTH.TEMPLATE && this.m_bEnableState)
+		if (this.m_bEnableState)
 		{
 			// The count is clamped at zero so unmatched decrements can't make it negative.
 			Singleton<UIManager>.Instance.m_nTemplateCount = ((Singleton<UIManager>.Instance.m_nTemplateCount - 1 >= 0) ? (Singleton<UIManager>.Instance.m_nTemplateCount - 1) : 0);
