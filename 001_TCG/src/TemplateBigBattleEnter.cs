@@ -153,8 +153,8 @@ public class TemplateBigBattleEnter : TemplateBase {
 			
 			{
 				
-				// Uses <=, so a star count of 0 still fills the first star and 2 fills all three.
-				if ( i <= m_starData.m_nStarNum )
+				// Fills exactly as many stars as the star count.
+				if ( i < m_starData.m_nStarNum )
 				
 				{
 					
