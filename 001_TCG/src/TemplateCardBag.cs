@@ -602,15 +602,24 @@ public partial class TemplateCardBag
         InitCardbagTimeCountdown();
     }
 
+    IEnumerator timeLeftCorotine = null;
+
     void InitCardbagTimeCountdown()
     {
+        if (timeLeftCorotine != null)
+        {
+            StopCoroutine(timeLeftCorotine);
+            timeLeftCorotine = null;
+        }
+
         activityData = Globals.Instance.m_ActivityMgr.mActivityClasses.GetActiveActivbityByClientType(
             ActivityClassInfo.ActivityClassType.TimeLimitCardbag,
             (data) => { return data.Activity.Var == m_cardShopData.m_cardShopInfo.ID; });
 
         if (activityData != null)
         {
-            StartCoroutine(ShowTimeLeft());
+            timeLeftCorotine = ShowTimeLeft();
+            StartCoroutine(timeLeftCorotine);
         }
         else if (StaticData.ms_cardShopDic.ContainsKey(m_cardShopData.m_cardShopInfo.ID)
             && StaticData.ms_cardShopDic[m_cardShopData.m_cardShopInfo.ID].PackType == 1)
