@@ -108,21 +108,20 @@ public class TemplateDeckCell : TemplateBase
                             groupCardInfo.AddCard(card.Key, _cardCnt, card.Value);
                         }
 
-                        // Four slots are used, in the order Artifact, Weapon, Armor, Jewelry; -1
-                        // means empty.
+                        // Four slots are used, in the order Weapon, Armor, Jewelry, Artifact (a
+                        // slot's index is its equip type); -1 means empty.
                         groupCardInfo.equips.Value = new List<int>() { -1, -1, -1, -1 };
                         if (StaticData.ms_dicHeroEquipConfig.ContainsKey(deckInfo.nEquipIndex))
                         {
                             HeroEquipConfig heroequip = StaticData.ms_dicHeroEquipConfig[deckInfo.nEquipIndex];
-                            groupCardInfo.equips.Value = new List<int>() { heroequip.Artifact, heroequip.Weapon, heroequip.Armor, heroequip.Jewelry };
+                            groupCardInfo.equips.Value = new List<int>() { heroequip.Weapon, heroequip.Armor, heroequip.Jewelry, heroequip.Artifact };
                         }
                         for (int i = 0; i < groupCardInfo.equips.Value.Count; i++)
                         {
                             int _temp = Globals.Instance.m_Items.AllEquip.Find(_id => { return _id == groupCardInfo.equips.Value[i]; });//true为已装备该物品
                             // A slot whose configured item is among the player's equipment keeps
-                            // it. Otherwise the player's equipment is scanned and matching items
-                            // are placed by their type index, with later matches overwriting
-                            // earlier ones.
+                            // it. Otherwise the player's equipment of the slot's type is scanned,
+                            // with later matches overwriting earlier ones.
                             if (_temp > 0)
                             {
                                 groupCardInfo.equips.Value[i] = groupCardInfo.equips.Value[i];
@@ -132,7 +131,7 @@ public class TemplateDeckCell : TemplateBase
                                 foreach (int allEquipIndex in Globals.Instance.m_Items.AllEquip)
                                 {
                                     EquipInfo _equip = StaticData.ms_equipDic[allEquipIndex];
-                                    if (StaticData.GetDataList<ElementInfo>(StaticData.DataType.DT_ElementInfo)[_equip.nAlignment].strHeroID.Contains(groupCardInfo.heroId.Value.ToString()))
+                                    if (_equip.nEquipType == i && StaticData.GetDataList<ElementInfo>(StaticData.DataType.DT_ElementInfo)[_equip.nAlignment].strHeroID.Contains(groupCardInfo.heroId.Value.ToString()))
                                     {
                                         groupCardInfo.equips.Value[_equip.nEquipType] = allEquipIndex;
                                     }
