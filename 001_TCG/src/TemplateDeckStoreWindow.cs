@@ -289,6 +289,8 @@ public class TemplateDeckStoreWindow : TemplateBase
 
         // Filters the unfiltered copy kept in recommendList, so widening a filter brings decks
         // back. It needs a completed request first.
+        if (recommendList == null)
+            return;
         var result = recommendList.Where((data) =>
         {
             return ((int)heroPoplist.data == 0 || data.jobId.Value == (int)heroPoplist.data) &&
