@@ -14,6 +14,7 @@ public class TemplateEquip : TemplateBase
     private UISprite m_sprIcon;
     private Animator m_aniUpEquip;
     public m_deleAlready m_deleAniFinish;
+    private bool m_bAniFinished;
 
     private GameObject m_obj;
 
@@ -32,15 +33,28 @@ public class TemplateEquip : TemplateBase
 
     void Update()
     {
-        // Calls m_deleAniFinish on every frame while the state is still "Start" with
-        // normalizedTime ≥ 1, not just once. It also throws if no handler is set.
+        // Calls m_deleAniFinish once each time the "Start" state reaches
+        // normalizedTime ≥ 1, if a handler is set.
         if (m_aniUpEquip.GetCurrentAnimatorStateInfo(0).IsName("Start"))
         {
             if (m_aniUpEquip.GetCurrentAnimatorStateInfo(0).normalizedTime >= 1.0f)
             {
-                m_deleAniFinish();
+                if (!m_bAniFinished)
+                {
+                    m_bAniFinished = true;
+                    if (m_deleAniFinish != null)
+                        m_deleAniFinish();
+                }
+            }
+            else
+            {
+                m_bAniFinished = false;
             }
             
+        }
+        else
+        {
+            m_bAniFinished = false;
         }
     }
 
