@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Linq;
 using UnityEngine;
 using System.IO;
@@ -1009,14 +1010,13 @@ public class LayoutArrayCard : UIBase
     }
     /// <summary>
     /// The element table is indexed by position with the alignment value, so alignment must be a
-    /// valid index into it. The hero matches when its id appears anywhere in strHeroID as a
-    /// substring.
+    /// valid index into it. The hero matches when its id appears in strHeroID as a whole id.
     /// </summary>
     private bool canUseAlignment(int heroId, int Alignment)
     {
         List<ElementInfo> list = StaticData.GetDataList<ElementInfo>(StaticData.DataType.DT_ElementInfo);
 
-        return list[Alignment].strHeroID.Contains(heroId.ToString());
+        return Regex.IsMatch(list[Alignment].strHeroID, "(?<!\\d)" + Regex.Escape(heroId.ToString()) + "(?!\\d)");
     }
     /// <summary>
     /// Setting NONE forces the goto method to rebuild its list so counts reflect the cards just

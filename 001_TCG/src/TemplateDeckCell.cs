@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 
@@ -131,7 +132,7 @@ public class TemplateDeckCell : TemplateBase
                                 foreach (int allEquipIndex in Globals.Instance.m_Items.AllEquip)
                                 {
                                     EquipInfo _equip = StaticData.ms_equipDic[allEquipIndex];
-                                    if (_equip.nEquipType == i && StaticData.GetDataList<ElementInfo>(StaticData.DataType.DT_ElementInfo)[_equip.nAlignment].strHeroID.Contains(groupCardInfo.heroId.Value.ToString()))
+                                    if (_equip.nEquipType == i && Regex.IsMatch(StaticData.GetDataList<ElementInfo>(StaticData.DataType.DT_ElementInfo)[_equip.nAlignment].strHeroID, "(?<!\\d)" + Regex.Escape(groupCardInfo.heroId.Value.ToString()) + "(?!\\d)"))
                                     {
                                         groupCardInfo.equips.Value[_equip.nEquipType] = allEquipIndex;
                                     }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Text.RegularExpressions;
 
 /// <summary>
 /// Lets the player pick one owned equipment of a given slot type for a hero.
@@ -31,13 +32,13 @@ public class TemplateEquipList : TemplateBase
     }
 
     /// <summary>
-    /// Alignment indexes the element config list directly. strHeroID is matched as a substring, so
-    /// hero 1 also matches a list containing "12".
+    /// Alignment indexes the element config list directly. strHeroID is matched by whole ids, so
+    /// hero 1 does not match a list containing only "12".
     /// </summary>
     private bool canUseAlignment(int heroId,int Alignment)
     {
         ElementInfo info = StaticData.GetDataList<ElementInfo>(StaticData.DataType.DT_ElementInfo)[Alignment] ;
-        return info.strHeroID.Contains(heroId.ToString());
+        return Regex.IsMatch(info.strHeroID, "(?<!\\d)" + Regex.Escape(heroId.ToString()) + "(?!\\d)");
     }
 
     private void CloseWindow(GameObject obj)

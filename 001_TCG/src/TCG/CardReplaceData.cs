@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 namespace TCG
 {
@@ -72,7 +73,7 @@ namespace TCG
             }
             ElementInfo element;
             return StaticData.ms_elementDic.TryGetValue(info.nAlignment, out element)
-                && element.strHeroID.Contains(heroId.Value.ToString());
+                && Regex.IsMatch(element.strHeroID, "(?<!\\d)" + Regex.Escape(heroId.Value.ToString()) + "(?!\\d)");
         }
 
         /// <summary>
