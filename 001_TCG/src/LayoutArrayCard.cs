@@ -335,13 +335,13 @@ public class LayoutArrayCard : UIBase
         CurSearchLab = MGUtility.GetCompt<UILabel>(m_obj, "TemplateFilterUI/FilterSelPanel/FindBtn/SearchLab");
         SearchName = MGUtility.GetCompt<UIInput>(m_obj, "TemplateFilterUI/FilterSelPanel/SearchWidget/SearchName/Input");
         SearchName.defaultText = MessageManager.Instance.GetMessageInfo(4216);
-        // A character is rejected only when the text is exactly 16 bytes in the default encoding;
+        // A character is rejected once the text reaches 16 bytes in the default encoding;
         // returning '\0' tells NGUI to drop the character.
         SearchName.onValidate =
             (string text, int charIndex, char addedChar) =>
             {
                 int charLen = Encoding.Default.GetBytes(text).Length;
-                if (charLen == 16)
+                if (charLen >= 16)
                 {
                     return char.Parse("\0");
                 }
@@ -381,7 +381,7 @@ public class LayoutArrayCard : UIBase
             (string text, int charIndex, char addedChar) =>
             {
                 int charLen = Encoding.Default.GetBytes(text).Length;
-                if (charLen == 16)
+                if (charLen >= 16)
                 {
                     return char.Parse("\0");
                 }

@@ -225,9 +225,9 @@ public class TemplateFriendTalkUI : TemplateBase, IComBindExtension
             }
             byte[] data = System.Text.Encoding.Default.GetBytes(text);
 
-            // Input is refused once the current text, before the new character, encodes to exactly
-            // 36 bytes in the default encoding.
-            if (data.Length == 36)
+            // Input is refused once the current text, before the new character, encodes to 36 bytes
+            // or more in the default encoding.
+            if (data.Length >= 36)
             {
                 return char.Parse("\0");
             }

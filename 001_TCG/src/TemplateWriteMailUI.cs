@@ -139,9 +139,8 @@ public class TemplateWriteMailUI : TemplateBase, IComBindExtension
                 return '\0';
             }
             // The length check uses the byte count of the text as it stood before the new
-            // character, in the default encoding, and blocks input only when that count is exactly
-            // 20. A multi-byte character can step past 20, and input is then no longer blocked.
-            if (System.Text.Encoding.Default.GetBytes(text).Length == (20))
+            // character, in the default encoding, and blocks input once that count reaches 20.
+            if (System.Text.Encoding.Default.GetBytes(text).Length >= (20))
             {
                 return '\0';
             }
@@ -154,8 +153,8 @@ public class TemplateWriteMailUI : TemplateBase, IComBindExtension
             {
                 return '\0';
             }
-            // Same rule as the title, with the content field blocked at exactly 119 bytes.
-            if (System.Text.Encoding.Default.GetBytes(text).Length == (119))
+            // Same rule as the title, with the content field blocked at 119 bytes.
+            if (System.Text.Encoding.Default.GetBytes(text).Length >= (119))
             {
                 return '\0';
             }
