@@ -596,9 +596,9 @@ public class TemplateFriendViewUI : TemplateBase
         //升级
         RespondButtonClick("MainWidget/LevelUpButton", delegate(GameObject go)
         {
-            // guildMember is not checked for null here, unlike the demote handler. These handlers
+            // The viewed player's uid is used, as for the other guild buttons. These handlers
             // are bound even when ReInit is called without a member.
-            Singleton<NetSender>.Instance.C2S_GUILD_UPGRADE(guildMember.uid.Value, delegate(int err)
+            Singleton<NetSender>.Instance.C2S_GUILD_UPGRADE(friendInfo.uid, delegate(int err)
             {
                 if (err == 0)
                 {
