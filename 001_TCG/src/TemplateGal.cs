@@ -264,7 +264,7 @@ public class TemplateGal : TemplateBase
                     {
                         if (activeCardObject != null)
                         {
-                            ActiveActionCard.gameObject.SetActive(false);
+                            activeCardObject.SetActive(false);
                             ActiveActionCard = null;
                         }
 
