@@ -99,21 +99,23 @@ public class TemplateGirlView : TemplateBase, ITemplateGirlView, IComBindExtensi
     }
 
     /// <summary>
-    /// Can be called again on the same view to show another heroine; every widget is overwritten
-    /// except the face.
+    /// Can be called again on the same view to show another heroine; every widget is overwritten.
     /// </summary>
     public void ReInit(FavorData.FavorHeroData favorHeroData)
     {
         m_HeroIcon.mainTexture = Singleton<GameDataManager>.Instance.LoadObject<Texture2D>("Hero/HeroIcon/" + favorHeroData.curFavorHero.HeroCard.strFullBody);
         m_HeroIcon.MakePixelPerfect();
 
-        // The face is only turned on here, never off, so a reused view keeps the previous face
-        // when the new data has none.
+        // The face is turned on when the new data has one and off when it has none.
         if (favorHeroData.hasFaceIcon)
         {
             m_HeroFace.mainTexture = Singleton<GameDataManager>.Instance.LoadObject<Texture2D>("Hero/HeroIcon/" + favorHeroData.FaceIcon);
             m_HeroFace.MakePixelPerfect();
             m_HeroFace.enabled = true;
+        }
+        else
+        {
+            m_HeroFace.enabled = false;
         }
         var autoFace = m_HeroIcon.GetComponent<TemplateAutoHeadFace>();
         // The auto face component is optional on this prefab, unlike in TemplateGirlFull.
