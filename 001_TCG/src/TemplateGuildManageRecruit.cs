@@ -115,11 +115,11 @@ public class TemplateGuildManageRecruit : TemplateBase
             {
                 if (err == 0)
                 {
-                    // On success the saved value is set from the current picker rank, not the
-                    // stair argument; for the open/close buttons these two are equal.
-                    this.playerGuild.needStair.Value = this.rankLimit.curRankId.Value;
+                    // On success the saved value is set from the stair argument that was sent.
+                    this.playerGuild.needStair.Value = stair;
                     this.playerGuild.isRecruitOpen.Value = bIsAuto;
                 }
+                this.rankLimit.Init(this.playerGuild.needStair.Value, StaticData.GetDataList<StairInfo>(StaticData.DataType.DT_Stair_Config));
                 this.bIsRecv = true;
             });
         }

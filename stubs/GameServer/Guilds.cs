@@ -84,7 +84,7 @@ namespace GameServer
                 return ERR_NOT_ENOUGH;
             p.rmb -= price;
             s.Send(S2C.S2C_LOGIN_CHAR_INFO, CharInfo(p));
-            Guild guild = new Guild { id = m_guilds.Keys.DefaultIfEmpty(0).Max() + 1, name = req.guildName, icon = req.icon, leader = p.uid };
+            Guild guild = new Guild { id = m_guilds.Keys.DefaultIfEmpty(0).Max() + 1, name = req.guildName, icon = req.icon, leader = p.uid, needStair = MinStair() };
             NewBoss(guild);
             int.TryParse(req.qq, out guild.qq);
             m_guilds[guild.id] = guild;
