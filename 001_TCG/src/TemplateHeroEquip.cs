@@ -57,6 +57,7 @@ public class TemplateHeroEquip : TemplateBase
 			}
 			else
 			{
+				m_sprSkillNameBg[j].gameObject.SetActive(true);
 				EquipData equipData = new EquipData(listEquip[j]);
 				// Name is prefixed with a color string chosen by rarity.
 				m_labSkillName[j].text = GameDefine.GetColorStr((GameDefine.COLOR_TYPE)equipData.m_itemInfo.nRare) + equipData.m_strEquipName;
