@@ -117,7 +117,7 @@ public class TemplateLevelUp : TemplateBase
 
     /// <summary>
     /// Adds one row under the grid. A row whose prefab fails to load is skipped without advancing
-    /// nCount. The VitalityUp part is filled in and then hidden.
+    /// nCount. The VitalityUp part is filled in and then shown.
     /// </summary>
     private void AddAttComponet(string strName, string nLastValue, string nValue, bool isVitality, ref int nCount)
     {
@@ -131,7 +131,7 @@ public class TemplateLevelUp : TemplateBase
         if (vitalityUp != null)
         {
             vitalityUp.SetVitalityUp(strName, nLastValue, nValue, isVitality);
-            vitalityUp.gameObject.SetActive(false);
+            vitalityUp.gameObject.SetActive(true);
         }
 
         ++nCount;
