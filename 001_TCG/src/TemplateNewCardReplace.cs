@@ -169,6 +169,7 @@ public class TemplateNewCardReplace : TemplateBase
         createTexCount++;
         if (createTexCount >= 2)
         {
+            createTexCount = 0;
             StartCoroutine(StartShowGrid());
         }
     }
