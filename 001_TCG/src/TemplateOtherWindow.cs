@@ -404,7 +404,7 @@ public class TemplateOtherWindow : TemplateBase
 
     /// <summary>
     /// Reveals one reward per second. Sweep buttons stay unclickable until the last reward has
-    /// shown, and stay disabled if the list is empty.
+    /// shown.
     /// </summary>
     IEnumerator SweepDelayTime()
     {
@@ -439,6 +439,8 @@ public class TemplateOtherWindow : TemplateBase
                 }
             }
         }
+        m_btnCleanOne.GetComponent<BoxCollider>().enabled = true;
+        m_btnCleanTen.GetComponent<BoxCollider>().enabled = true;
 
     }
 
