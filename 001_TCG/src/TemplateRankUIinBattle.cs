@@ -214,6 +214,7 @@ public class TemplateRankUIinBattle : TemplateBase, IComBindExtension
         m_LevelIconHL.mainTexture = m_LevelIcon.mainTexture;
         MGUtility.ChangeAtlas(m_NumIcon, "RankLevelAtlas", m_curStairInfo.RankNum.ToString());
 		m_NumIcon.MakePixelPerfect();
+        m_bIsCanClick = true;
     }
 
     public void AniFinish()
