@@ -402,9 +402,11 @@ public class TemplateShopStageUnlockPreview : TemplateBase
             }).AddTo(Disposable);
         }
         // The click handlers are registered even when supportedBuy is null, and in that case
-        // dereferencing it on click throws.
+        // a click does nothing.
         RespondButtonClick(m_gold.gameObject, (go) =>
         {
+            if (supportedBuy == null)
+                return;
             // Affordability is read again at click time, not taken from the last published value.
             // The purchase executes and the preview closes only when the price can be paid.
             if (supportedBuy.Cost1Afford.Value)
@@ -424,6 +426,8 @@ public class TemplateShopStageUnlockPreview : TemplateBase
         });
         RespondButtonClick(m_diamon.gameObject, (go) =>
         {
+            if (supportedBuy == null)
+                return;
             if (supportedBuy.Cost3Afford.Value)
             {
                 (stageUnlock as IStageUnlockable).ConsumeDiamon.Execute(true);
