@@ -72,6 +72,7 @@ public class TemplateSweepReward : TemplateBase
                 oTemplateReward = Object.Instantiate(Singleton<GameDataManager>.Instance.LoadObject(REWARD_ITEM_PATH)) as GameObject;
                 UIManager.Instance.Attach(m_gridReward.gameObject, oTemplateReward);
                 oTemplateReward.transform.name = "Item" + i.ToString();
+                m_listRewardObj.Add(oTemplateReward);
                 TemplateRewardItem data1 = oTemplateReward.GetComponent<TemplateRewardItem>();
                 data1.SetRewardAtt(item);
                 data1.SetRewardAtt(item, true, m_SweepData.m_listSweepReward[i].m_nRewardNum);
