@@ -9,6 +9,7 @@ public class TemplateWaiting : Singleton<TemplateWaiting>
 {
 	private GameObject m_objWaitng;
 	private bool m_bIsLockScreen;
+	private Coroutine m_coUnLock;
 	private void Awake()
 	{
 		this.m_objWaitng = null;
@@ -48,7 +49,7 @@ public class TemplateWaiting : Singleton<TemplateWaiting>
 				{
 					this.m_bIsLockScreen = bIsLockScreen;
 					// Runs on Globals so the timer keeps going even if this component is disabled.
-					Globals.Instance.StartCoroutine(this.DelayUnLock(fLockTime));
+					this.m_coUnLock = Globals.Instance.StartCoroutine(this.DelayUnLock(fLockTime));
 					MGUtility.GetObj(this.m_objWaitng, "MainWidget/Background").SetActive(true);
 					// The background collider swallows clicks so nothing under the overlay can be
 					// pressed while locked.
@@ -74,6 +75,7 @@ public class TemplateWaiting : Singleton<TemplateWaiting>
 	private IEnumerator DelayUnLock(float second)
 	{
 		yield return new WaitForSeconds(second);
+		this.m_coUnLock = null;
 		this.UnLock();
 		yield break;
 	}
@@ -82,6 +84,11 @@ public class TemplateWaiting : Singleton<TemplateWaiting>
 		if (this.m_bIsLockScreen)
 		{
 			this.m_bIsLockScreen = false;
+			if (this.m_coUnLock != null)
+			{
+				Globals.Instance.StopCoroutine(this.m_coUnLock);
+				this.m_coUnLock = null;
+			}
 			if (this.m_objWaitng != null)
 			{
 				UnityEngine.Object.DestroyImmediate(this.m_objWaitng);
