@@ -9,6 +9,7 @@ public class TemplateWaitingManual : Singleton<TemplateWaitingManual>
 {
 	private GameObject m_objWaitng;
 	private bool m_bIsLockScreen;
+	private Coroutine m_coUnLock;
 	private void Awake()
 	{
 		this.m_objWaitng = null;
@@ -48,7 +49,7 @@ public class TemplateWaitingManual : Singleton<TemplateWaitingManual>
 					this.m_bIsLockScreen = bIsLockScreen;
 					// The coroutine is hosted by Globals, so it survives this component being
 					// disabled.
-					Globals.Instance.StartCoroutine(this.DelayUnLock(fLockTime));
+					this.m_coUnLock = Globals.Instance.StartCoroutine(this.DelayUnLock(fLockTime));
 					MGUtility.GetObj(this.m_objWaitng, "MainWidget/Background").SetActive(true);
 					// Enabling the collider blocks input to everything under the overlay during
 					// the lock.
@@ -72,17 +73,24 @@ public class TemplateWaitingManual : Singleton<TemplateWaitingManual>
 	private IEnumerator DelayUnLock(float second)
 	{
 		yield return new WaitForSeconds(second);
+		this.m_coUnLock = null;
 		this.UnLock();
 		yield break;
 	}
 	/// <summary>
-	/// Does nothing when not locked, so a late timer after a manual unlock has no effect.
+	/// Does nothing when not locked; a manual unlock stops the pending timer, so it cannot cut a
+	/// later lock short.
 	/// </summary>
 	public void UnLock()
 	{
 		if (this.m_bIsLockScreen)
 		{
 			this.m_bIsLockScreen = false;
+			if (this.m_coUnLock != null)
+			{
+				Globals.Instance.StopCoroutine(this.m_coUnLock);
+				this.m_coUnLock = null;
+			}
 			if (this.m_objWaitng != null)
 			{
 				UnityEngine.Object.DestroyImmediate(this.m_objWaitng);
