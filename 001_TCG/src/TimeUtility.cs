@@ -236,7 +236,7 @@ public static class TimeUtility
             }
             else if (today > endWeek)
             {
-                DateTime dateToDay = today0.AddDays((startWeek + 7 - today));
+                DateTime dateToDay = today0.AddDays((startWeek + 7 - today)).AddHours(startTime);
 
                 timeResult = GetArenaTimeStr(TimeUtility.GetTimeSpan(dateToDay), false);
             }
@@ -265,17 +265,17 @@ public static class TimeUtility
                         }
                         else
                         {
-                            //过了结束时间后，如果明天是开始时间，那么还是计算当天结束时间距离当前时间
-                            bool isTommowOpen = openWeekList.Contains((int)today0.AddDays(1).DayOfWeek);
+                            //过了结束时间后，如果明天开放，倒计时到明天的开始时间
+                            bool isTommowOpen = openWeekList.Exists(d => TimeUtility.GetDayOfWeek(d) == TimeUtility.GetDayOfWeek(today0.AddDays(1).DayOfWeek));
                             if (isTommowOpen)
                             {
-                                dateToDay = today0.AddHours(24 - TimeMgr.CurrentDateTime.Hour + startTime);
+                                dateToDay = today0.AddDays(1).AddHours(startTime);
                             }
                             //如果明天不可以开放，得算到一周之后那天的开始时间
                             else
                             {
                                 DateTime sevenDaysBack = today0.AddDays(startWeek + 7 - today);
-                                dateToDay = sevenDaysBack.AddHours(24 - TimeMgr.CurrentDateTime.Hour + startTime);
+                                dateToDay = sevenDaysBack.AddHours(startTime);
                             }
 
                             timeResult = GetArenaTimeStr(TimeUtility.GetTimeSpan(dateToDay), false);
