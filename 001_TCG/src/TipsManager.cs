@@ -249,10 +249,10 @@ public class TipsManager
                 }
                 else
                 {
-                    // For LEFT the whole sum is negated, target x and offset included, so the
-                    // left-side position is the mirror of the right-side one about x = 0, not
-                    // about the card's own centre.
-                    x = -((cardTipsData.m_fTargetWidth + cardTipsData.GetWidth()) * 0.5f + 20f + cardTipsData.m_targetRelativePos.x + cardTipsData.m_vecOffset.x);
+                    // For LEFT the spacing and offset are subtracted from the target x, so the
+                    // left-side position is the mirror of the right-side one about the card's own
+                    // centre.
+                    x = cardTipsData.m_targetRelativePos.x - ((cardTipsData.m_fTargetWidth + cardTipsData.GetWidth()) * 0.5f + 20f + cardTipsData.m_vecOffset.x);
                 }
 
                 // Sets the first tip's y so that its top edge lines up with the card's top edge.
