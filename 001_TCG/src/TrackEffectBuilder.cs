@@ -32,7 +32,7 @@ public class TrackEffectBuilder : IEffectBuilder
 
     protected override void CalculatePosition()
     {
-        if (IsAOEType())
+        if (IsAOEType() && endPos != null)
         {
             Vector3[] aoeEffectPos = null;
             if (endPos.m_bIsBelongToHero)
