@@ -269,10 +269,10 @@ public class UIGuideMask : UIBasicSprite
         mColliderMesh.RecalculateNormals();
         mColliderMesh.RecalculateBounds();
 
-        // Takes the first Rigidbody in the scene, not one on this object, and sets its inertia
-        // tensor.
-        Rigidbody rigd = FindObjectOfType<Rigidbody>();
-        rigd.inertiaTensor = Vector3.one;
+        // Sets the inertia tensor of the Rigidbody on this object, when there is one.
+        Rigidbody rigd = GetComponent<Rigidbody>();
+        if( rigd != null )
+            rigd.inertiaTensor = Vector3.one;
         // Requires a MeshCollider on this object; the collider follows the frame cells.
         MeshCollider mc = GetComponent<MeshCollider>();
         mc.sharedMesh = mColliderMesh;
