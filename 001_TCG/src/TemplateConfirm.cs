@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// UIManager's confirm dialog. It is created once, kept hidden and handed the last queued entry
+/// UIManager's confirm dialog. It is created once, kept hidden and handed the first queued entry
 /// whenever it is hidden; a button drops the entry from the queue, hides the dialog and then runs
 /// the entry's handler. Error and only-OK entries show the OK button alone.
 /// </summary>
@@ -86,8 +86,8 @@ public class TemplateConfirm : TemplateBase
     }
 
     /// <summary>
-    /// The entry is dropped and the dialog hidden before the handler runs, so a handler that
-    /// queues a new confirm gets it shown next.
+    /// The entry is dropped and the dialog hidden before the handler runs, so a confirm that the
+    /// handler queues is not dropped with it and shows in its turn.
     /// </summary>
     private void Answer(System.Action handle)
     {

@@ -381,10 +381,11 @@ public class UIManager : Singleton<UIManager>
 
         if (m_ObjConfirm != null && m_ObjConfirm.activeSelf == false)
         {
-            // The dialog shows the last entry in the list. The entry is not removed here; it stays
+            // The dialog shows the first entry in the list. The entry is not removed here; it stays
             // queued until DeleteConfirmData drops it. If the dialog is hidden while the entry is
-            // still present, the same entry is shown again.
-            int index = (m_listConfirmData.Count - 1) < 0 ? 0 : m_listConfirmData.Count - 1;
+            // still present, the same entry is shown again, unless an error was queued in front
+            // of it.
+            int index = 0;
             ConfirmData confirmData = m_listConfirmData[index];
             TemplateConfirm tempConfrim = m_ObjConfirm.GetComponent<TemplateConfirm>();
             if (tempConfrim != null)

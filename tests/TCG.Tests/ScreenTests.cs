@@ -41,11 +41,11 @@ namespace TCG.Tests
             ui.CreateConfirm(UIDefine.CONFIRM_TYPE.SELECT, "first", () => answered += "ok1,", () => answered += "cancel1,");
             ui.CreateConfirm(UIDefine.CONFIRM_TYPE.SELECT, "second", () => answered += "ok2,", () => answered += "cancel2,");
 
-            // The last entry queued shows first.
+            // The first entry queued shows first.
             ui.Update();
-            Assert.Contains(CONFIRM + "/MainWidget/FramWidget/Content: label \"second\"", UIScreen.Print());
+            Assert.Contains(CONFIRM + "/MainWidget/FramWidget/Content: label \"first\"", UIScreen.Print());
             Assert.True(UIScreen.Click(CONFIRM + "/MainWidget/CancelBtn"));
-            Assert.Equal("cancel2,", answered);
+            Assert.Equal("cancel1,", answered);
             Assert.Null(UIScreen.Find(CONFIRM));
 
             // Entries share the dynamic-text id 0, so answering one drops them all.
@@ -55,7 +55,7 @@ namespace TCG.Tests
             ui.CreateConfirm(UIDefine.CONFIRM_TYPE.NORMAL, "third", () => answered += "ok3,", () => answered += "cancel3,");
             ui.Update();
             Assert.True(UIScreen.Click(CONFIRM + "/MainWidget/OKBtn"));
-            Assert.Equal("cancel2,ok3,", answered);
+            Assert.Equal("cancel1,ok3,", answered);
         }
 
         // The confirm box is shown before its depth sort starts, so no coroutine of it is refused.
