@@ -57,12 +57,16 @@ public class ZipRW
 
     /// <summary>
     /// Copies the bundled archive to disk on every call, overwriting the earlier copy, then opens
-    /// it.
+    /// it, closing the archive an earlier call opened.
     /// </summary>
     public void Init()
     {
 		string path = Application.persistentDataPath + "/CardTex.zip";
 		TextAsset zipAsset = Singleton<GameDataManager>.Instance.LoadObject<TextAsset>("CardTextures");
+		if ( zfile != null )
+			zfile.Close();
+		if ( ms != null )
+			ms.Close();
 		File.WriteAllBytes(path, zipAsset.bytes);
 
 		ms = new FileStream( path, FileMode.OpenOrCreate, FileAccess.ReadWrite );
@@ -77,8 +81,8 @@ public class ZipRW
     }
 
 	/// <summary>
-	/// Expects the entry to exist. One Read call may return fewer bytes than Size on a compressed
-	/// stream.
+	/// Expects the entry to exist. Reads until Size bytes are in, since one Read call on a
+	/// compressed stream may return fewer.
 	/// </summary>
 	public byte[] ReadZip( string fileName )
     {     
@@ -87,7 +91,7 @@ public class ZipRW
 		using( Stream isz = zfile.GetInputStream(entry) )
 		{
             byte[] b = new byte[entry.Size];  
-            isz.Read(b, 0, (int)entry.Size);    
+            ReadFully(isz, b);
             return b;
 		}      
     }
@@ -102,7 +106,7 @@ public class ZipRW
             using( MemoryStream ms = new MemoryStream( b, true ) )
             {
                
-                isz.Read( b, 0, (int)entry.Size );
+                ReadFully( isz, b );
                 return b;
             }
         }
@@ -133,6 +137,17 @@ public class ZipRW
 			zipStream.Write( data, 0, data.Length );
 			zipStream.Finish();
 		}      
+	}
+	private static void ReadFully( Stream s, byte[] b )
+	{
+		int read = 0;
+		while( read < b.Length )
+		{
+			int n = s.Read( b, read, b.Length - read );
+			if( n <= 0 )
+				break;
+			read += n;
+		}
 	}
 	public void Close()
 	{
