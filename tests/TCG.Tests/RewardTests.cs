@@ -133,6 +133,19 @@ namespace TCG.Tests
             Assert.False(answered);
         }
 
+        // The login event's reward: the event is marked taken, and its row keeps its goal.
+        [Fact]
+        public void EventRewardTakenIsMarkedTakenAndItsGoalKept()
+        {
+            MainMenu();
+            ActivityMgr.ActivityData login = Globals.Instance.m_ActivityMgr.mActivityClasses.GetActiveActivityByID(101);
+            int goal = login.Activity.Var;
+
+            Assert.Equal(0, TestGame.Confirmed(cb => Singleton<NetSender>.Instance.C2S_ACTIVITY_REWARD(101, cb)));
+            Assert.Equal(-1, login.Num);
+            Assert.Equal(goal, login.Activity.Var);
+        }
+
         [Fact]
         public void LimitedExchangeTakesItsPriceAndLowersItsCount()
         {

@@ -58,6 +58,46 @@ namespace TCG.Tests
             Assert.Equal("cancel1,ok3,", answered);
         }
 
+        // An error takes the place of the entry shown, and an answered box leaves no template counted.
+        [Fact]
+        public void ErrorConfirmShowsInFrontOfTheShownEntry()
+        {
+            UIManager ui = FreshUI();
+            ui.CreateConfirm(UIDefine.CONFIRM_TYPE.NORMAL, "shown");
+            ui.Update();
+            ui.CreateConfirm(UIDefine.CONFIRM_TYPE.ERROR, "error");
+            ui.Update();
+
+            Assert.Contains(CONFIRM + "/MainWidget/FramWidget/Content: label \"error\"", UIScreen.Print());
+            Assert.True(UIScreen.Click(CONFIRM + "/MainWidget/OKBtn"));
+            Assert.Equal(0, ui.m_nTemplateCount);
+        }
+
+        // A lock made after an unlock lasts its own time: the first lock's timer no longer ends it.
+        [Fact]
+        public void LockAfterAnUnlockLastsItsOwnTime()
+        {
+            FreshUI();
+            const string WAITING = "UI Root/TemplateWaiting(Clone)";
+            TemplateWaiting waiting = Singleton<TemplateWaiting>.Instance;
+            waiting.OnShowWaiting(true, string.Empty, true, true, 1f);
+            waiting.UnLock();
+            Frames(0.5f);
+            waiting.OnShowWaiting(true, string.Empty, true, true, 1f);
+            Frames(0.7f);
+            Assert.NotNull(UIScreen.Find(WAITING));
+            Frames(0.5f);
+            Assert.Null(UIScreen.Find(WAITING));
+        }
+
+        static void Frames(float seconds)
+        {
+            for (float t = 0; t < seconds; t += 0.1f)
+            {
+                Engine.Frame(0.1f);
+            }
+        }
+
         // The confirm box is shown before its depth sort starts, so no coroutine of it is refused.
         [Fact]
         public void ConfirmBoxSortsItsDepthOnceShown()
