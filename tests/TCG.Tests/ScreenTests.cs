@@ -41,11 +41,11 @@ namespace TCG.Tests
             ui.CreateConfirm(UIDefine.CONFIRM_TYPE.SELECT, "first", () => answered += "ok1,", () => answered += "cancel1,");
             ui.CreateConfirm(UIDefine.CONFIRM_TYPE.SELECT, "second", () => answered += "ok2,", () => answered += "cancel2,");
 
-            // The last entry queued shows first.
+            // The first entry queued shows first.
             ui.Update();
-            Assert.Contains(CONFIRM + "/MainWidget/FramWidget/Content: label \"second\"", UIScreen.Print());
+            Assert.Contains(CONFIRM + "/MainWidget/FramWidget/Content: label \"first\"", UIScreen.Print());
             Assert.True(UIScreen.Click(CONFIRM + "/MainWidget/CancelBtn"));
-            Assert.Equal("cancel2,", answered);
+            Assert.Equal("cancel1,", answered);
             Assert.Null(UIScreen.Find(CONFIRM));
 
             // Entries share the dynamic-text id 0, so answering one drops them all.
@@ -55,7 +55,47 @@ namespace TCG.Tests
             ui.CreateConfirm(UIDefine.CONFIRM_TYPE.NORMAL, "third", () => answered += "ok3,", () => answered += "cancel3,");
             ui.Update();
             Assert.True(UIScreen.Click(CONFIRM + "/MainWidget/OKBtn"));
-            Assert.Equal("cancel2,ok3,", answered);
+            Assert.Equal("cancel1,ok3,", answered);
+        }
+
+        // An error takes the place of the entry shown, and an answered box leaves no template counted.
+        [Fact]
+        public void ErrorConfirmShowsInFrontOfTheShownEntry()
+        {
+            UIManager ui = FreshUI();
+            ui.CreateConfirm(UIDefine.CONFIRM_TYPE.NORMAL, "shown");
+            ui.Update();
+            ui.CreateConfirm(UIDefine.CONFIRM_TYPE.ERROR, "error");
+            ui.Update();
+
+            Assert.Contains(CONFIRM + "/MainWidget/FramWidget/Content: label \"error\"", UIScreen.Print());
+            Assert.True(UIScreen.Click(CONFIRM + "/MainWidget/OKBtn"));
+            Assert.Equal(0, ui.m_nTemplateCount);
+        }
+
+        // A lock made after an unlock lasts its own time: the first lock's timer no longer ends it.
+        [Fact]
+        public void LockAfterAnUnlockLastsItsOwnTime()
+        {
+            FreshUI();
+            const string WAITING = "UI Root/TemplateWaiting(Clone)";
+            TemplateWaiting waiting = Singleton<TemplateWaiting>.Instance;
+            waiting.OnShowWaiting(true, string.Empty, true, true, 1f);
+            waiting.UnLock();
+            Frames(0.5f);
+            waiting.OnShowWaiting(true, string.Empty, true, true, 1f);
+            Frames(0.7f);
+            Assert.NotNull(UIScreen.Find(WAITING));
+            Frames(0.5f);
+            Assert.Null(UIScreen.Find(WAITING));
+        }
+
+        static void Frames(float seconds)
+        {
+            for (float t = 0; t < seconds; t += 0.1f)
+            {
+                Engine.Frame(0.1f);
+            }
         }
 
         // The confirm box is shown before its depth sort starts, so no coroutine of it is refused.
