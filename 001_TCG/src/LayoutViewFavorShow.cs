@@ -355,7 +355,7 @@ private const string tempalteFavorRewardPath = "Prefab/UI/TemplateUI/GALUI/Templ
         RespondButtonClick(m_Back, btn => {
             Close();
             // After Close the panel is hidden by making it fully transparent, not by deactivating
-            // it; line 305 makes it visible again on the next Init.
+            // it; the next Init makes it visible again.
             GetComponent<UIPanel>().alpha = 0f;
         });
         GetComponent<UIPanel>().alpha = 1.0f;

@@ -97,8 +97,8 @@ public class TemplateBattleEnd : TemplateBase {
 
 	private void ListenEvent()
 	{
-		// SetBattleEnd calls this again, so handlers may be registered more than once per
-		// instance.
+		// SetBattleEnd calls this again; RegisterEvent skips a handler already registered, so
+		// each stays registered once.
 		EventManager.RegisterEvent (GameEvent.EventType.UI_BATTLEMAINUI_BATTLE_END_REWARD, RefrshAttInfo);
 		EventManager.RegisterEvent (GameEvent.EventType.STAIR_IN_BATTLE, InitRankUI);
 		EventManager.RegisterEvent (GameEvent.EventType.UI_RankAnimator_Start, AniOK);
