@@ -248,7 +248,7 @@ public class ActivityMgr
                 // -1 the result is negative.
                 if(Num == 0)
                     return 0f;
-                return (float)Num / (float)MaxNum; 
+                return Num / (float)MaxNum; 
             }
         }
 

@@ -71,7 +71,7 @@ public class ArrowManager
 		if (_obj == null) {
 			return;
 		}
-		GameObject arrowObj = (GameObject)MonoBehaviour.Instantiate(Singleton<GameDataManager>.Instance.LoadObject<GameObject>(ARROW_PREFAB)) as GameObject;
+		GameObject arrowObj = (GameObject)MonoBehaviour.Instantiate(Singleton<GameDataManager>.Instance.LoadObject<GameObject>(ARROW_PREFAB));
 		MeshFilter meshFilter = arrowObj.GetComponentInChildren<MeshFilter> ();
 		// The tracing coroutine runs on the start object's CardBack, so it also stops when that
 		// object is destroyed or deactivated.
@@ -130,7 +130,7 @@ public class ArrowManager
 			return;
 		}
 		Vector3 startPos = startTrans.position;;
-		GameObject arrowObj = (GameObject)MonoBehaviour.Instantiate(Singleton<GameDataManager>.Instance.LoadObject<GameObject>(ARROW_PREFAB)) as GameObject;
+		GameObject arrowObj = (GameObject)MonoBehaviour.Instantiate(Singleton<GameDataManager>.Instance.LoadObject<GameObject>(ARROW_PREFAB));
 		Transform UIRootTransform = GameObject.Find("/UI Root").transform;
 		arrowObj.transform.position = Vector3.zero;
 		arrowObj.transform.localRotation = Quaternion.identity;

@@ -299,7 +299,7 @@ public class BattleRecord : MonoBehaviour
             strPath = BattleResourceInfo.RandomBatRes();
         }
 
-        GameObject prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(strPath) as GameObject;
+        GameObject prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(strPath);
         GameObject bgParentObj = GameObject.Instantiate(prefab, prefab.transform.position, prefab.transform.rotation) as GameObject;
         bgParentObj.name = "skeleton";
         m_areaSkeAni2 = bgParentObj.GetComponent<SkeletonAnimation>();
@@ -313,17 +313,17 @@ public class BattleRecord : MonoBehaviour
         m_areaSkeAni2.gameObject.SetActive(false);
 
         strPath = "Prefab/Terrain/darkBoard/darkBoardPrefab";
-        prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(strPath) as GameObject;
+        prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(strPath);
         m_objDarkLayer = GameObject.Instantiate(prefab, prefab.transform.position, prefab.transform.rotation) as GameObject;
         m_objDarkLayer.renderer.material.renderQueue = 2100;
         m_objDarkLayer.SetActive(false);
 
         strPath = "Prefab/BattleArea/Collider/EnemyHeadCollider";
-        prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(strPath) as GameObject;
+        prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(strPath);
         m_objEnemyHeadCollider = GameObject.Instantiate(prefab, prefab.transform.position, prefab.transform.rotation) as GameObject;
 
         strPath = "Prefab/BattleArea/Collider/HeroHeadCollider";
-        prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(strPath) as GameObject;
+        prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(strPath);
         m_objHeroHeadCollider = GameObject.Instantiate(prefab, prefab.transform.position, prefab.transform.rotation) as GameObject;
         // The hero head collider rests at y = -8 and moves up to y = -5.2 only while a friendly
         // target can be picked; see ChangeHeroHeadStateBySel.
@@ -340,7 +340,7 @@ public class BattleRecord : MonoBehaviour
         m_bIsBattleEnd = false;
 
         //布阵插槽展示
-        prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>("Prefab/UI/MainUI/LayoutMonsterDisPlay") as GameObject;
+        prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>("Prefab/UI/MainUI/LayoutMonsterDisPlay");
         GameObject newDisplayCard = GameObject.Instantiate(prefab, new Vector3(0.0f, 0.0f, 0.0f), new Quaternion(0.0f, 0.0f, 0.0f, 0.0f)) as GameObject;
         m_objCardMosterOnDisPlay = newDisplayCard;
         m_objCardMosterOnDisPlay.transform.parent = GameObject.Find("/UI Root").transform;
@@ -350,14 +350,14 @@ public class BattleRecord : MonoBehaviour
 
 
         //地图底格子
-        prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>("Prefab/Effect/DituDiKuang") as GameObject;
+        prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>("Prefab/Effect/DituDiKuang");
         GameObject newSklAni = GameObject.Instantiate(prefab, new Vector3(0.0f, 0.0f, -1.0f), new Quaternion(0.0f, 0.0f, 0.0f, 0.0f)) as GameObject;
         m_gridSkeAni = newSklAni.GetComponent<SkeletonAnimation>();
         m_gridSkeAni.gameObject.SetActive(false);
         m_gridSkeAni.SetRenderQueue(2001,true);
 
         //闪烁的格子
-        prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>("Prefab/Effect/DiTuDiKuangBling") as GameObject;
+        prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>("Prefab/Effect/DiTuDiKuangBling");
         GameObject newGridAni = GameObject.Instantiate(prefab, new Vector3(0.0f, 0.0f, -1.0f), new Quaternion(0.0f, 0.0f, 0.0f, 0.0f)) as GameObject;
         m_gridFlashSkeAniUp = newGridAni.GetComponent<SkeletonAnimation>();
         m_gridFlashSkeAniUp.SetRenderQueue(2001, true);
@@ -370,7 +370,7 @@ public class BattleRecord : MonoBehaviour
         };
         m_gridFlashSkeAniUp.gameObject.SetActive(false);
 
-        prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>("Prefab/Effect/DiTuDiKuangBling") as GameObject;
+        prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>("Prefab/Effect/DiTuDiKuangBling");
         GameObject newGridAni2 = GameObject.Instantiate(prefab, new Vector3(0.0f, 0.0f, -1.0f), new Quaternion(0.0f, 0.0f, 0.0f, 0.0f)) as GameObject;
         m_gridFlashSkeAniDown = newGridAni2.GetComponent<SkeletonAnimation>();
         m_gridFlashSkeAniDown.SetRenderQueue(2001, true);
@@ -410,7 +410,7 @@ public class BattleRecord : MonoBehaviour
         {
             TransformData transformData;
             string strPath = "Prefab/BattleArea/FlashGridPos/FlashGrid0" + i;
-            GameObject prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(strPath) as GameObject;
+            GameObject prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(strPath);
             if (null == prefab)
             {
                 LogMgr.Log("Can not find : " + strPath, LogType.Error); 
@@ -428,7 +428,7 @@ public class BattleRecord : MonoBehaviour
             // Prefix 1 names the upper (enemy-side) bling markers and prefix 0 the lower ones,
             // with the grid index appended.
             strPath = "Prefab/BattleArea/FlashGridPos/FlashGridBling1" + i;
-            prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(strPath) as GameObject;
+            prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(strPath);
             if (null == prefab)
             {
                 LogMgr.Log("Can not find : " + strPath, LogType.Error);
@@ -442,7 +442,7 @@ public class BattleRecord : MonoBehaviour
             }
 
             strPath = "Prefab/BattleArea/FlashGridPos/FlashGridBling0" + i;
-            prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(strPath) as GameObject;
+            prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(strPath);
             if (null == prefab)
             {
                 LogMgr.Log("Can not find : " + strPath, LogType.Error);
@@ -1685,7 +1685,7 @@ public class BattleRecord : MonoBehaviour
 
         for (int j = 0; j < arg.Count; j++)
         {
-            GameObject prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>("Prefab/Effect/Xingjun") as GameObject;
+            GameObject prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>("Prefab/Effect/Xingjun");
             GameObject newSklAni = GameObject.Instantiate(prefab, new Vector3(0.0f, 0.0f, -1.0f), new Quaternion(0.0f, 0.0f, 0.0f, 0.0f)) as GameObject;
             m_moveCardSkeAni[j] = newSklAni.GetComponent<SkeletonAnimation>();
             m_moveCardSkeAni[j].SetRenderQueue(2001, true);
@@ -4425,7 +4425,7 @@ public class BattleRecord : MonoBehaviour
 
         if (m_gridSkeAniForTeach == null)
         {
-            GameObject prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>("Prefab/Effect/DiTuDiKuangBling") as GameObject;
+            GameObject prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>("Prefab/Effect/DiTuDiKuangBling");
             GameObject newGridAni = GameObject.Instantiate(prefab, new Vector3(0.0f, 0.0f, -1.0f), new Quaternion(0.0f, 0.0f, 0.0f, 0.0f)) as GameObject;
             m_gridSkeAniForTeach = newGridAni.GetComponent<SkeletonAnimation>();
             m_gridSkeAniForTeach.SetRenderQueue(2001, true);

@@ -321,7 +321,7 @@ public class BattleReplayItem : TemplateBase
     public static BattleReplayItem Create(BattleReplayMgr.BattleReplayInfo replayInfo, int index, LayoutDeckStore layoutDeckStore)
     {
         GameObject prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(BATTLE_REPLAY_ITEM_PATH);
-        GameObject go = GameObject.Instantiate((UnityEngine.Object)prefab) as GameObject;
+        GameObject go = GameObject.Instantiate(prefab) as GameObject;
         go.name = "replayItem" + index.ToString().PadLeft(2, '0');
 
         // Reuses the script if the prefab already carries it, so no second copy is added.

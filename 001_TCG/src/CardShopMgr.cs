@@ -317,7 +317,7 @@ public class CardShopInfo
         {
             // Slot 0 is padding so the type can index the array directly.
             int[] types = new int[] { 0, Globals.Instance.m_userData.m_nRmb, Globals.Instance.m_userData.m_nGold };
-            return types[(int)id];
+            return types[id];
         }
         return Globals.Instance.m_Items.getItemNum(id);
     }

@@ -28,7 +28,7 @@ public class ChoseCardByRare : TemplateBase
 		UIEventListener.Get(gameObject).onClick = delegate(GameObject go)
 		{
 			LayoutArrayCard arrayCardUI = UIManager.Instance.FindUI<LayoutArrayCard>();
-			arrayCardUI.CardFliter(LayoutArrayCard.FLITER_TYPE.RARE, (int)m_eRare, (int)m_eRare == (int)0 ? MessageManager.Instance.GetMessageInfo(1020) : m_label.text);
+			arrayCardUI.CardFliter(LayoutArrayCard.FLITER_TYPE.RARE, (int)m_eRare, m_eRare == 0 ? MessageManager.Instance.GetMessageInfo(1020) : m_label.text);
 		};
 	}
 

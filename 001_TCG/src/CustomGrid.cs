@@ -101,7 +101,7 @@ public class CustomGrid : UIWidgetContainer
 
         m_panel.onClipMove += OnMove;
         m_height = m_panel.height;
-        m_maxLine = (int)Mathf.CeilToInt(m_height / (m_cellHeight + m_verSpace)) + 1;// 需要比实际大1,要不然滚动的时候会空出一格
+        m_maxLine = Mathf.CeilToInt(m_height / (m_cellHeight + m_verSpace)) + 1;// 需要比实际大1,要不然滚动的时候会空出一格
         m_maxCount = m_maxLine * m_column;
     }
 

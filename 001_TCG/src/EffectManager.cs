@@ -180,7 +180,7 @@ public class EffectManager
         }
         else if (ARENA_OPEN_DOOR.Equals(eventName))
         {
-            List<ArenaLevelInfo> arrList = StaticData.GetDataList<ArenaLevelInfo>(StaticData.DataType.DT_ArenaLevel_Config) as List<ArenaLevelInfo>;
+            List<ArenaLevelInfo> arrList = StaticData.GetDataList<ArenaLevelInfo>(StaticData.DataType.DT_ArenaLevel_Config);
             // Find returns null when no level matches the current win count, and the next line
             // then throws on .effectID.
             ArenaLevelInfo arenaLevelInfo = arrList.Find((ArenaLevelInfo _levelInfo) => { return _levelInfo.nID == Globals.Instance.m_arenaData.m_nWin; });

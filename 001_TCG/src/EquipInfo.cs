@@ -27,7 +27,7 @@ public class EquipInfo
     {
         nID = sData.ID;
         _strEquipDes = sData.Equip_description;
-        nEquipType = (int)sData.EquipType;
+        nEquipType = sData.EquipType;
         nAlignment = sData.Alignment;
         nAtk = sData.Atk;
         nDef = sData.Def;

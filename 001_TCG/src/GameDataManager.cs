@@ -134,7 +134,7 @@ public class GameDataManager : Singleton<GameDataManager>
                             // stays in memory and is tracked in openedAssets until it is unloaded.
                             AssetBundle asset = AssetBundle.CreateFromMemoryImmediate(buffer);
                             T res = asset.mainAsset as T;
-                            openedAssets[assetPath] = new WeakReference((object)asset.mainAsset);
+                            openedAssets[assetPath] = new WeakReference(asset.mainAsset);
                             asset.Unload(false);
                             return res;
                         }

@@ -350,7 +350,7 @@ public class GameVersionSystem : Singleton<GameVersionSystem>
             AndroidJavaClass jc = new AndroidJavaClass("jni.HotReloadImpl");
             string s = Path.Combine(ASSETBUNDLE_ROOT_PATH, "Assembly-CSharp.dll");
             string p = s.Replace("\\", "/");
-            ((AndroidJavaObject)jc).CallStatic("Commit", p);
+            jc.CallStatic("Commit", p);
             jc.Dispose();
         }
         LocalVersion = RemoteVersion;

@@ -170,7 +170,7 @@ public class LayoutArenaUI : UIBase {
 	}
 
 	private void OnRefreshStatus (object[] args) {
-		ArenaStatus ((int)Globals.Instance.m_arenaData.m_nStatus);
+		ArenaStatus (Globals.Instance.m_arenaData.m_nStatus);
 	}
 
 	/// <summary>
@@ -209,7 +209,7 @@ public class LayoutArenaUI : UIBase {
 		// nothing from the previous visit stays.
 		m_btnGiveUp.SetActive (false);
 		m_getRewardType = GET_REWARD_TYPE.OVER;
-		ArenaStatus ((int)Globals.Instance.m_arenaData.m_nStatus);
+		ArenaStatus (Globals.Instance.m_arenaData.m_nStatus);
 	}
 
 	private void Update() {

@@ -619,7 +619,7 @@ public class LayoutGuild : UIBase
         LogMgr.Log("guildBossIdConfig.BossHp.Value " + bossCfg.BossHp.Value, LogType.Log);
         // The HP bar fraction is current HP over configured maximum. For example, 250 out of 1000
         // gives 0.25.
-        MGUtility.GetCompt<UISlider>(gameObject, "Container/ChatGuildPage/BossFight/Chrome/HP").value = (float)guildBossInfoMdl.bossHp.Value / (float)bossCfg.BossHp.Value;
+        MGUtility.GetCompt<UISlider>(gameObject, "Container/ChatGuildPage/BossFight/Chrome/HP").value = guildBossInfoMdl.bossHp.Value / (float)bossCfg.BossHp.Value;
         //如果该boss被打死
         if (guildBossInfoMdl.bossHp.Value == 0)
         {

@@ -320,7 +320,7 @@ public partial class LayoutShopUI : UIBase
         {
             // The "as GameObject" cast changes nothing, because .gameObject is already a
             // GameObject.
-            cachedComponent = transform.FindChild(path).gameObject as GameObject; 
+            cachedComponent = transform.FindChild(path).gameObject; 
             weakReference = new System.WeakReference(cachedComponent);
             componentCache[name] = weakReference;
         }

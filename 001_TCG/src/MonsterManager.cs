@@ -218,14 +218,14 @@ public class MonsterManager
     private void CreateMonObj(MonsterObjData monObj, MONSTER_SHOW_STATE showState)
     {
         string strPath = monObj.m_bIsGiantMon ? ResDefine.CARD_GIANT_MONSTER_PREFAB_PATH : ResDefine.CARD_MONSTER_PREFAB_PATH;
-        GameObject prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(strPath) as GameObject;
+        GameObject prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(strPath);
         GameObject monGameObj = GameObject.Instantiate(prefab, monObj.m_vecOriginPos, Quaternion.identity) as GameObject;
         monObj.m_objCardMon = monGameObj.GetComponent<CardMonster>();
         monObj.m_objCardMon.SetCardData(monObj, m_listObjMon.Count);
 
         if (showState == MONSTER_SHOW_STATE.OPEN_STATE_CLOSE)
         {
-            prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(ResDefine.CARD_BACK_PREFAB_PATH) as GameObject;
+            prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(ResDefine.CARD_BACK_PREFAB_PATH);
             GameObject backGameObj = GameObject.Instantiate(prefab, monObj.m_vecCardBackDropPos, monObj.m_QuatCardBackRot) as GameObject;
             monObj.m_objCardMonBack = backGameObj.GetComponent<CardBack>();
             monObj.m_objCardMonBack.SetCardData(monObj);

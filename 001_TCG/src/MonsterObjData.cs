@@ -54,7 +54,7 @@ public class MonsterObjData
 
     private static Transform LoadTransform(string strPath)
     {
-        GameObject prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(strPath) as GameObject;
+        GameObject prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(strPath);
         if (null == prefab)
         {
             LogMgr.Log("Can not find : " + strPath, LogType.Error);

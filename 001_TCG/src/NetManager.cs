@@ -1421,7 +1421,7 @@ public partial class NetManager : Singleton<NetManager>
     private void S2C_DrawCardTimeInfo(tcgNetwork.S2C_DrawTimeInfo drawTimeInfo)
     {
         Dictionary<int, UserCardShopCD.DrawCardCD> dicPackID2ShopInfo = Globals.Instance.m_userCardShopCD.m_dicPackID2ShopInfo;
-        List<CardShopInfo> listCardShopConfig = StaticData.GetDataList<CardShopInfo>(StaticData.DataType.DT_CardShop_Config) as List<CardShopInfo>;
+        List<CardShopInfo> listCardShopConfig = StaticData.GetDataList<CardShopInfo>(StaticData.DataType.DT_CardShop_Config);
         if (dicPackID2ShopInfo.Count == 0)
         {
             for (int i = 0; i < listCardShopConfig.Count; ++i)

@@ -106,7 +106,7 @@ public class PacketManager
     {
         Close();
 
-        System.Action reconnectServerCallback = (System.Action)OnReconnetGameServer;
+        System.Action reconnectServerCallback = OnReconnetGameServer;
         Singleton<UIManager>.Instance.CreateConfirm(UIDefine.CONFIRM_TYPE.ERROR, 1009, reconnectServerCallback);
         m_bReConnect = true;
     }

@@ -104,7 +104,7 @@ public class QuestPreviewUI : TemplateBase
 		MGUtility.GetCompt<UILabel>(base.gameObject, "MainWidget/Slider/Label").text = string.Format("{0}/{1}", value, total);
 		// A total of zero gives a float division result of NaN or infinity rather than an
 		// exception.
-		MGUtility.GetCompt<UISlider>(base.gameObject, "MainWidget/Slider").value = (float)value / (float)total;
+		MGUtility.GetCompt<UISlider>(base.gameObject, "MainWidget/Slider").value = value / (float)total;
 	}
 	/// <summary>
 	/// Card rewards arrive asynchronously after baking, so they may be added to the grid after item

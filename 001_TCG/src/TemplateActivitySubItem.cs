@@ -604,7 +604,7 @@ public class TemplateActivitySubItem : TemplateBase
             GameObject cardViewPrefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>("Prefab/UI/TemplateUI/ShopUI/CardView");
             // The preview is attached under the UI root, not under this entry, so the list's
             // layout does not clip or move it.
-            m_objCardView = NGUITools.AddChild(GameObject.Find("/UI Root"), cardViewPrefab) as GameObject;
+            m_objCardView = NGUITools.AddChild(GameObject.Find("/UI Root"), cardViewPrefab);
             TemplateCardView cview = m_objCardView.GetComponent<TemplateCardView>();
             cview.DisplayCard(go.GetComponent<BaseArrayCard>().m_cardInfo.nID);
             return;

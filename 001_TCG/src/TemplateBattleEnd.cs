@@ -249,7 +249,7 @@ public class TemplateBattleEnd : TemplateBase {
 
 		m_gridBoxReward.Reposition ();
 
-		int stage = (int)ModuleGIMainMenu.Instance.m_pveData.m_listBattleReward.Count;
+		int stage = ModuleGIMainMenu.Instance.m_pveData.m_listBattleReward.Count;
 		// The reward animator state equals the reward count, so the animation matches the number
 		// of filled slots.
 		Singleton<SoundManager>.Instance.PlaySFXWithAnim(aniReward,"State",stage);

@@ -565,10 +565,10 @@ public partial class TemplateCardBag
                             // Multiple is read in tenths: a Multiple of 8 gives a factor of 0.8
                             // (20% off), and 10 leaves the price unchanged. Type "1" scales RMB
                             // prices and type "2" scales gold prices.
-                            moneyBonusFactor = (float)activityData.Activity.Multiple * 0.1f;
+                            moneyBonusFactor = activityData.Activity.Multiple * 0.1f;
                             break;
                         case "2":
-                            goldBonusFactor = (float)activityData.Activity.Multiple * 0.1f;
+                            goldBonusFactor = activityData.Activity.Multiple * 0.1f;
                             break;
                         default: break;
                     }
@@ -640,7 +640,7 @@ public partial class TemplateCardBag
             // The remaining time is recomputed from the end time on every tick instead of counting
             // down, so a frame delay or pause does not drift. TotalHours can go past 24, for
             // example "30:05:09".
-            remain = TimeUtility.GetTimeSpan((long)activityData.Activity.EndTime);
+            remain = TimeUtility.GetTimeSpan(activityData.Activity.EndTime);
             string strHours = ((int)remain.TotalHours).ToString().PadLeft(2, '0');
             string strMinutes = remain.Minutes.ToString().PadLeft(2, '0');
             string strSeconds = remain.Seconds.ToString().PadLeft(2, '0');
@@ -1097,7 +1097,7 @@ public partial class TemplateCardBag
                     }
 
                     isCardViewDisplayed = true;
-                    var templateCardView = Singleton<GameDataManager>.Instance.LoadObject<GameObject>("Prefab/UI/TemplateUI/ShopUI/CardView") as GameObject;
+                    var templateCardView = Singleton<GameDataManager>.Instance.LoadObject<GameObject>("Prefab/UI/TemplateUI/ShopUI/CardView");
                     GameObject newObj = null;
                     if (activeTemplateDrawBagUI != null)
                     {
@@ -1733,11 +1733,11 @@ public partial class TemplateCardBag
             // The bonus factor scales the price and truncates toward zero. For example, a price of
             // 300 with a factor of 0.8 shows and charges 240, and a price of 15 with a factor of
             // 0.5 gives 7.
-            actualPrice = (int)((float)costInfo.nPrice * moneyBonusFactor);
+            actualPrice = (int)(costInfo.nPrice * moneyBonusFactor);
         }
         else if (costInfo.costType == GameDefine.SpecialIconType.GOLD)
         {
-            actualPrice = (int)((float)costInfo.nPrice * goldBonusFactor);
+            actualPrice = (int)(costInfo.nPrice * goldBonusFactor);
         }
 
         int id = costInfo.nItemID;

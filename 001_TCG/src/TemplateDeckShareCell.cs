@@ -36,7 +36,7 @@ public class TemplateDeckShareCell : TemplateBase
             DeckDetailData groupCardInfo = DataRepository.GlobalRepo.FetchDataModule<DeckDetailData>();
             if (groupCardInfo != null)
             {
-                GameObject go = Singleton<UIManager>.Instance.Popup("Prefab/UI/TemplateUI/ArrayCard/CardGroupDisplay/TemplateCardGroupShow", srdData as IDataModule);
+                GameObject go = Singleton<UIManager>.Instance.Popup("Prefab/UI/TemplateUI/ArrayCard/CardGroupDisplay/TemplateCardGroupShow", srdData);
                 Singleton<UIManager>.Instance.Attach(UIManager.Instance.FindUI<LayoutArrayCard>().gameObject, go);
             }
         });

@@ -715,7 +715,7 @@ public class TemplateFriendViewUI : TemplateBase
         UILabel friendLevel = MGUtility.GetCompt<UILabel>(this.gameObject, "MainWidget/FriendSlider/FriendLab");
 
         LevelInfo levelInfo = null;
-        List<LevelInfo> listLevelInfo = (List<LevelInfo>)StaticData.GetDataList<LevelInfo>(StaticData.DataType.DT_Level_Config);
+        List<LevelInfo> listLevelInfo = StaticData.GetDataList<LevelInfo>(StaticData.DataType.DT_Level_Config);
         if (listLevelInfo != null)
         {
             levelInfo = listLevelInfo.Find(
@@ -731,7 +731,7 @@ public class TemplateFriendViewUI : TemplateBase
             friendLevel.text = Globals.Instance.m_userData.m_nExp.ToString() + " / " + levelInfo.m_nExp.ToString();
             // The cast to float keeps the ratio fractional. For example, 250 / 1000 gives 0.25.
             // The fixed position moves the label for this self view.
-            m_PlayerRalationProgress.value = (float)Globals.Instance.m_userData.m_nExp / (float)levelInfo.m_nExp;
+            m_PlayerRalationProgress.value = Globals.Instance.m_userData.m_nExp / (float)levelInfo.m_nExp;
             friendLevel.transform.localPosition = new Vector3(98.3f, 2, 0);
         }
 
@@ -859,7 +859,7 @@ public class TemplateFriendViewUI : TemplateBase
         m_sprRankNumIcon.gameObject.SetActive(!rankStair.IsLegend);
 
 
-        List<ArenaLevelInfo> listArenaLevelInfo = (List<ArenaLevelInfo>)StaticData.GetDataList<ArenaLevelInfo>(StaticData.DataType.DT_ArenaLevel_Config);
+        List<ArenaLevelInfo> listArenaLevelInfo = StaticData.GetDataList<ArenaLevelInfo>(StaticData.DataType.DT_ArenaLevel_Config);
         // levelInfo is looked up but never used. The list is used without a null check, unlike in
         // SetExpInfo.
         ArenaLevelInfo levelInfo = listArenaLevelInfo.Find(delegate(ArenaLevelInfo _levelInfo)
@@ -886,7 +886,7 @@ public class TemplateFriendViewUI : TemplateBase
     void SetExpInfo()
     {
         LevelInfo levelInfo = null;
-        List<LevelInfo> listLevelInfo = (List<LevelInfo>)StaticData.GetDataList<LevelInfo>(StaticData.DataType.DT_Level_Config);
+        List<LevelInfo> listLevelInfo = StaticData.GetDataList<LevelInfo>(StaticData.DataType.DT_Level_Config);
         if (listLevelInfo != null)
         {
             levelInfo = listLevelInfo.Find(

@@ -244,7 +244,7 @@ public class TemplateGuildDetail : TemplateBase
             
             // If the current level has no config, GetTotalExp returns 0 and the division gives NaN
             // or Infinity.
-            float value = (float)_exp / (float)_totalExp;
+            float value = _exp / (float)_totalExp;
             args.target.value = value;
         });
 

@@ -394,8 +394,8 @@ public class TemplatePVEReady : TemplateBase
 		{
 			// Stages with a boss icon get the enemy texture scaled to 80% of its pixel-perfect
 			// size. For example, 200x150 becomes 160x120.
-			this.m_turIcon.GetComponent<UIWidget>().width = (int)((float)this.m_turIcon.GetComponent<UIWidget>().width * 0.8f);
-			this.m_turIcon.GetComponent<UIWidget>().height = (int)((float)this.m_turIcon.GetComponent<UIWidget>().height * 0.8f);
+			this.m_turIcon.GetComponent<UIWidget>().width = (int)(this.m_turIcon.GetComponent<UIWidget>().width * 0.8f);
+			this.m_turIcon.GetComponent<UIWidget>().height = (int)(this.m_turIcon.GetComponent<UIWidget>().height * 0.8f);
 		}
 		// Sweeping is only enabled for a fully cleared (3-star) stage.
 		bool flag = this.m_starData != null && this.m_starData.m_nStarNum == 3;
@@ -414,7 +414,7 @@ public class TemplatePVEReady : TemplateBase
 		{
 			for (int i = 0; i < 3; i++)
 			{
-				if (i < (int)this.m_starData.m_nStarNum)
+				if (i < this.m_starData.m_nStarNum)
 				{
 					MGUtility.ChangeAtlas(this.m_sprStar[i], "PveAtlas", "shenglixingxing", false);
 				}

@@ -120,7 +120,7 @@ public class TemplateProductDiamond : TemplateBase
         }
         else
         {
-            component = (Object) (T) reference.Target;
+            component = (T)reference.Target;
         }
         return (T) component;
     }

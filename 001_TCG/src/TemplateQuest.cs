@@ -79,7 +79,7 @@ public class TemplateQuest : TemplateBase
 	{
 		MGUtility.GetCompt<UILabel>(base.gameObject, "MainWidget/Slider/Label").text = string.Format("{0}/{1}", value, total);
 		// A total of zero makes the slider value NaN or infinity.
-		MGUtility.GetCompt<UISlider>(base.gameObject, "MainWidget/Slider").value = (float)value / (float)total;
+		MGUtility.GetCompt<UISlider>(base.gameObject, "MainWidget/Slider").value = value / (float)total;
 	}
 	public void SetClickCallback(Action<GameObject, QuestInfo.QuestInstance<QuestInfo.ChallengeQuestInfo>> callback, QuestInfo.QuestInstance<QuestInfo.ChallengeQuestInfo> info)
 	{

@@ -167,8 +167,8 @@ public class TemplateRankUIinBattle : TemplateBase, IComBindExtension
 
         // Integer stars give a fraction from 0 to 1; for example, 3 of 5 stars gives 0.6. A max
         // star of zero would divide by zero and give a non-finite value.
-        float targetValue = (float)nCurStar / (float)nCurMaxStar;
-        m_RankEXPSlider.value = (float)nLastStar / (float)nLastMaxStar;
+        float targetValue = nCurStar / (float)nCurMaxStar;
+        m_RankEXPSlider.value = nLastStar / (float)nLastMaxStar;
         if (isLevelChange)
         {
             if (isLevelUp)  // 升级

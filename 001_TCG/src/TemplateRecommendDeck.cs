@@ -96,9 +96,9 @@ public class TemplateRecommendDeck : TemplateBase
         UIPanel pan = MGUtility.GetCompt<UIPanel>(gameObject, "MainWidget/SystemContainer/ScrollView");
         // Both scroll views sit 2 above this template's depth so their contents draw over the
         // frame.
-        pan.depth = (int)m_nDepth + 2;
+        pan.depth = m_nDepth + 2;
         pan = MGUtility.GetCompt<UIPanel>(gameObject, "MainWidget/UserContainer/ScrollView");
-        pan.depth = (int)m_nDepth + 2;
+        pan.depth = m_nDepth + 2;
 
     }
     void ChangeRecommendList(bool bIsSysRec)

@@ -411,7 +411,7 @@ public class TemplateShopStageUnlockPreview : TemplateBase
             // The purchase executes and the preview closes only when the price can be paid.
             if (supportedBuy.Cost1Afford.Value)
             {
-                (stageUnlock as IStageUnlockable).ConsumeGold.Execute(true);
+                stageUnlock.ConsumeGold.Execute(true);
                 Close();
             }
             else
@@ -430,7 +430,7 @@ public class TemplateShopStageUnlockPreview : TemplateBase
                 return;
             if (supportedBuy.Cost3Afford.Value)
             {
-                (stageUnlock as IStageUnlockable).ConsumeDiamon.Execute(true);
+                stageUnlock.ConsumeDiamon.Execute(true);
                 Close();
             }
             else

@@ -197,15 +197,15 @@ public class UIGuideMask : UIBasicSprite
         Texture tex = mainTexture;
         if( tex == null )
             tex = Texture2D.whiteTexture;
-        Rect content1 = new Rect( mRect.x * (float)tex.width, mRect.y * (float)tex.height, ( (float)tex.width * mRect.width ), (float)tex.height * mRect.height );
+        Rect content1 = new Rect( mRect.x * tex.width, mRect.y * tex.height, (tex.width * mRect.width ), tex.height * mRect.height );
         Rect rrr = content1;
         Vector4 vector4 = FocusRectPrivate();
         rrr.xMin += vector4.x;
         rrr.yMin += vector4.y;
         rrr.xMax -= vector4.z;
         rrr.yMax -= vector4.w;
-        float num1 = 1f / (float)tex.width;
-        float num2 = 1f / (float)tex.height;
+        float num1 = 1f / tex.width;
+        float num2 = 1f / tex.height;
         content1.xMin *= num1;
         content1.xMax *= num1;
         content1.yMin *= num2;
@@ -509,7 +509,7 @@ public class UIGuideMask : UIBasicSprite
         {
             return;
         }
-        UIRect aRect = uRect as UIRect;
+        UIRect aRect = uRect;
         Vector2 min = NGUIMath.ScreenToParentPixels( cam.WorldToScreenPoint( aRect.worldCorners[0] ), transform );
         Vector2 max = NGUIMath.ScreenToParentPixels( cam.WorldToScreenPoint( aRect.worldCorners[2] ), transform );
 
@@ -601,8 +601,8 @@ public static class UIScrollView_Ext
     {
         UIPanel pnl = scroll.panel;
         Bounds b = NGUIMath.CalculateRelativeWidgetBounds(pnl.transform, tabTemp);
-        Vector3 vector = (Vector3)b.min;
-        Vector3 vector2 = (Vector3)b.max;
+        Vector3 vector = b.min;
+        Vector3 vector2 = b.max;
         Vector3 vector3 = pnl.CalculateConstrainOffset(vector, vector2);
         // Keeps only the axis the scroll view moves on, so springing does not push it sideways.
         if (scroll.movement == UIScrollView.Movement.Horizontal)
@@ -623,8 +623,8 @@ public static class UIScrollView_Ext
     {
         
         Bounds b = NGUIMath.CalculateRelativeWidgetBounds( pnl.transform, tabTemp );
-        Vector3 vector = (Vector3)b.min;
-        Vector3 vector2 = (Vector3)b.max;
+        Vector3 vector = b.min;
+        Vector3 vector2 = b.max;
         Vector3 vector3 = pnl.CalculateConstrainOffset( vector, vector2 );
         SpringPanel.Begin( pnl.gameObject, pnl.transform.localPosition + vector3, 8f );
     }

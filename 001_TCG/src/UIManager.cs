@@ -508,7 +508,7 @@ public class UIManager : Singleton<UIManager>
         if (m_objTitle == null)
         {
             m_objTitle = GameObject.Instantiate(Singleton<GameDataManager>.Instance.LoadObject<GameObject>("Prefab/UI/TemplateUI/TemplateTitle")) as GameObject;
-            Attach(GameObject.Find("/UI Root"), (GameObject)m_objTitle);
+            Attach(GameObject.Find("/UI Root"), m_objTitle);
         }
 
         if (m_objTitle != null)
@@ -518,7 +518,7 @@ public class UIManager : Singleton<UIManager>
             if (uiBase != null)
                 callBack = uiBase.OnUIBack;
 
-            TemplateTitle title = (TemplateTitle)m_objTitle.GetComponent<TemplateTitle>();
+            TemplateTitle title = m_objTitle.GetComponent<TemplateTitle>();
             title.SetTitleType(layoutType, callBack);
         }
 
@@ -761,7 +761,7 @@ public class UIManager : Singleton<UIManager>
         if (!m_dicComp.ContainsKey(layoutType))
             return obj;
 
-        object temp = (object)m_dicComp[layoutType];
+        object temp = m_dicComp[layoutType];
         return (T)temp;
     }
 
@@ -871,7 +871,7 @@ public class UIManager : Singleton<UIManager>
     public GameObject CreateObject(string prefabPath, GameObject parent, bool setDepeth = true)
     {
         GameObject prefab = Singleton<GameDataManager>.Instance.LoadObject<GameObject>(prefabPath);
-        GameObject gameObj = (GameObject)GameObject.Instantiate(prefab) as GameObject;
+        GameObject gameObj = (GameObject)GameObject.Instantiate(prefab);
         if (parent != null)
         {
             gameObj.transform.SetParent(parent.transform);

@@ -275,7 +275,7 @@ public class TemplateTitle : TemplateBase
             {
                 m_labExp.text = Globals.Instance.m_userData.m_nExp.ToString() + " /" + levelInfo.m_nExp.ToString();
                 // Example: exp 150 at a level needing 600 gives a slider value of 0.25.
-                m_sliEXP.value = (float)Globals.Instance.m_userData.m_nExp / (float)levelInfo.m_nExp;
+                m_sliEXP.value = Globals.Instance.m_userData.m_nExp / (float)levelInfo.m_nExp;
             }
             // Records the exp already shown, so later code can work out how much was gained since.
             Globals.Instance.m_userData.m_nLastExp = Globals.Instance.m_userData.m_nExp;
