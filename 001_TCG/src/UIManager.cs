@@ -385,8 +385,7 @@ public class UIManager : Singleton<UIManager>
             // queued until DeleteConfirmData drops it. If the dialog is hidden while the entry is
             // still present, the same entry is shown again, unless an error was queued in front
             // of it.
-            int index = 0;
-            ConfirmData confirmData = m_listConfirmData[index];
+            ConfirmData confirmData = m_listConfirmData[0];
             TemplateConfirm tempConfrim = m_ObjConfirm.GetComponent<TemplateConfirm>();
             if (tempConfrim != null)
             {
