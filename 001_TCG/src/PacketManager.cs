@@ -131,8 +131,10 @@ public class PacketManager
         if (m_socket != null)
         {
             if (m_socket.Connected)
+            {
                 m_socket.Shutdown(SocketShutdown.Both);
-            m_socket.Disconnect(true);
+                m_socket.Disconnect(true);
+            }
             m_socket.Close();
         }
         m_socket = null;
@@ -145,8 +147,10 @@ public class PacketManager
         if (m_battleSocket != null)
         {
             if (m_battleSocket.Connected)
+            {
                 m_battleSocket.Shutdown(SocketShutdown.Both);
-            m_battleSocket.Disconnect(true);
+                m_battleSocket.Disconnect(true);
+            }
             m_battleSocket.Close();
         }
         m_battleSocket = null;
@@ -314,8 +318,12 @@ public class PacketManager
                 yield return null;
             }
 
-            MemoryStream ms = new MemoryStream(512 * 1024);
-            BinaryReader br = new BinaryReader(ms);
+            // Each socket has its own stream, so a frame that came in part on one is not cut by the other's bytes.
+            MemoryStream[] streams = { new MemoryStream(512 * 1024), new MemoryStream(512 * 1024) };
+            BinaryReader[] readers = { new BinaryReader(streams[0]), new BinaryReader(streams[1]) };
+            int nStream = 0;
+            MemoryStream ms = streams[nStream];
+            BinaryReader br = readers[nStream];
             byte[] buf = new byte[512 * 1024];
 
             while (true)
@@ -335,8 +343,8 @@ public class PacketManager
                         newMs.Position = 0;
                     }
 
-                    ms = newMs;
-                    br = new BinaryReader(ms);
+                    ms = streams[nStream] = newMs;
+                    br = readers[nStream] = new BinaryReader(ms);
                 }
 
                 bool bIsBattleSocket = false;
@@ -351,6 +359,9 @@ public class PacketManager
                     tempSocket = m_battleSocket;
                     bIsBattleSocket = true;
                 }
+                nStream = bIsBattleSocket ? 1 : 0;
+                ms = streams[nStream];
+                br = readers[nStream];
 
                 if (tempSocket == null)
                 {
@@ -364,6 +375,9 @@ public class PacketManager
                     try
                     {
                         len = tempSocket.Receive(buf);
+                        // No bytes from a readable socket: the server closed it, a lost connection too.
+                        if (len == 0)
+                            throw new SocketException((int)SocketError.NotConnected);
                     }
                     catch (SocketException ex)
                     {

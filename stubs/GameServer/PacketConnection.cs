@@ -77,8 +77,7 @@ namespace GameServer
             return true;
         }
 
-        // Closes with a reset, which the client's receive sees as a socket error (a plain close
-        // reads as no data).
+        // Closes with a reset, which the client's receive sees as a socket error.
         public void Reset()
         {
             Socket socket = m_client.Client;

@@ -23,5 +23,16 @@ namespace TCG.Tests
 
             Assert.Equal(NetManager.ConnectionState.NotConnect, NetManager.Instance.m_state);
         }
+
+        // The gate closing the link is a lost connection: the client closes its side too.
+        [Fact]
+        public void GateClosingTheLinkIsALostConnection()
+        {
+            TestGame.LogIn();
+            TestGame.ms_gate.Online(Globals.Instance.m_userData.m_nUserID).Conn.Dispose();
+
+            TestGame.Run(() => NetManager.Instance.m_state == NetManager.ConnectionState.NotConnect);
+            Assert.Equal(NetManager.ConnectionState.NotConnect, NetManager.Instance.m_state);
+        }
     }
 }

@@ -1,4 +1,9 @@
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using tcgNetwork;
 using Xunit;
 
@@ -60,6 +65,47 @@ namespace TCG.Tests
             Assert.Equal(7, info.uid);
             Assert.Equal("Alice", info.username);
             Assert.Equal(3, info.lv);
+        }
+
+        static void Step(IEnumerator routine, int times)
+        {
+            for (int i = 0; i < times && routine.MoveNext(); ++i)
+                System.Threading.Thread.Sleep(2);
+        }
+
+        // The game and the battle link each get the first part of a frame, then its rest: each
+        // frame is read whole from its own link.
+        [Fact]
+        public void FramesOfTheTwoLinksArrivingInPartsAreReadApart()
+        {
+            var game = new TcpListener(IPAddress.Loopback, 0);
+            var battle = new TcpListener(IPAddress.Loopback, 0);
+            game.Start();
+            battle.Start();
+            var manager = new PacketManager();
+            Step(manager.StartConnect("127.0.0.1", ((IPEndPoint)game.LocalEndpoint).Port), 1000);
+            Step(manager.StartConnectBattleSer("127.0.0.1", ((IPEndPoint)battle.LocalEndpoint).Port), 1000);
+            Socket[] servers = { game.AcceptSocket(), battle.AcceptSocket() };
+            var names = new List<string>();
+            IEnumerator receive = manager.StartReceive(p => names.Add(((S2C_LoginChar)p.m_object).username));
+
+            byte[][] frames = new[] { "Alice", "Bob" }.Select(name =>
+            {
+                byte[] payload = new S2C_LoginChar { username = name }.Serialize();
+                return new byte[] { (byte)(payload.Length + 3), 0, (byte)Packet.PacketTypeS2C.S2C_LOGIN_CHAR_INFO, 0, 0 }.Concat(payload).ToArray();
+            }).ToArray();
+            for (int i = 0; i < 2; ++i)
+                servers[i].Send(frames[i], 0, 6, SocketFlags.None);
+            Step(receive, 20);
+            for (int i = 0; i < 2; ++i)
+                servers[i].Send(frames[i], 6, frames[i].Length - 6, SocketFlags.None);
+            Step(receive, 20);
+
+            Assert.Equal(new[] { "Alice", "Bob" }, names.OrderBy(name => name));
+            foreach (Socket server in servers)
+                server.Close();
+            game.Stop();
+            battle.Stop();
         }
     }
 }
