@@ -497,10 +497,10 @@ public void Reset ()
 	{
 		TCG.DataRepository.GlobalRepo.FetchDataModule<TCG.NewCardReplaceData>().Clear();
 	}
-	// ShopMgr is rebuilt and then unregistered here. OnLoginComplete registers events on the new
-	// instance again, so these two calls must stay paired with that one.
-	m_ShopMgr = new ShopMgr (); 
+	// The old ShopMgr's events are unregistered before it is rebuilt; OnLoginComplete registers
+	// them on the new instance.
 	m_ShopMgr.UnReigstEvent();
+	m_ShopMgr = new ShopMgr (); 
 	// AdvanceRewardMgr is disposed but not recreated, so the same disposed instance carries over
 	// into the next session.
 	m_AdvanceRewardMgr.Dispose();

@@ -89,6 +89,13 @@ namespace TCG.Tests
                 Assert.True(Globals.Instance.m_userData.IsLogin);
                 Assert.NotNull(DataRepository.GlobalRepo.FetchDataModule<RedPointModule>());
                 Assert.Equal("Langue", MessageManager.Instance.GetMessageInfo(3403));
+                // The shop's handlers are the new session's alone: a change refreshes the shop once.
+                int refreshes = 0;
+                Action<object[]> onRefresh = args => ++refreshes;
+                EventManager.RegisterEvent(GameEvent.EventType.UI_UPDATE_SHOP_LIST, onRefresh);
+                EventManager.SendEvent(GameEvent.EventType.UI_CHAR_INFO_CHANGED);
+                EventManager.UnRegisterEvent(GameEvent.EventType.UI_UPDATE_SHOP_LIST, onRefresh);
+                Assert.Equal(1, refreshes);
             }
             finally
             {
