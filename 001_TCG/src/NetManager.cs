@@ -1984,7 +1984,7 @@ public partial class NetManager : Singleton<NetManager>
                 if (mdlChat == null) return false;
                 bool isChallenge = mdlChat.rtype.Value == 3;
                 bool isSameUid = mdlChat.uid.Value == uid;
-                if (isChallenge && isSameUid)
+                if (isChallenge && isSameUid && uid == Globals.Instance.m_userData.m_nUserID)
                 {
                     playerGuild.selfChallengeStatus.Value = 0;
                 }

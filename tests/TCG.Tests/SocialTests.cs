@@ -169,6 +169,14 @@ namespace TCG.Tests
 
             Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_GUILD_START_CHALLENGE(91, cb)));
             Assert.Equal(1, guild.selfChallengeStatus.Value);
+            // Another member's duel, posted and taken down, leaves this player's own standing.
+            TestGame.ms_gate.Online(me.uid).Send(Packet.PacketTypeS2C.S2C_GUILD_INTERACTIVE_INFO, new tcgNetwork.S2C_GuildInteractiveInfo
+            {
+                info = new List<tcgNetwork.GuildInteractiveInfo> { new tcgNetwork.GuildInteractiveInfo { rtype = (int)MsgType.MessageTypeCompetition, uid = me.uid + 1, guildInfoIndex = ++TestGame.ms_gate.Guilds[me.guildId].lastIndex } },
+                removeList = new List<int> { me.uid + 1 },
+            });
+            TestGame.Confirmed(cb => NetSender.Instance.C2S_GUILD_BOSS_INFO(cb));
+            Assert.Equal(1, guild.selfChallengeStatus.Value);
             Assert.Equal(GateServer.ERR_FAILED, TestGame.Confirmed(cb => NetSender.Instance.C2S_GUILD_CHALLENGE(91, me.uid, cb)));
             Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_GUILD_CANCEL_CHALLENGE(cb)));
             Assert.Equal(0, guild.selfChallengeStatus.Value);
