@@ -133,6 +133,20 @@ namespace TCG.Tests
             Assert.Equal(0, TestGame.Confirmed(cb => NetSender.Instance.C2S_GROUP_CARD_DELETE(8, cb)));
         }
 
+        // Cards sort by cost even where two of them share a base card.
+        [Fact]
+        public void CardsSortByCostWhereTwoShareTheirBaseCard()
+        {
+            CardInfo cheap = new CardInfo { nID = 1, nBaseCardID = 1, mainType = GameDefine.CARD_MAIN_TYPE.BASE_FLICKER, nCost = 1 };
+            CardInfo dear = new CardInfo { nID = 2, nBaseCardID = 1, mainType = GameDefine.CARD_MAIN_TYPE.BASE, nCost = 5 };
+            CardInfo middle = new CardInfo { nID = 3, nBaseCardID = 3, nCost = 3 };
+            var cards = new List<CardInfo> { middle, cheap, dear };
+
+            cards.Sort(new AllCardsComparer());
+
+            Assert.Equal(new[] { cheap, middle, dear }, cards);
+        }
+
         // A deck's row dragged onto the drag-out area that shows once the drag starts.
         [Fact]
         public void RowDraggedOutOfTheDeckLeavesIt()

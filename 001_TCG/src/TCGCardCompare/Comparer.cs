@@ -6,24 +6,11 @@ namespace TCGCardCompare
 	public class CardCompare
 	{
 		/// <summary>
-		/// Orders by cost, then alignment, then rarity with rarer first; main type breaks ties only
-		/// between cards with the same base card id. Returns 0 for cards equal on all of these.
+		/// Orders by cost, then alignment, then rarity with rarer first, then base card id; main type
+		/// breaks ties between cards with the same base card id. Returns 0 for cards equal on all of these.
 		/// </summary>
 		public static int Compare(CardInfo x, CardInfo y)
 		{
-			if (x.nBaseCardID == y.nBaseCardID)
-			{
-				GameDefine.CARD_MAIN_TYPE mainType = x.mainType;
-				GameDefine.CARD_MAIN_TYPE mainType2 = y.mainType;
-				if (mainType > mainType2)
-				{
-					return 1;
-				}
-				if (mainType < mainType2)
-				{
-					return -1;
-				}
-			}
 			int nCost = x.nCost;
 			int nCost2 = y.nCost;
 			if (nCost > nCost2)
@@ -54,7 +41,20 @@ namespace TCGCardCompare
 			{
 				return 1;
 			}
-			return 0;
+			if (x.nBaseCardID == y.nBaseCardID)
+			{
+				GameDefine.CARD_MAIN_TYPE mainType = x.mainType;
+				GameDefine.CARD_MAIN_TYPE mainType2 = y.mainType;
+				if (mainType > mainType2)
+				{
+					return 1;
+				}
+				if (mainType < mainType2)
+				{
+					return -1;
+				}
+			}
+			return x.nBaseCardID.CompareTo(y.nBaseCardID);
 		}
 	}
 }
