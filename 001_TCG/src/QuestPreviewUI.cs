@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 /// <summary>
 /// Popup showing one quest's progress, rewards and, for daily quests, a refresh button.
@@ -13,9 +14,9 @@ public class QuestPreviewUI : TemplateBase
 	/// </summary>
 	private const int bakeTexSize = 256;
 	/// <summary>
-	/// Holds the last baked card texture; released on destroy.
+	/// Holds the baked card textures; released on destroy.
 	/// </summary>
-	public Texture m_CachedTex;
+	public List<Texture> m_CachedTex = new List<Texture>();
 	private eQuestType _questType = eQuestType.DailyTask;
 	private int _questId = -1;
 	public QuestPreviewUI() : base(UIDefine.UI_DEPTH.TEMPLATE)
@@ -42,8 +43,6 @@ public class QuestPreviewUI : TemplateBase
 	}
 	protected override void OnSafeDestroy()
 	{
-		// Only the last card texture is kept here, so with several card rewards only that one is
-		// released.
 		if (this.m_CachedTex != null)
 		{
 			Prerender.ReleaseTexture(this.m_CachedTex);
@@ -125,7 +124,7 @@ public class QuestPreviewUI : TemplateBase
 					gameObject2.transform.localPosition = Vector3.zero;
 					UITexture component = gameObject2.GetComponent<UITexture>();
 					component.mainTexture = tex;
-					this.m_CachedTex = tex;
+					this.m_CachedTex.Add(tex);
 				}, null, 0);
 			}
 			else
