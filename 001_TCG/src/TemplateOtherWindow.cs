@@ -274,8 +274,11 @@ public class TemplateOtherWindow : TemplateBase
 	/// <param name="obj">Object.</param>
 	void OnClickAgainClean(GameObject obj)
 	{
-        // Resets are capped by VIP level. This assumes the stage has an entry in m_dicStageCount;
-        // otherwise the indexer throws.
+        if (!ModuleGIMainMenu.Instance.m_pveData.m_dicStageCount.ContainsKey(m_enterData.m_nID))
+        {
+            return;
+        }
+        // Resets are capped by VIP level.
         if (ModuleGIMainMenu.Instance.m_pveData.m_dicStageCount[m_enterData.m_nID].m_nBuyCount >= Globals.Instance.m_vipMgr.CurrentVIP.Stage_Refresh)
         {
             Singleton<UIManager>.Instance.CreateConfirm(UIDefine.CONFIRM_TYPE.ERROR, 907);
