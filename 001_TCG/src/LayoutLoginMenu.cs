@@ -200,7 +200,8 @@ public class LayoutLoginMenu : UIBase
             string.Format(urlFront + "://{0}:{1}/login?userType={2}&userId={3}&sign={4}&timeStamp={5}&dev={6}&gameCode={7}&channelId={8}&platform={9}",
                 ip, port, pp[0], pp[1], pp[2], pp[3], pp[4],
                 pp[5], pp[6],"37");
-        LogMgr.Log("url = " + url);
+        // The query holds the user id and signature: only the address is logged.
+        LogMgr.Log("url = " + url.Split('?')[0]);
         Globals.Instance.isGPbind = pp[7] == "0" ? false : true;
         Globals.Instance.isFBbind = pp[8] == "0" ? false : true;
 
@@ -218,7 +219,7 @@ public class LayoutLoginMenu : UIBase
         yield return w;
         if (w.error != null)
         {
-            Debug.LogError("login fail:" + url + "=>" + w.error);
+            Debug.LogError("login fail:" + url.Split('?')[0] + "=>" + w.error);
         }
         else
         {
@@ -260,7 +261,7 @@ public class LayoutLoginMenu : UIBase
         yield return w;
         if (w.error != null)
         {
-            Debug.LogError("login fail:" + url + "=>" + w.error);
+            Debug.LogError("login fail:" + url.Split('?')[0] + "=>" + w.error);
         }
         else
         {
