@@ -318,7 +318,8 @@ public class PacketManager
                 yield return null;
             }
 
-            // Each socket has its own stream, so a frame that came in part on one is not cut by the other's bytes.
+            // Each socket has its own stream, so a frame that came in part on one is not cut by the
+            // other's bytes.
             MemoryStream[] streams = { new MemoryStream(512 * 1024), new MemoryStream(512 * 1024) };
             BinaryReader[] readers = { new BinaryReader(streams[0]), new BinaryReader(streams[1]) };
             int nStream = 0;
